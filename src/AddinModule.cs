@@ -329,10 +329,10 @@ namespace nortaLix
             if (VBProj == null)
                 return;
             VBComponent component = null;
-            // These flags depend on the order of the enum. Workbook events are assumed to come
-            // after the chart events, and range-capable events at or before CHART_EVENT.
-            bool bWorkbookType = evType >= Enum_Object_Event.WORKBOOK_EVENT ? true : false;
-            bool bExistRange = evType <= Enum_Object_Event.CHART_EVENT ? true : false;
+            // These flags depend on the order of the enum: workbook events from Workbook_Open on,
+            // range-capable events up to Cells_SelectionChange.
+            bool bWorkbookType = evType >= Enum_Object_Event.Workbook_Open ? true : false;
+            bool bExistRange = evType <= Enum_Object_Event.Cells_SelectionChange ? true : false;
 
             if (bWorkbookType==true)
             {

@@ -1,7 +1,6 @@
 namespace nortaLix
 {
     using AddinExpress.MSO;
-    using AddinExpress.XL;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Reflection.Emit;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
-using nortaLix.OtherForms;
 using nortaLix.UserCtrl;
 using nortaLix.Utils;
 

@@ -3,13 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using VBE = Microsoft.Vbe.Interop;
-using nortaLix.Parser;
 using nortaLix.Utils;
-using AddinExpress.CP;
 using AddinExpress.MSO;
 using Microsoft.Win32;
-using AddinExpress.CP.OfficeToWinForms;
-using nortaLix.AddIn;
 
 namespace nortaLix.Forms
 {

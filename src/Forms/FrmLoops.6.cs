@@ -325,7 +325,7 @@ namespace nortaLix.Forms
             this.loopCriteria3.CrtNth = "";
             this.loopCriteria3.CrtValue = "";
             resources.ApplyResources(this.loopCriteria3, "loopCriteria3");
-            this.loopCriteria3.LoopType = nortaLix.Utils.Enum_Loops.Cells;
+            this.loopCriteria3.LoopType = nortaLix.Forms.Enum_Loops.Cells;
             this.loopCriteria3.Name = "loopCriteria3";
             this.loopCriteria3.No = "3";
             this.loopCriteria3.CriteriaChanged += new System.EventHandler(this.LoopCriteria_CriteriaChanged);
@@ -336,7 +336,7 @@ namespace nortaLix.Forms
             this.loopCriteria2.CrtNth = "";
             this.loopCriteria2.CrtValue = "";
             resources.ApplyResources(this.loopCriteria2, "loopCriteria2");
-            this.loopCriteria2.LoopType = nortaLix.Utils.Enum_Loops.Cells;
+            this.loopCriteria2.LoopType = nortaLix.Forms.Enum_Loops.Cells;
             this.loopCriteria2.Name = "loopCriteria2";
             this.loopCriteria2.No = "2";
             this.loopCriteria2.CriteriaChanged += new System.EventHandler(this.LoopCriteria_CriteriaChanged);
@@ -347,7 +347,7 @@ namespace nortaLix.Forms
             this.loopCriteria1.CrtNth = "";
             this.loopCriteria1.CrtValue = "";
             resources.ApplyResources(this.loopCriteria1, "loopCriteria1");
-            this.loopCriteria1.LoopType = nortaLix.Utils.Enum_Loops.Cells;
+            this.loopCriteria1.LoopType = nortaLix.Forms.Enum_Loops.Cells;
             this.loopCriteria1.Name = "loopCriteria1";
             this.loopCriteria1.No = "1";
             this.loopCriteria1.CriteriaChanged += new System.EventHandler(this.LoopCriteria_CriteriaChanged);
@@ -455,7 +455,7 @@ namespace nortaLix.Forms
             this.loopAction1.ActStyle = "";
             this.loopAction1.BackColor = System.Drawing.SystemColors.Control;
             resources.ApplyResources(this.loopAction1, "loopAction1");
-            this.loopAction1.LoopType = nortaLix.Utils.Enum_Loops.Cells;
+            this.loopAction1.LoopType = nortaLix.Forms.Enum_Loops.Cells;
             this.loopAction1.Name = "loopAction1";
             this.loopAction1.No = "1";
             this.loopAction1.ActionChanged += new System.EventHandler(this.LoopAction_ActionChanged);
@@ -466,7 +466,7 @@ namespace nortaLix.Forms
             this.loopAction2.ActStyle = "";
             this.loopAction2.BackColor = System.Drawing.SystemColors.Control;
             resources.ApplyResources(this.loopAction2, "loopAction2");
-            this.loopAction2.LoopType = nortaLix.Utils.Enum_Loops.Cells;
+            this.loopAction2.LoopType = nortaLix.Forms.Enum_Loops.Cells;
             this.loopAction2.Name = "loopAction2";
             this.loopAction2.No = "2";
             this.loopAction2.ActionChanged += new System.EventHandler(this.LoopAction_ActionChanged);
@@ -477,7 +477,7 @@ namespace nortaLix.Forms
             this.loopAction3.ActStyle = "";
             this.loopAction3.BackColor = System.Drawing.SystemColors.Control;
             resources.ApplyResources(this.loopAction3, "loopAction3");
-            this.loopAction3.LoopType = nortaLix.Utils.Enum_Loops.Cells;
+            this.loopAction3.LoopType = nortaLix.Forms.Enum_Loops.Cells;
             this.loopAction3.Name = "loopAction3";
             this.loopAction3.No = "3";
             this.loopAction3.ActionChanged += new System.EventHandler(this.LoopAction_ActionChanged);

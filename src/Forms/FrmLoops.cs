@@ -143,18 +143,18 @@ namespace nortaLix.Forms
         }
 
         /// <summary>
-        /// For a Sheets loop, Visibility as the first criterion is applied as the Name criterion,
-        /// and the second sheet entry is selected so that the criteria string gets filled. Every
-        /// other pair is passed straight through.
+        /// For a Sheets loop, no criterion (-1, the old Visibility criterion is gone) is applied as
+        /// the Name criterion, and the second sheet entry is selected so that the criteria string
+        /// gets filled. Every other pair is passed straight through.
         /// </summary>
         public int IndexOfCriteria
         {
             get { return this.loopCriteria1.CrtIndex; }
             set
             {
-                if ((this._nIndexOfLoop == (int)Enum_Loops.Sheets) && (value == (int)Enum_Loops_Sheets.Visibility))
+                if ((this._nIndexOfLoop == (int)Enum_Loops.Sheets) && (value == -1))
                 {
-                    this.loopCriteria1.CrtIndex = (int)Enum_Loops_Sheets.Name;
+                    this.loopCriteria1.CrtIndex = (int)Enum_Criteria_Item_Sheet.SheetByName;
                     this.cbxSheet.SelectedIndex = 1; //by default select all sheets so we can trigger CrtString
                 }
                 else
@@ -1020,16 +1020,16 @@ namespace nortaLix.Forms
                     cbxLoops.SelectedIndex == (int)Enum_Loops.Rows ||
                     cbxLoops.SelectedIndex == (int)Enum_Loops.Columns)
                 {
-                    if (loopAction1.ActIndex == (int)Enum_Cells.DeleteCells
-                        || loopAction1.ActIndex == (int)Enum_Cells.DeleteRowsCols)
+                    if (loopAction1.ActIndex == (int)Enum_Actions_Cell.RowDelete
+                        || loopAction1.ActIndex == (int)Enum_Actions_Cell.ColumnDelete)
                     {
                         bIsDelete = true;
                     }
                 }
                 else if (cbxLoops.SelectedIndex == (int)Enum_Loops.Sheets)
                 {
-                    if (loopAction1.ActIndex == (int)Enum_Sheets.UnProtectSheet
-                        || loopAction1.ActIndex == (int)Enum_Sheets.DeleteSheet)
+                    if (loopAction1.ActIndex == (int)Enum_Actions_Sheet.Unprotect
+                        || loopAction1.ActIndex == (int)Enum_Actions_Sheet.Delete)
                     {
                         bIsDelete = true;
                     }
@@ -1041,16 +1041,16 @@ namespace nortaLix.Forms
                     cbxLoops.SelectedIndex == (int)Enum_Loops.Rows ||
                     cbxLoops.SelectedIndex == (int)Enum_Loops.Columns)
                 {
-                    if (loopAction2.ActIndex == (int)Enum_Cells.DeleteCells
-                        || loopAction2.ActIndex == (int)Enum_Cells.DeleteRowsCols)
+                    if (loopAction2.ActIndex == (int)Enum_Actions_Cell.RowDelete
+                        || loopAction2.ActIndex == (int)Enum_Actions_Cell.ColumnDelete)
                     {
                         bIsDelete = true;
                     }
                 }
                 else if (cbxLoops.SelectedIndex == (int)Enum_Loops.Sheets)
                 {
-                    if (loopAction2.ActIndex == (int)Enum_Sheets.UnProtectSheet
-                        || loopAction2.ActIndex == (int)Enum_Sheets.DeleteSheet)
+                    if (loopAction2.ActIndex == (int)Enum_Actions_Sheet.Unprotect
+                        || loopAction2.ActIndex == (int)Enum_Actions_Sheet.Delete)
                     {
                         bIsDelete = true;
                     }

@@ -36,6 +36,8 @@ namespace nortaLix.Forms
     private const int CI_SelectBox = 2;
     private const int CI_FileBox = 3;
 
+    public enum TabControl { MESSAGE_BOX = CI_MessageBox, INPUT_BOX = CI_InputBox, SHEET_SELECTION = CI_SelectBox, FILE_SELECTION = CI_FileBox }
+
     /// <summary>
     /// Page indices of tabOptions, in the order its pages are added. OptTypes_CheckedChanged sets
     /// tabOptions.SelectedIndex from these values.

@@ -615,9 +615,9 @@ namespace nortaLix.UserCtrl
                     cbxByWhich.SelectedIndex = 0;
             }
             else
-                if ((this.LoopType == Enum_Loops.Cells && (idx == (int)Enum_Actions_Cell.CopyFrom || idx == (int)Enum_Actions_Cell.MoveFrom)) ||
-                    (_loopType == Enum_Loops.Rows && (idx == (int)Enum_Actions_Row.CopyFrom || idx == (int)Enum_Actions_Row.MoveFrom))
-                    || (_loopType == Enum_Loops.Columns && (idx == (int)Enum_Actions_Column.CopyFrom || idx == (int)Enum_Actions_Column.MoveFrom))) {
+                if ((this.LoopType == Enum_Loops.Cells && (idx == (int)Enum_Actions_Cell.CopyPaste || idx == (int)Enum_Actions_Cell.CutPaste)) ||
+                    (_loopType == Enum_Loops.Rows && (idx == (int)Enum_Actions_Row.CopyPaste || idx == (int)Enum_Actions_Row.CutPaste))
+                    || (_loopType == Enum_Loops.Columns && (idx == (int)Enum_Actions_Column.CopyPaste || idx == (int)Enum_Actions_Column.CutPaste))) {
                     // The current Excel selection is taken only once. After that, the range kept
                     // from the button or from CheckRange wins.
                     if (rngSelection == null && connect != null)
@@ -717,19 +717,19 @@ namespace nortaLix.UserCtrl
                         txtRowOffset.Text=""; txtColOffset.Text = ""; 
                     }
                     else
-                    if ((this.LoopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Hyperlink)  || 
-                        (_loopType == Enum_Loops.Rows && idx ==(int)Enum_Actions_Row.Hyperlink)  || 
-                        (_loopType == Enum_Loops.Columns && idx ==(int)Enum_Actions_Column.Hyperlink)  || 
-                        (_loopType == Enum_Loops.Sheets && idx == (int)Enum_Actions_Sheet.Hyperlink) ||
-                        (_loopType == Enum_Loops.Workbooks && idx == (int)Enum_Actions_Workbook.Hyperlink) ||
-                        (_loopType == Enum_Loops.PivotTables && idx == (int)Enum_Actions_PivotTable.Hyperlink) ||
-                        (_loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.Hyperlink) ||
-                        (_loopType == Enum_Loops.Charts && idx == (int)Enum_Actions_Object.Hyperlink) ||
-                        (_loopType == Enum_Loops.Tables && idx == (int)Enum_Actions_Object.Hyperlink) ||
-                        (_loopType == Enum_Loops.Numbers && idx == (int)Enum_Actions_Number.UDF) ||
-                        (_loopType == Enum_Loops.ArrayItems && idx == (int)Enum_Actions_ArrayItem.UDF) ||
-                        (_loopType == Enum_Loops.ExternalLinks && idx == (int)Enum_Actions_ExternalLinks.UDF) ||
-                        (_loopType == Enum_Loops.NamedRanges && idx == (int)Enum_Actions_NamedRanges.UDF)) {
+                    if ((this.LoopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.RunMacro)  || 
+                        (_loopType == Enum_Loops.Rows && idx ==(int)Enum_Actions_Row.RunMacro)  || 
+                        (_loopType == Enum_Loops.Columns && idx ==(int)Enum_Actions_Column.RunMacro)  || 
+                        (_loopType == Enum_Loops.Sheets && idx == (int)Enum_Actions_Sheet.RunMacro) ||
+                        (_loopType == Enum_Loops.Workbooks && idx == (int)Enum_Actions_Workbook.RunMacro) ||
+                        (_loopType == Enum_Loops.PivotTables && idx == (int)Enum_Actions_PivotTable.RunMacro) ||
+                        (_loopType == Enum_Loops.Shapes && idx == (int)Enum_Actions_Shape.RunMacro) ||
+                        (_loopType == Enum_Loops.Charts && idx == (int)Enum_Actions_Object.RunMacro) ||
+                        (_loopType == Enum_Loops.Tables && idx == (int)Enum_Actions_Object.RunMacro) ||
+                        (_loopType == Enum_Loops.Numbers && idx == (int)Enum_Actions_Number.RunMacro) ||
+                        (_loopType == Enum_Loops.ArrayItems && idx == (int)Enum_Actions_ArrayItem.RunMacro) ||
+                        (_loopType == Enum_Loops.ExternalLinks && idx == (int)Enum_Actions_ExternalLinks.RunMacro) ||
+                        (_loopType == Enum_Loops.NamedRanges && idx == (int)Enum_Actions_NamedRanges.RunMacro)) {
                         tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
                         tblMain.ColumnStyles[CI_Action].Width = 35;
                         tblMain.ColumnStyles[CI_Value].SizeType = SizeType.Percent;
@@ -748,9 +748,9 @@ namespace nortaLix.UserCtrl
                         LoadSubsAndFuncs();
                     }
                     else
-                        if ((_loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.BackgroundColor)  || 
-                            (_loopType == Enum_Loops.Rows && idx == (int)Enum_Actions_Row.BackgroundColor)  || 
-                            (_loopType == Enum_Loops.Columns && idx == (int)Enum_Actions_Column.BackgroundColor)) {
+                        if ((_loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Highlight)  || 
+                            (_loopType == Enum_Loops.Rows && idx == (int)Enum_Actions_Row.Highlight)  || 
+                            (_loopType == Enum_Loops.Columns && idx == (int)Enum_Actions_Column.Highlight)) {
                             tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
                             tblMain.ColumnStyles[CI_Action].Width = 35;
                             tblMain.ColumnStyles[CI_Value].SizeType = SizeType.Percent;
@@ -836,9 +836,9 @@ namespace nortaLix.UserCtrl
         private void TxtControl_TextChanged(object sender, EventArgs e)
         {
             int idx = cbxActions.SelectedIndex;
-            if ((LoopType == Enum_Loops.Cells && (idx == (int)Enum_Actions_Cell.CopyFrom || idx == (int)Enum_Actions_Cell.MoveFrom)) ||
-                    (_loopType == Enum_Loops.Rows && (idx == (int)Enum_Actions_Row.CopyFrom || idx == (int)Enum_Actions_Row.MoveFrom))
-                    || (_loopType == Enum_Loops.Columns && (idx == (int)Enum_Actions_Column.CopyFrom || idx == (int)Enum_Actions_Column.MoveFrom)))
+            if ((LoopType == Enum_Loops.Cells && (idx == (int)Enum_Actions_Cell.CopyPaste || idx == (int)Enum_Actions_Cell.CutPaste)) ||
+                    (_loopType == Enum_Loops.Rows && (idx == (int)Enum_Actions_Row.CopyPaste || idx == (int)Enum_Actions_Row.CutPaste))
+                    || (_loopType == Enum_Loops.Columns && (idx == (int)Enum_Actions_Column.CopyPaste || idx == (int)Enum_Actions_Column.CutPaste)))
             {
                 CheckRange();
             }   

@@ -15,7 +15,7 @@ namespace nortaLix.Utils
         /// <summary>
         /// Wraps the value in double quotes; quotes inside the value are not doubled.
         /// </summary>
-        public static string PutQuote(string value = "")
+        public static string PutQuote(this string value)
         {
             if(value == "")
             {
@@ -53,7 +53,7 @@ namespace nortaLix.Utils
             return str;
         }
 
-        public static string AddCode(string code1, string code2, int spacecount = 4, int linespace = 1)
+        public static string AddCode(this string code1, string code2, int spacecount = 4, int linespace = 1)
         {
             return code1 + Space(spacecount) + code2 + LineSpace(linespace);
         }
@@ -664,7 +664,7 @@ namespace nortaLix.Utils
         /// </summary>
         /// <param name="strCode"></param>
         /// <returns></returns>
-        public static string RemoveLastEmptyLines(string strCode)
+        public static string RemoveLastEmptyLines(this string strCode)
         {
             string strResult = "";
             string[] arrLine = GetLines(strCode);
@@ -722,7 +722,7 @@ namespace nortaLix.Utils
         /// <summary>
         /// 들여쓰기식의 코드를 계산하여 실제 들여쓰기 형태로 산출하는 메소드:IndentCode
         /// </summary>
-        public static string IndentCode(string strCode, int nStartCol = 1, int nTabWidth = 4)
+        public static string IndentCode(this string strCode, int nStartCol = 1, int nTabWidth = 4)
         {
             string strResult = "";
             int indent = 0;
@@ -1417,7 +1417,7 @@ namespace nortaLix.Utils
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static string[] SplitCell(string value)
+        public static string[] SplitCell(this string value)
         {
             List<string> listResult = new List<string>();
             
@@ -1460,7 +1460,7 @@ namespace nortaLix.Utils
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static bool IsCell(string value)
+        public static bool IsCell(this string value)
         {
             //숫자로 시작하는지 여부
             value = value.Trim();
