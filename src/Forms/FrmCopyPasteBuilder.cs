@@ -144,16 +144,13 @@ namespace nortaLix.Forms
 
             resources.ApplyResources(label7, "label7");
 
-            // The resource keys "cbxWhichWorksheet", "cbxWhichWorkbook", "label10",
-            // "txtWhichRange", "groupBox3" and "groupBox2" differ from the control names used by
-            // the designer; a key with no entries applies nothing.
-            resources.ApplyResources(cbxWhereWorksheet, "cbxWhichWorksheet");
+            resources.ApplyResources(cbxWhereWorksheet, "cbxWhereWorksheet");
             resources.ApplyResources(label8, "label8");
 
 
-            resources.ApplyResources(cbxWhereWorkbook, "cbxWhichWorkbook");
+            resources.ApplyResources(cbxWhereWorkbook, "cbxWhereWorkbook");
             resources.ApplyResources(label9, "label9");
-            resources.ApplyResources(lblCodeOutput, "label10");
+            resources.ApplyResources(lblCodeOutput, "lblCodeOutput");
 
             resources.ApplyResources(txtCode, "txtCode");
 
@@ -161,12 +158,12 @@ namespace nortaLix.Forms
             resources.ApplyResources(btnCopy, "btnCopy");
             resources.ApplyResources(btnInsert, "btnInsert");
             resources.ApplyResources(txtWhatRange, "txtWhatRange");
-            resources.ApplyResources(txtWhereRange, "txtWhichRange");
+            resources.ApplyResources(txtWhereRange, "txtWhereRange");
 
             resources.ApplyResources(gbxPasteSpecial, "gbxPasteSpecial");
             resources.ApplyResources(chkTranspose, "chkTranspose");
             resources.ApplyResources(chkSkipBlanks, "chkSkipBlanks");
-            resources.ApplyResources(gbxOperation, "groupBox3");
+            resources.ApplyResources(gbxOperation, "gbxOperation");
 
             resources.ApplyResources(radOperationDivide, "radOperationDivide");
             resources.ApplyResources(radOperationMultiply, "radOperationMultiply");
@@ -174,7 +171,7 @@ namespace nortaLix.Forms
             resources.ApplyResources(radOperationAdd, "radOperationAdd");
             resources.ApplyResources(radOperationNone, "radOperationNone");
 
-            resources.ApplyResources(gbxSpecial, "groupBox2");
+            resources.ApplyResources(gbxSpecial, "gbxSpecial");
             resources.ApplyResources(radAllMergingConditionalFormats, "radAllMergingConditionalFormats");
             resources.ApplyResources(radValuesAndNumberFormats, "radValuesAndNumberFormats");
             resources.ApplyResources(radFormulasAndNumberFormats, "radFormulasAndNumberFormats");

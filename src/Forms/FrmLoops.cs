@@ -376,16 +376,16 @@ namespace nortaLix.Forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmLoops));
             resources.ApplyResources(this.lblLoop, "lblLoop");
             resources.ApplyResources(this.cbxLoops, "cbxLoops");
-            resources.ApplyResources(this.lblStart, "lblRange");
+            resources.ApplyResources(this.lblStart, "lblStart");
             resources.ApplyResources(this.txtRange, "txtRange");
-            resources.ApplyResources(this.lblEnd, "lblEndCell");
+            resources.ApplyResources(this.lblEnd, "lblEnd");
             resources.ApplyResources(this.cbxEndCell, "cbxEndCell");
             resources.ApplyResources(this.cbxSheet, "cbxSheet");
             resources.ApplyResources(this.lblSheet, "lblSheet");
             resources.ApplyResources(this.chkDefineCriteria, "chkDefineCriteria");
             resources.ApplyResources(this.btnClose1, "btnClose1");
-            resources.ApplyResources(this.btnInsertAsMacro1, "btnCopy1");
-            resources.ApplyResources(this.btnRunOneTime1, "btnInsert1");
+            resources.ApplyResources(this.btnInsertAsMacro1, "btnInsertAsMacro1");
+            resources.ApplyResources(this.btnRunOneTime1, "btnRunOneTime1");
             resources.ApplyResources(this.pnlButton, "pnlButton");
             resources.ApplyResources(this.pnlCriteria, "pnlCriteria");
             resources.ApplyResources(this.gbxCriteria, "gbxCriteria");
@@ -398,9 +398,9 @@ namespace nortaLix.Forms
             resources.ApplyResources(this.loopCriteria1, "loopCriteria1");
             resources.ApplyResources(this.chkMatchAction, "chkMatchAction");
             resources.ApplyResources(this.panel3, "panel3");
-            resources.ApplyResources(this.btnRunOneTime2, "btnInsert2");
+            resources.ApplyResources(this.btnRunOneTime2, "btnRunOneTime2");
             resources.ApplyResources(this.btnClose2, "btnClose2");
-            resources.ApplyResources(this.btnInsertAsMacro2, "btnCopy2");
+            resources.ApplyResources(this.btnInsertAsMacro2, "btnInsertAsMacro2");
             resources.ApplyResources(this.gbxLoopThrough, "gbxLoopThrough");
             resources.ApplyResources(this.pnlLoopNumber, "pnlLoopNumber");
 

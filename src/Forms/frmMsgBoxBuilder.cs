@@ -338,11 +338,11 @@ namespace nortaLix.Forms
       resources.ApplyResources(btnClose, "btnClose");
       resources.ApplyResources(label3, "label3");
       resources.ApplyResources(txtMsgBoxCode, "txtMsgBoxCode");
-      resources.ApplyResources(tabMain, "tabControl1");
-      resources.ApplyResources(tpMessageBox, "tabPage1");
+      resources.ApplyResources(tabMain, "tabMain");
+      resources.ApplyResources(tpMessageBox, "tpMessageBox");
       resources.ApplyResources(label7, "label7");
       resources.ApplyResources(txtMessageBoxReturnValue, "txtMessageBoxReturnValue");
-      resources.ApplyResources(tpInputBox, "tabPage2");
+      resources.ApplyResources(tpInputBox, "tpInputBox");
       resources.ApplyResources(label9, "label9");
       resources.ApplyResources(txtDefaultValue, "txtDefaultValue");
       resources.ApplyResources(label8, "label8");
