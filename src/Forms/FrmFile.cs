@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Microsoft.Vbe.Interop;
 using nortaLix.Utils;
 
 namespace nortaLix.Forms
@@ -88,7 +89,8 @@ namespace nortaLix.Forms
                 return "Please enter a procedure name.";
             if (!Regex.IsMatch(name, "^[A-Za-z][A-Za-z0-9_]{0,254}$"))
                 return "\"" + name + "\" is not a valid procedure name. Use a letter first, then letters, digits or underscores.";
-            if (connect != null && connect.IsMacroNameExist(connect.GetCodePaneOfAutoMacro(), name))
+            CodePane pane = connect?.GetCodePaneOfAutoMacro();
+            if (pane != null && connect.IsMacroNameExist(pane, name))
                 return "A procedure named \"" + name + "\" already exists in this module. Please choose another name.";
             if (txtFolder.Text.Trim() == "")
                 return "Please select the folder to loop through.";
