@@ -72,9 +72,9 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Top => Sheet.Data.Rows.Start(R1);
 
-        public object Width => Sheet.Data.Columns.Start(C2 + 1) - Sheet.Data.Columns.Start(C1);
+        public object Width => Sheet.Data.Columns.Sum(C1, C2);
 
-        public object Height => Sheet.Data.Rows.Start(R2 + 1) - Sheet.Data.Rows.Start(R1);
+        public object Height => Sheet.Data.Rows.Sum(R1, R2);
 
         /// <summary>One cell's value, or a 1-based [row, column] array for several cells.</summary>
         public object Value

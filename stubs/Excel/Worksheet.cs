@@ -359,8 +359,14 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>The distance in points from the sheet's edge to the start of this row or column.</summary>
         public double Start(int index)
         {
+            return Sum(1, index - 1);
+        }
+
+        /// <summary>The size in points of the rows or columns from..to together.</summary>
+        public double Sum(int from, int to)
+        {
             double sum = 0;
-            for (int i = 1; i < index; i++)
+            for (int i = from; i <= to; i++)
             {
                 sum += Size(i);
             }
