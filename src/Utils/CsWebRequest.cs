@@ -5,17 +5,19 @@ using System.Net;
 using System.IO;
 using System.Web;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace nortaLix.Utils
 {
     /// <summary>
-    /// Posts form-encoded parameters to the licensing and version endpoints and returns the raw
+    /// Posts form-encoded parameters to the licensing, version and AI endpoints and returns the raw
     /// response text; network failures come back as a JSON status string rather than an exception.
     /// </summary>
     class CsWebRequest
     {
         private static readonly string ValneTec_Backend_API_URL = "https://www.addin-vendor.example/php/license.php";
         private static readonly string ValneTec_Version_API_URL = "https://www.addin-vendor.example/php/version.php";
+        private static readonly string ValneTec_AI_API_URL = "https://www.addin-vendor.example/php/ai.php";
 
         /// <summary>
         /// Keys and values are joined as key=value pairs separated by "&amp;" with no URL encoding,
@@ -167,6 +169,36 @@ namespace nortaLix.Utils
             }
 
             return strVersion;
+        }
+
+        /// <summary>
+        /// Sends a description to the AI service (the RegEdit.AI_URL setting, else the vendor's
+        /// endpoint) with act "formula" or "table". Returns null when the answer's status is
+        /// "success", else the message to show.
+        /// </summary>
+        public static string AskAI(string act, string prompt, out JObject answer)
+        {
+            string url = RegEdit.GetValue(RegEdit.AI_URL, ValneTec_AI_API_URL);
+            answer = null;
+            try
+            {
+                answer = JObject.Parse(GetRequest(new Dictionary<string, string>() { { "act", act }, { "prompt", HttpUtility.UrlEncode(prompt) } }, url));
+            }
+            catch (JsonException)
+            {
+                return "The AI service at " + url + " gave an answer that is not JSON.";
+            }
+
+            string status = (string)answer["status"];
+            if (status == "success")
+            {
+                return null;
+            }
+            if (status == "invalidnetwork")
+            {
+                return "The AI service at " + url + " cannot be reached.";
+            }
+            return (string)answer["message"] ?? "The AI service refused the request (" + status + ").";
         }
     }
 }

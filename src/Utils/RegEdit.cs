@@ -122,6 +122,8 @@ namespace nortaLix.Utils
 
         public static string ShortCutCoach_Visible = "ShortCutCoach_Visible";
 
+        public static string AI_URL = "AI_URL";
+
     /// <summary>
     /// Reads a setting under RegPathName. The "rib" prefix here must match the one
     /// SetValue(valueName, value) applies, or the value would be written under one name and read

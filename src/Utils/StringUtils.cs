@@ -2226,34 +2226,23 @@ namespace nortaLix.Utils
 
         /// <summary>
         /// Only text that starts with "=" is changed; other input is returned trimmed. Only
-        /// upper-case references match the pattern.
+        /// upper-case references match the pattern; a name followed by "(" (LOG10) is a function.
         /// </summary>
         public static string OffsetFormula(string formula, int rowOffset, int colOffset)
         {
             formula = formula.Trim();
             if (formula.Length > 0 && formula.Substring(0, 1) == "=")
             {
-                // Define the regular expression pattern to match cell references
-                string pattern = @"[A-Z]+[0-9]+";
-
-                // Iterate over each match found by the regular expression
-                foreach (Match match in Regex.Matches(formula, pattern))
+                // Each whole reference is replaced where it stands, so A1 does not touch A10.
+                formula = Regex.Replace(formula, @"\b[A-Z]+[0-9]+\b(?!\()", match =>
                 {
-                    // match.Value contains the matched cell reference (e.g., "A1")
-                    string cellReference = match.Value;
                     int row, col;
-                    if (TryParseCellReference(cellReference, out row, out col))
+                    if (TryParseCellReference(match.Value, out row, out col))
                     {
-                        int newRow = row + rowOffset;
-                        int newCol = col + colOffset;
-
-                        // Build the new cell reference from the shifted row and column values
-                        string newCellReference = $"{GetColumnLetter(newCol)}{newRow}";
-                        // Replace changes every copy of the matched text, so a reference repeated
-                        // in the formula is shifted in one pass.
-                        formula = formula.Replace(cellReference, newCellReference);
+                        return $"{GetColumnLetter(col + colOffset)}{row + rowOffset}";
                     }
-                }
+                    return match.Value;
+                });
             }
 
             return formula;

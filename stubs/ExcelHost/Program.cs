@@ -16,6 +16,8 @@ namespace ExcelHost
         {
             WinForms.Application.EnableVisualStyles();
             WinForms.Application.SetCompatibleTextRenderingDefault(false);
+            // The AI generators ask the stand-in service (stubs/AiService/aiservice.py, port 8765).
+            nortaLix.Utils.RegEdit.SetValue(nortaLix.Utils.RegEdit.AI_URL, "http://127.0.0.1:8765/");
 
             var app = new Excel.Application();
             Excel.Workbook wb = app.Workbooks.Add();
