@@ -61,6 +61,8 @@ namespace nortaLix.Forms
             connect = cnt;
             this.TopMost = true;
             AdjustSize();
+            // Only the loop builder needs the helper macros; it sets these after this call.
+            NeedMacroSaveSheet = NeedMacroSaveWorkbook = NeedMacroSendEmail = false;
 
             lstWorksheetEvents = connect.GetWorksheetEvents();
             lstWorkbookEvents = connect.GetWorkbookEvents();
@@ -394,23 +396,24 @@ namespace nortaLix.Forms
 
             // The restore block is indented one level except for its last line, which gets indent
             // 0; this tracks which restore line comes last: calculation if checked, else screen
-            // updating, else alerts.
+            // updating, else events, else alerts.
             int nRemoveIndent = 1;
             if (chkDisableAlerts.Checked)
             {
                 sMacroAdd = StringUtils.AddCode(sMacroAdd, "Application.DisplayAlerts = False", 4, 1);
 
-                if (!chkDisableScreenUpdating.Checked && !chkDisableAutomaticCalculations.Checked)
+                if (!chkDisableEvents.Checked && !chkDisableScreenUpdating.Checked && !chkDisableAutomaticCalculations.Checked)
                     nRemoveIndent = 0;
 
                 sMacroRemove = StringUtils.AddCode(sMacroRemove, "Application.DisplayAlerts = True", 4, nRemoveIndent);
                 isDisableItem = true;
             }
-            // Events are switched off but never switched back on here, so no restore line is added
-            // for this option.
             if (chkDisableEvents.Checked)
             {
                 sMacroAdd = StringUtils.AddCode(sMacroAdd, "Application.EnableEvents = False", 4, 1);
+                if (!chkDisableScreenUpdating.Checked && !chkDisableAutomaticCalculations.Checked) nRemoveIndent = 0;
+                sMacroRemove = StringUtils.AddCode(sMacroRemove, "Application.EnableEvents = True", 4, nRemoveIndent);
+                isDisableItem = true;
             }
             if (chkDisableScreenUpdating.Checked)
             {
@@ -426,17 +429,16 @@ namespace nortaLix.Forms
                 isDisableItem = true;
             }
 
-            // The switch-off lines go before the generated code and the matching restore lines are
-            // appended after it at step 401, so the macro body sits between them.
-            string strCode = isDisableItem ? sMacroAdd + Environment.NewLine + this.Code : this.Code;
-
-
+            string strCode = this.Code;
             if (FormType == Enum_Form_Type.FrmSelectBoxBuilder)
             {
                 string strSbFrmName = this.connect.CreateUserFormForSelectBox(); // sbFrmName 이며, Module명 동일
                 strCode = string.Format("{0}.Show", strSbFrmName);
             }
 
+            // The switch-off lines go before the generated code and the matching restore lines are
+            // appended after it, so the macro body sits between them.
+            strCode = isDisableItem ? sMacroAdd + Environment.NewLine + strCode : strCode;
             strCode = isDisableItem ? strCode + Environment.NewLine + Environment.NewLine + sMacroRemove : strCode;
 
             if (optCodeOnly.Checked)

@@ -631,6 +631,9 @@ namespace nortaLix.Forms
       strInputType = "Range";
 
       SelectIconButton(0);
+
+      // The defaults above leave the message box code in strCode: take the code of the tab shown.
+      TabControl1_SelectedIndexChanged(null, null);
     }
 
     void SelectIconButton(int index)
@@ -1069,6 +1072,10 @@ namespace nortaLix.Forms
     {
       if (tabMain.SelectedIndex == CI_SelectBox)
       {
+        if (IsUserFormNameRefused())
+        {
+          return;
+        }
         Visible = false;
         if (optFromRange.Checked)
         {
@@ -1095,10 +1102,29 @@ namespace nortaLix.Forms
       }
     }
 
+    /// <summary>
+    /// Refuses the UserForm name, with a message, when it is taken or not a valid name.
+    /// </summary>
+    private bool IsUserFormNameRefused()
+    {
+      string userFormName = txtUserFormName.Text;
+      if (!lstComponent.Contains(userFormName, StringComparer.OrdinalIgnoreCase) && StringUtils.IsValidControlName(userFormName))
+      {
+        return false;
+      }
+      MessageBox.Show(this, "The UserForm name is already used or is not valid. Please change it.", "Error");
+      txtUserFormName.Focus();
+      return true;
+    }
+
     private void BtnInsert_Click(object sender, EventArgs e)
     {
       if (tabMain.SelectedIndex == CI_SelectBox)
       {
+        if (IsUserFormNameRefused())
+        {
+          return;
+        }
         string title = txtSelectBoxTitle.Text;
         string prompt = txtSelectBoxText.Text;
         string userFormName = txtUserFormName.Text;

@@ -1179,11 +1179,11 @@ namespace nortaLix.Utils
         }
 
         /// <summary>
-        /// Only ASCII letters, digits and spaces are allowed; an empty name passes.
+        /// A VBA name: an ASCII letter, then letters, digits or underscores.
         /// </summary>
         public static bool IsValidControlName(string strName)
         {
-            Regex rgx = new Regex("^[a-zA-Z0-9 ]*$");
+            Regex rgx = new Regex("^[a-zA-Z][a-zA-Z0-9_]*$");
 
             if (rgx.IsMatch(strName))
             {
@@ -1409,7 +1409,7 @@ namespace nortaLix.Utils
         /// <returns></returns>
         public static string[] SplitByComma(string value)
         {
-            return value.Split(',').ToArray();
+            return value.Split(',').Select(s => s.Trim()).ToArray();
         }
 
         /// <summary>

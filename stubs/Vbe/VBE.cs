@@ -4,6 +4,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Microsoft.Vbe.Interop.Forms;
 
 namespace Microsoft.Vbe.Interop
@@ -150,11 +152,17 @@ namespace Microsoft.Vbe.Interop
 
         public VBComponents Collection { get; }
 
+        /// <summary>Refuses a name another component has (any case) or that is not a VBA identifier.</summary>
         public string Name
         {
             get { return name; }
             set
             {
+                bool taken = Collection.Cast<VBComponent>().Any(c => c != this && string.Equals(c.Name, value, StringComparison.OrdinalIgnoreCase));
+                if (taken || !Regex.IsMatch(value, "^[A-Za-z][A-Za-z0-9_]{0,30}$"))
+                {
+                    throw new ArgumentException("The name '" + value + "' is taken or is not a valid name.");
+                }
                 name = value;
                 Collection.OnChanged(this);
             }
