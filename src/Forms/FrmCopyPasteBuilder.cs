@@ -104,9 +104,6 @@ namespace nortaLix.Forms
             txtWhereRange.Text = PasteLocation_Range;
             cbxMode.Text = PasteMode;
 
-            // The radio buttons are set by control Name, but strPasteOption and strOperationOption
-            // only change on a radio Click, so a restored selection does not update them before
-            // GenerateCode runs.
             SetPasteSpecial(PasteSpecial);
             SetPasteOpertation(PasteOperation);
             chkPasteSpecial.Checked = IsPasteSpecial;
@@ -512,6 +509,8 @@ namespace nortaLix.Forms
         private void BtnInsert_Click(object sender, EventArgs e)
         {
             bInsert = true;
+            connect.InsertLine(strCode);
+            Close();
         }
 
         /// <summary>
@@ -533,7 +532,8 @@ namespace nortaLix.Forms
         }
 
         /// <summary>
-        /// Unknown option names leave the current selection unchanged.
+        /// Unknown option names leave the current selection unchanged. The radio is clicked, so
+        /// its Click handler takes its Tag into the generated code.
         /// </summary>
         private void SetPasteOption(GroupBox gbx, string option)
         {
@@ -542,7 +542,7 @@ namespace nortaLix.Forms
                 RadioButton rad = (RadioButton)ctrl;
                 if (rad.Name == option)
                 {
-                    rad.Checked = true;
+                    InvokeOnClick(rad, EventArgs.Empty);
                     return;
                 }
             }

@@ -2,7 +2,11 @@ using System;
 using System.Linq;
 using AddinExpress.MSO;
 using Microsoft.Vbe.Interop;
+using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
+
+// Windows Forms under Mono is not safe to drive from several test threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace nortaLix.Tests
 {
