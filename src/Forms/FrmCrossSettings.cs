@@ -104,6 +104,16 @@ namespace nortaLix.Forms
             LoadCrossSetting();
         }
 
+        /// <summary>
+        /// Reset changes CrossSetting itself, so closing without OK loads the saved settings back.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (this.DialogResult != System.Windows.Forms.DialogResult.OK)
+                Utils.CrossSetting.Load();
+            base.OnFormClosed(e);
+        }
+
         //Form overrides dispose to clean up the component list.
         protected override void Dispose(bool disposing)
         {
