@@ -88,12 +88,14 @@ namespace nortaLix.Forms
             Close();
         }
         /// <summary>
-        /// Hide the form unless ForceClose asked for a real close. The window location is saved in
-        /// both cases.
+        /// Hide the form unless ForceClose asked for a real close. The window location and the To
+        /// Sheet / To File choices are saved in both cases.
         /// </summary>
         private void FrmQRCode_FormClosing(object sender, FormClosingEventArgs e)
         {
             connect?.SaveFormLocation(this);
+            RegEdit.SetQRCodeToSheet(chkToSheet.Checked);
+            RegEdit.SetQRCodeToFile(chkToFile.Checked);
 
             if (!bForceClose)
             {
@@ -311,6 +313,8 @@ namespace nortaLix.Forms
             {
                 return;
             }
+            RegEdit.SetQRCodeToSheet(chkToSheet.Checked);
+            RegEdit.SetQRCodeToFile(chkToFile.Checked);
             string addr = txtInputRange.Text.Trim();
             Microsoft.Office.Interop.Excel.Range rgInput = sht.get_Range(addr);
             int rowStart = rgInput.Row;
@@ -374,7 +378,12 @@ namespace nortaLix.Forms
                         // is, with ".png" appended.
                         string strImageFile = string.Format("{0}\\{1}.png", fileDirFullName, strFileName);
                         Image imgQR = GetQRCode(strQRValue, nSize, eccLevel);
-                        imgQR.Save(strImageFile);
+                        // Saved through a FileStream: Mono maps "\" paths (MONO_IOMAP) for managed
+                        // file access only, and AddPicture below reads the file that way.
+                        using (FileStream stream = File.Create(strImageFile))
+                        {
+                            imgQR.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                        }
                     }
                 }
             }

@@ -109,7 +109,13 @@ namespace nortaLix.Forms
                 string id = Utils.CsUtils.GenUniqueId();
                 string htmlPath = string.Format(@"{0}\{1}.html", path, id);
                 System.IO.File.WriteAllText(htmlPath, content);
-                System.Diagnostics.Process.Start(Utils.CsUtils.GetChromeExePath(), "\"" + htmlPath + "\"");
+                string chromePath = Utils.CsUtils.GetChromeExePath();
+                if (string.IsNullOrEmpty(chromePath))
+                {
+                    MessageBox.Show("Chrome was not found. The page is saved as " + htmlPath);
+                    return;
+                }
+                System.Diagnostics.Process.Start(chromePath, "\"" + htmlPath + "\"");
             }
         }
 
