@@ -16,6 +16,9 @@ namespace ExcelHost
         {
             WinForms.Application.EnableVisualStyles();
             WinForms.Application.SetCompatibleTextRenderingDefault(false);
+            // As Windows Forms does on Windows, an exception in one of the add-in's windows is shown, not fatal.
+            WinForms.Application.SetUnhandledExceptionMode(WinForms.UnhandledExceptionMode.CatchException);
+            WinForms.Application.ThreadException += (sender, e) => Try("The add-in", () => throw e.Exception);
             // The AI generators ask the stand-in service (stubs/AiService/aiservice.py, port 8765).
             nortaLix.Utils.RegEdit.SetValue(nortaLix.Utils.RegEdit.AI_URL, "http://127.0.0.1:8765/");
 
