@@ -405,8 +405,7 @@ namespace nortaLix
                 }
             }
 
-            // The prefix is always Worksheet_, whatever the object type.
-            strCode = "Private Sub Worksheet_"+strEvent+"("+ strArgs +")" + Environment.NewLine
+            strCode = "Private Sub " + (bWorkbookType ? "Workbook_" : "Worksheet_") + strEvent+"("+ strArgs +")" + Environment.NewLine
                         + strCode + Environment.NewLine + "End Sub" + Environment.NewLine;
 
             InsertLine(component.CodeModule.CodePane, strCode);

@@ -230,7 +230,7 @@ namespace nortaLix.Forms {
 				case Enum_Actions_Workbook.MergeSheetsToActiveWorkbook: 
 					strCode = StringUtils.AddCode(strCode, "Dim sht As Worksheet", ns)															; 
 					strCode = StringUtils.AddCode(strCode, "For Each sht In wb.Worksheets", ns)													; 
-					strCode = StringUtils.AddCode(strCode, "sht.Copy After:= ThisWorkbook.Worksheets(ActiveWorkbook.Worksheets.Count)", ns+4)	; 
+					strCode = StringUtils.AddCode(strCode, "sht.Copy After:= ActiveWorkbook.Worksheets(ActiveWorkbook.Worksheets.Count)", ns+4)	; 
 					strCode = StringUtils.AddCode(strCode, "Next sht", ns)																		;
 				break;
 				case Enum_Actions_Workbook.CloseWithSaving			: strCode = StringUtils.AddCode(strCode, "wb.Close SaveChanges:=True", ns)										; break;

@@ -285,50 +285,32 @@ namespace nortaLix.Forms
             }
             else if (chkMatchAction.Checked)
             {
-                // In match-action mode each criterion guards its own action. A "*" criterion puts
-                // its action in the output, indented, with no condition of its own.
-                if (strCrtCode1 == "*")
-                    AddCodeForAction(loopAction1, ns + 4);
-                else
+                // In match-action mode each criterion guards its own action in one If/ElseIf
+                // chain. A "*" criterion closes the chain and puts its action in the output with
+                // no condition; an empty criterion leaves its action out entirely.
+                string[] crts = { strCrtCode1, strCrtCode2, strCrtCode3 };
+                LoopAction[] acts = { loopAction1, loopAction2, loopAction3 };
+                bool bIsIf = false;
+                for (int i = 0; i < 3; i++)
                 {
-                    strCode = StringUtils.AddCode(strCode, "If " + strCrtCode1 + " Then", ns, 1);
-                    AddCodeForAction(loopAction1, ns + 4);
-                }
-                // An empty second criterion means its action is left out of the output entirely.
-                if (strCrtCode2 != "")
-                {
-                    // If the first criterion was "*", no If has been opened yet, so the second
-                    // must open one. Otherwise it continues the chain with ElseIf.
-                    if (strCrtCode2 == "*")
-                        AddCodeForAction(loopAction2, ns + 4);
-                    else if (strCrtCode1 == "*")
+                    if (crts[i] == "")
+                        continue;
+                    if (crts[i] == "*")
                     {
-                        strCode = StringUtils.AddCode(strCode, "If " + strCrtCode2 + " Then", ns, 1);
-                        AddCodeForAction(loopAction2, ns + 4);
+                        if (bIsIf)
+                            strCode = StringUtils.AddCode(strCode, "End If", ns, 1);
+                        bIsIf = false;
+                        AddCodeForAction(acts[i], ns);
                     }
                     else
                     {
-                        strCode = StringUtils.AddCode(strCode, "ElseIf " + strCrtCode2 + " Then", ns, 1);
-                        AddCodeForAction(loopAction2, ns + 4);
+                        strCode = StringUtils.AddCode(strCode, (bIsIf ? "ElseIf " : "If ") + crts[i] + " Then", ns, 1);
+                        bIsIf = true;
+                        AddCodeForAction(acts[i], ns + 4);
                     }
                 }
-                if (strCrtCode3 != "")
-                {
-                    if (strCrtCode3 == "*")
-                        AddCodeForAction(loopAction3, ns + 4);
-                    else if (strCrtCode1 == "*" && strCrtCode2 == "*")
-                    {
-                        strCode = StringUtils.AddCode(strCode, "If " + strCrtCode3 + " Then", ns, 1);
-                        AddCodeForAction(loopAction3, ns + 4);
-                    }
-                    else
-                    {
-                        strCode = StringUtils.AddCode(strCode, "ElseIf " + strCrtCode3 + " Then", ns, 1);
-                        AddCodeForAction(loopAction3, ns + 4);
-                    }
-                }
-                // Closes the single If/ElseIf chain that the branches above share.
-                strCode = StringUtils.AddCode(strCode, "End If", ns, 1);
+                if (bIsIf)
+                    strCode = StringUtils.AddCode(strCode, "End If", ns, 1);
             }
             else
             {

@@ -277,7 +277,10 @@ namespace nortaLix.Forms
                         if (chkDefineCriteria.Checked)
                         {
                             strCode = strCode.AddCode(@"Dim nRowOffset As Long", nIndent);
-                            strCode = strCode.AddCode(@"Dim i As Long", nIndent);
+                            if (nActionIndex == -1)
+                            {
+                                strCode = strCode.AddCode(@"Dim i As Long", nIndent);
+                            }
                         }
                     }
                     if (cbxSheet.SelectedIndex == 1)
@@ -376,13 +379,16 @@ namespace nortaLix.Forms
                     {
                         strCode = strCode.AddCode(@"Dim i As Long, nColCount As Long", nIndent);
                     }
-                    if (IncludeAction(Enum_Actions_Row.CopyPaste) || IncludeAction(Enum_Actions_Row.CutPaste))
+                    if (IncludeAction(Enum_Actions_Column.CopyPaste) || IncludeAction(Enum_Actions_Column.CutPaste))
                     {
                         strCode = strCode.AddCode(@"Dim rngStart As Range", nIndent);
                         if (chkDefineCriteria.Checked)
                         {
                             strCode = strCode.AddCode(@"Dim nColOffset As Long", nIndent);
-                            strCode = strCode.AddCode(@"Dim i As Long", nIndent);
+                            if (nActionIndex == -1)
+                            {
+                                strCode = strCode.AddCode(@"Dim i As Long", nIndent);
+                            }
                         }
                     }
                     if (cbxSheet.SelectedIndex == 1)
@@ -629,9 +635,9 @@ namespace nortaLix.Forms
                     {
                         nStep = 1;
                     }
-                    // bInt is true when the step is a whole number. Then n is declared Long,
-                    // otherwise Double.
-                    bInt = nStep == (int)nStep || nStep == (int)nStep || nStep == (int)nStep;
+                    // bInt is true when start, end and step are whole numbers. Then n is declared
+                    // Long, otherwise Double.
+                    bInt = nStart == (int)nStart && nEnd == (int)nEnd && nStep == (int)nStep;
                     string n11 = "For n = " + nStart.ToString() + " To " + nEnd.ToString();
                     // A step of 1 is left out because it is the VBA default. Example: step 2 gives
                     // " Step 2", and step 0.5 gives " Step 0.5" with n as Double.

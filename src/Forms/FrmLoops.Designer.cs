@@ -23,7 +23,7 @@ namespace nortaLix.Forms
                     break;
                 case Enum_Actions_ExternalLinks.FindAndReplace:
                     strCode = StringUtils.AddCode(strCode,
-                                                  "ActiveWorkbook.ChangeLink a(i), Replace(a(i), " +
+                                                  "ActiveWorkbook.ChangeLink ar(i), Replace(ar(i), " +
                                                   StringUtils.PutQuote(action.ActFindString) + ", " +
                                                   StringUtils.PutQuote(action.ActReplaceString) + ")", ns, 1);
                     break;
@@ -136,7 +136,7 @@ namespace nortaLix.Forms
                     strCrt = "Cell.Row Mod " + criteria.CrtNth + " = 0";
                     break;
                 case Enum_Criteria_Item_Cell.Hidden:
-                    strCrt = "Cell.ColumnWidth = 0 Or Cell.RowHeight = 0";
+                    strCrt = "(Cell.ColumnWidth = 0 Or Cell.RowHeight = 0)";
                     break;
                 case Enum_Criteria_Item_Cell.Visible:
                     strCrt = "Cell.ColumnWidth > 0 And Cell.RowHeight > 0";
@@ -178,20 +178,21 @@ namespace nortaLix.Forms
             var strCrt = "";
             var strItem = bIsRow ? "iRow" : "iCol";
             var strValue = criteria.CrtValue;
+            var strNth = criteria.CrtNth.Trim();
             var strValue1 = StringUtils.IsNumeric(strValue) ? strValue : StringUtils.PutQuote(strValue);
 
             switch ((Enum_Criteria_Item_RowsAndColumns) criteria.CrtIndex)
             {
                 case Enum_Criteria_Item_RowsAndColumns.Value:
-                    if (criteria.CrtNth.Trim() == "" || !StringUtils.IsNumeric(criteria.CrtNth))
-                        criteria.CrtNth = "1";
+                    if (strNth == "" || !StringUtils.IsNumeric(strNth))
+                        strNth = "1";
                     if (bIsRow)
                     {
-                        strItem = "iRow.Cells(1, " + criteria.CrtNth + ")";
+                        strItem = "iRow.Cells(1, " + strNth + ")";
                     }
                     else
                     {
-                        strItem = "iCol.Cells(" + criteria.CrtNth + ", 1)";
+                        strItem = "iCol.Cells(" + strNth + ", 1)";
                     }
 
                     switch ((Enum_Comparison_Value) criteria.CmpIndex)
@@ -262,12 +263,9 @@ namespace nortaLix.Forms
                     }
                     break;
                 case Enum_Criteria_Item_RowsAndColumns.nth:
-                    if (strValue.Trim() == "" || !StringUtils.IsNumeric(strValue))
-                    {
-                        strValue = "3";
-                        criteria.CrtValue = strValue;
-                    }
-                    strCrt = bIsRow ? "iRow.Row Mod " + strValue + " = 0" : "iCol.Column Mod " + strValue + " = 0";
+                    if (strNth == "" || !StringUtils.IsNumeric(strNth))
+                        strNth = "3";
+                    strCrt = bIsRow ? "iRow.Row Mod " + strNth + " = 0" : "iCol.Column Mod " + strNth + " = 0";
                     break;
                 case Enum_Criteria_Item_RowsAndColumns.Hidden:
                     strCrt = bIsRow ? "iRow.RowHeight = 0" : "iCol.ColumnWidth = 0";
@@ -465,7 +463,7 @@ namespace nortaLix.Forms
             }
             else if (criteria.CrtIndex == 1)
             {
-                strCrt = "";
+                strCrt = "*";
             }
             return strCrt;
         }
@@ -605,13 +603,9 @@ namespace nortaLix.Forms
                 }
                 strCrt = strItem + " = " + strValue;
             }
-            else if (criteria.CrtIndex == 2)
+            else if (criteria.CrtIndex == 2 || criteria.CrtIndex == 3)
             {
-                strCrt = "";
-            }
-            else if (criteria.CrtIndex == 3)
-            {
-                strCrt = "";
+                strCrt = "*";
             }
             return strCrt;
         }

@@ -143,18 +143,18 @@ namespace nortaLix.Forms
         }
 
         /// <summary>
-        /// For a Sheets loop, no criterion (-1, the old Visibility criterion is gone) is applied as
-        /// the Name criterion, and the second sheet entry is selected so that the criteria string
-        /// gets filled. Every other pair is passed straight through.
+        /// For a Shapes loop, "All Shapes in Workbook" is not in the criteria list: it is applied as
+        /// all shapes on the sheet with the "All Sheets In Workbook" entry selected. Every other
+        /// pair is passed straight through.
         /// </summary>
         public int IndexOfCriteria
         {
             get { return this.loopCriteria1.CrtIndex; }
             set
             {
-                if ((this._nIndexOfLoop == (int)Enum_Loops.Sheets) && (value == -1))
+                if ((this._nIndexOfLoop == (int)Enum_Loops.Shapes) && (value == (int)Enum_Criteria_Item_Shape.AllInWorkbook))
                 {
-                    this.loopCriteria1.CrtIndex = (int)Enum_Criteria_Item_Sheet.SheetByName;
+                    this.loopCriteria1.CrtIndex = (int)Enum_Criteria_Item_Shape.AllOnActiveSheet;
                     this.cbxSheet.SelectedIndex = 1; //by default select all sheets so we can trigger CrtString
                 }
                 else

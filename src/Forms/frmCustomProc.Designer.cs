@@ -202,7 +202,6 @@ namespace nortaLix.Forms {
             this.optCodeOnly.TabIndex = 14;
             this.optCodeOnly.Text = "Add to VBA Code Only";
             this.optCodeOnly.UseVisualStyleBackColor = true;
-            this.optCodeOnly.Visible = false;
             this.optCodeOnly.CheckedChanged += new System.EventHandler(this.optButton_CheckedChanged);
             // 
             // lblObject

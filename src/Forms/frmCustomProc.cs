@@ -302,6 +302,7 @@ namespace nortaLix.Forms
             sMacroName = sMacroName.Replace(" ", "_");
             sMacroName = sMacroName.Replace("__", "_");
             sMacroName = sMacroName.Replace("&", "_");
+            sMacroName = sMacroName.Replace("+", "_");
             sMacroName = sMacroName.Replace("-", "_");
             while (sMacroName.IndexOf("__") != -1)
             {

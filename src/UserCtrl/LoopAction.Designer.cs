@@ -412,6 +412,7 @@ namespace nortaLix.UserCtrl
             this.cbxStyle.FormattingEnabled = true;
             this.cbxStyle.Name = "cbxStyle";
             this.cbxStyle.TextChanged += new System.EventHandler(this.TxtControl_TextChanged);
+            this.cbxStyle.SelectedIndexChanged += new System.EventHandler(this.TxtControl_TextChanged);
             // 
             // panel21
             // 

@@ -764,7 +764,7 @@ namespace nortaLix.UserCtrl
                             tblMain.ColumnStyles[CI_Color].SizeType = SizeType.Percent;
                             tblMain.ColumnStyles[CI_Color].Width = 65;
                         }
-                        else if (_loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Highlight)
+                        else if (_loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Style)
                         {
                             tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
                             tblMain.ColumnStyles[CI_Action].Width = 35;

@@ -727,7 +727,7 @@ namespace nortaLix.UserCtrl
         /// <summary>
         /// Marks the criteria whose value is compared as text. For Cells, index 10 follows the
         /// order in GetCriteriaNameForCell. Index 0 for Workbooks, Sheets and Shapes is the "by
-        /// Name" item.
+        /// Name" item, and the only item (Name or Link) of the remaining object loops.
         /// </summary>
         private bool IsCriteriaString()
         {
@@ -735,7 +735,10 @@ namespace nortaLix.UserCtrl
             if ((_loopType == Forms.Enum_Loops.Cells && i == 10) ||
                 (_loopType == Forms.Enum_Loops.Workbooks && i == 0) ||
                 (_loopType == Forms.Enum_Loops.Sheets && i == 0) ||
-                (_loopType == Forms.Enum_Loops.Shapes && i == 0))
+                (_loopType == Forms.Enum_Loops.Shapes && i == 0) ||
+                (i == 0 && (_loopType == Forms.Enum_Loops.Charts || _loopType == Forms.Enum_Loops.PivotTables
+                    || _loopType == Forms.Enum_Loops.Tables || _loopType == Forms.Enum_Loops.ExternalLinks
+                    || _loopType == Forms.Enum_Loops.NamedRanges)))
             {
                 return true;
             }
