@@ -438,8 +438,12 @@ namespace nortaLix
     private void CheckboxShortcut_OnClick(object sender, IRibbonControl control, bool pressed)
     {
       // The new checkbox state is written straight back to the registry. This is the same store
-      // read when the ribbon loads.
+      // read when the ribbon loads. The coach shows only while the box is checked.
       RegEdit.ShowShortcut(pressed);
+      if (!pressed && dlgShortcutCoach != null)
+      {
+        dlgShortcutCoach.Hide();
+      }
     }
     /// <summary>
     /// Walks the embedded XML recursively. The "menu" root hands each child the Macro Builder

@@ -272,6 +272,34 @@ namespace nortaLix
             }
         }
 
+        /// <summary>
+        /// Watches each built-in command that ShortcutList names; while the coach is shown, using
+        /// one shows its caption and shortcut.
+        /// </summary>
+        private void StartShortcutCoach()
+        {
+            shortcutList = new ShortcutList();
+            foreach (string idMso in shortcutList.GetList().Keys)
+            {
+                ADXRibbonCommand command = new ADXRibbonCommand(GetContainer()) { IdMso = idMso };
+                command.OnClick += ShortcutCommand_OnClick;
+            }
+        }
+
+        private void ShortcutCommand_OnClick(object sender, IRibbonControl control, bool pressed)
+        {
+            if (!_checkboxShortcut.Pressed)
+            {
+                return;
+            }
+            string[] shortcut = shortcutList.GetShortCut(((ADXRibbonCommand)control).IdMso);
+            if (dlgShortcutCoach == null || dlgShortcutCoach.IsDisposed)
+            {
+                dlgShortcutCoach = new FrmShortcutCoach();
+            }
+            dlgShortcutCoach.ShowShortcut(shortcut[1], shortcut[0]);
+        }
+
         private void EmailSender_OnClick(object sender, IRibbonControl control, bool pressed)
         {
             List<string> sheetNames = new List<string>();
@@ -409,9 +437,19 @@ namespace nortaLix
 
         private void _buttonActivate_OnClick(object sender, IRibbonControl control, bool pressed)
         {
-
-
-
+            if (!(ExcelApp.InputBox("Enter your licence code:", "Activate", Type: 2) is string licenseCode))
+            {
+                return;
+            }
+            LicService.Activate(licenseCode.Trim(), out bool bSuccess, out string msg);
+            MessageBox.Show(msg, "Activate", MessageBoxButtons.OK, bSuccess ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+            if (bSuccess)
+            {
+                LicService.SetLicenseCode(licenseCode.Trim());
+            }
+            // Activate marks a code that decrypts as activated before the server answers; loading
+            // the kept code again undoes that when the server refused it.
+            LicService.Load();
         }
 
         #endregion
@@ -625,6 +663,10 @@ namespace nortaLix
             if (dlgLoop != null)
             {
                 dlgLoop.ForceClose();
+            }
+            if (dlgShortcutCoach != null)
+            {
+                dlgShortcutCoach.Close();
             }
         }
 

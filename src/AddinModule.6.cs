@@ -54,6 +54,8 @@ namespace nortaLix
         private FrmCrossHR dlgCrossHR;
         private FrmCrossVL dlgCrossVL;
         private FrmCrossVR dlgCrossVR;
+        private FrmShortcutCoach dlgShortcutCoach;
+        private ShortcutList shortcutList;
         private FrmFile modeless;
         private IntPtr oldAppHwnd = IntPtr.Zero;
 
@@ -88,6 +90,7 @@ namespace nortaLix
             dlgCopyPaste = new FrmCopyPasteBuilder();
             LicService.Load();
             CrossSetting.Load();
+            StartShortcutCoach();
             try
             {
                 RegEdit.VBAVersion = ExcelApp.VBE.Version;

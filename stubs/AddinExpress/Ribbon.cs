@@ -1,6 +1,6 @@
 // Stand-in for Add-in Express ribbon controls (AddinExpress.MSO): plain components holding what the
 // add-in sets, with an ordered Controls list a host enumerates to draw the ribbon, and
-// PerformClick for the host to raise OnClick.
+// PerformClick for the host to raise OnClick; ADXRibbonCommand watches a built-in command by IdMso.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -133,6 +133,14 @@ namespace AddinExpress.MSO
     public class ADXRibbonMenuSeparator : ADXRibbonCustomControl
     {
         public ADXRibbonMenuSeparator(IContainer container) : base(container)
+        {
+        }
+    }
+
+    /// <summary>Watches the host's built-in command IdMso: the host raises OnClick when that command is used.</summary>
+    public class ADXRibbonCommand : ADXRibbonCustomControl
+    {
+        public ADXRibbonCommand(IContainer container) : base(container)
         {
         }
     }

@@ -39,6 +39,7 @@ namespace ExcelHost
         private string shownCode, shownTabs;
         private Excel.Range clipboard;
         private bool cutting;
+        private ADXAddinModule addin;
 
         public HostForm(Excel.Application app)
         {
@@ -76,6 +77,7 @@ namespace ExcelHost
         /// <summary>Shows the Home group and then, group by group, the ribbon tabs the add-in built.</summary>
         public void ShowRibbon(ADXAddinModule addin)
         {
+            this.addin = addin;
             AddGroup("Home", new[]
             {
                 HomeButton("Copy", () => Copy(false)),
@@ -148,7 +150,7 @@ namespace ExcelHost
                 item = inMenu ? new ToolStripMenuItem() : (ToolStripItem)new ToolStripButton();
                 item.Click += (sender, e) => RaiseClick(control, Toggled(control));
             }
-            item.Text = control.Caption;
+            item.Text = control.Caption?.Replace("&", "&&");
             item.ToolTipText = control.Description ?? control.Caption;
             if (control.ImageList != null && control.Image >= 0 && control.Image < control.ImageList.Images.Count)
             {
@@ -194,10 +196,18 @@ namespace ExcelHost
             SyncItem(control, bindings.First(b => b.Key == control).Value);
         }
 
-        private static ToolStripItem HomeButton(string text, Action action)
+        /// <summary>One of Excel's own commands (the text is its IdMso): raises the add-in's commands that watch it, then acts.</summary>
+        private ToolStripItem HomeButton(string text, Action action)
         {
             var button = new ToolStripButton(text);
-            button.Click += (sender, e) => Program.Try(text, action);
+            button.Click += (sender, e) => Program.Try(text, () =>
+            {
+                foreach (ADXRibbonCommand command in addin.GetContainer().Components.OfType<ADXRibbonCommand>().Where(c => c.IdMso == text).ToList())
+                {
+                    command.PerformClick(false);
+                }
+                action();
+            });
             return button;
         }
 
