@@ -19,11 +19,15 @@ namespace nortaLix.Utils
 
         /// <summary>
         /// Passes the URL to the shell so it opens in the default browser; Process.Start throws if
-        /// the shell cannot handle the target.
+        /// the shell cannot handle the target. Mono on Linux no longer hands a URL to the desktop,
+        /// so xdg-open does it there.
         /// </summary>
         public static void GotoURL(string url)
         {
-            Process.Start(url);
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+                Process.Start("xdg-open", url);
+            else
+                Process.Start(url);
         }
     }
 }
