@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using nortaLix.Forms;
 using nortaLix.Utils;
 using Xunit;
-using Excel = Microsoft.Office.Interop.Excel;
+using static nortaLix.Tests.Reflect;
 
 namespace nortaLix.Tests
 {
@@ -42,19 +42,9 @@ namespace nortaLix.Tests
             service.Dispose();
         }
 
-        static void Click(Host host, string id)
-        {
-            host.Tab.Controls.SelectMany(g => g.Controls).First(c => c.Id == id).PerformClick(false);
-        }
-
-        static T Get<T>(Form frm, string name) where T : Control
-        {
-            return (T)frm.Controls.Find(name, true).Single();
-        }
-
         static string Cell(Host host, string address)
         {
-            return Convert.ToString(((Excel.Worksheet)host.App.ActiveSheet).get_Range(address).Value);
+            return Convert.ToString(host.Sheet.get_Range(address).Value);
         }
 
         [Fact]
@@ -62,9 +52,8 @@ namespace nortaLix.Tests
         {
             using (Host host = new Host())
             {
-                ((Excel.Worksheet)host.App.ActiveSheet).get_Range("D5").Select();
-                Click(host, "button_aitbl_ribbon");
-                FrmTableGenerator frm = Application.OpenForms.OfType<FrmTableGenerator>().Single();
+                host.Sheet.get_Range("D5").Select();
+                FrmTableGenerator frm = host.Open<FrmTableGenerator>("button_aitbl_ribbon");
                 Get<TextBox>(frm, "txtPrompt").Text = "Sales: Item, Qty, Price with a total";
                 Get<Button>(frm, "btnGenerate").PerformClick();
                 Assert.Equal(3, Get<DataGridView>(frm, "dgvTable").Rows.Count);
@@ -82,8 +71,8 @@ namespace nortaLix.Tests
         {
             using (Host host = new Host())
             {
-                ((Excel.Worksheet)host.App.ActiveSheet).get_Range("C3").Select();
-                Click(host, "button_aifx_ribbon");
+                host.Sheet.get_Range("C3").Select();
+                host.Click("button_aifx_ribbon");
                 Form pane = Application.OpenForms.Cast<Form>().Single(f => f.Text == "AI Formula Generator");
                 Get<TextBox>(pane, "txtPrompt").Text = "the average of b2:b10";
                 Get<Button>(pane, "btnGenerate").PerformClick();
@@ -99,7 +88,7 @@ namespace nortaLix.Tests
             Assert.Equal("=E6*2", StringUtils.OffsetFormula("=B2*2", 4, 4));
             Assert.Equal("=B2+B11+B2", StringUtils.OffsetFormula("=A1+A10+A1", 1, 2));
             Assert.Equal("=LOG10(C4)*SUM(C4:D5)", StringUtils.OffsetFormula("=LOG10(A2)*SUM(A2:B3)", 2, 3));
-            Assert.Equal("Qty", StringUtils.OffsetFormula(" Qty ", 2, 2));
+            Assert.Equal("Qty B2", StringUtils.OffsetFormula(" Qty B2 ", 2, 2));
         }
     }
 }

@@ -1,31 +1,19 @@
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using AddinExpress.MSO;
 using nortaLix.Forms;
 using Xunit;
+using static nortaLix.Tests.Reflect;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace nortaLix.Tests
 {
     public class CopyPasteBuilderTests
     {
-        static T Get<T>(Form frm, string name) where T : Control
-        {
-            return (T)frm.Controls.Find(name, true)[0];
-        }
-
-        static T Field<T>(Host host, string name)
-        {
-            return (T)typeof(AddinModule).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host.Addin);
-        }
-
         static FrmCopyPasteBuilder Open(Host host)
         {
-            ADXRibbonGroup group = host.Tab.Controls.OfType<ADXRibbonGroup>().First(g => g.Caption == "Macro Builder");
-            group.Controls.First(c => c.Caption == "Copy+Paste Builder").PerformClick(false);
-            return Field<FrmCopyPasteBuilder>(host, "dlgCopyPaste");
+            host.Click("Copy+Paste Builder");
+            return Get<FrmCopyPasteBuilder>(host.Addin, "dlgCopyPaste");
         }
 
         static void Fill(FrmCopyPasteBuilder frm, string copyOrCut, string fromBook, string fromSheet, string toBook, string toSheet, int mode)
@@ -100,7 +88,7 @@ namespace nortaLix.Tests
                 Get<RadioButton>(frm, "radOperationAdd").PerformClick();
                 string code = frm.GeneratedCode;
                 Get<Button>(frm, "btnCopy").PerformClick();
-                FrmCustomProc proc = Field<FrmCustomProc>(host, "dlgCustomProc");
+                FrmCustomProc proc = Get<FrmCustomProc>(host.Addin, "dlgCustomProc");
                 Assert.True(proc.Visible);
                 Assert.False(frm.Visible);
 
@@ -119,7 +107,7 @@ namespace nortaLix.Tests
                 Assert.Equal("Sub CopyAndPaste_1()", lines[0]);
                 Assert.Contains("ThisWorkbook.Worksheets(\"Sheet2\").Range(\"B1:B10\").PasteSpecial Paste:=xlPasteValues, _", lines);
                 Assert.Contains("Operation:=xlPasteSpecialOperationAdd", lines);
-                Excel.Shape shp = ((Excel.Worksheet)host.App.ActiveSheet).Shapes.Item(1);
+                Excel.Shape shp = host.Sheet.Shapes.Item(1);
                 Assert.Equal("Copy & Paste", shp.TextFrame.Characters().Text);
                 Assert.EndsWith("CopyAndPaste_1", shp.OnAction);
             }

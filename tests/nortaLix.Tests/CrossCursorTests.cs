@@ -42,9 +42,9 @@ namespace nortaLix.Tests
             {
                 excel.Show();
                 host.App.Hwnd = (int)excel.Handle;
-                ADXRibbonCustomControl toggle = host.Tab.Controls.SelectMany(g => g.Controls).First(c => c.Id == "button_crosscursor_builder");
+                ADXRibbonCustomControl toggle = host.Ribbon("button_crosscursor_builder");
                 toggle.PerformClick(true);
-                var sheet = (Excel.Worksheet)host.App.ActiveSheet;
+                var sheet = host.Sheet;
 
                 // C4 lies 96 pt right and 45 pt down, 48 x 15 pt: 128, 60, 64 x 20 pixels.
                 ((Excel.Range)sheet.Cells[4, 3]).Select();

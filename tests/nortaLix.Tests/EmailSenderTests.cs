@@ -1,5 +1,3 @@
-using System.Linq;
-using AddinExpress.MSO;
 using Microsoft.Vbe.Interop;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -10,9 +8,8 @@ namespace nortaLix.Tests
     {
         static Excel.Worksheet ClickEmailSender(Host host)
         {
-            host.Tab.Controls.Cast<ADXRibbonCustomControl>().SelectMany(g => g.Controls.Cast<ADXRibbonCustomControl>())
-                .First(c => c.Id == "button_email_sender").PerformClick(false);
-            return (Excel.Worksheet)host.App.ActiveSheet;
+            host.Click("button_email_sender");
+            return host.Sheet;
         }
 
         [Fact]
@@ -34,7 +31,7 @@ namespace nortaLix.Tests
                 Assert.Equal(2, host.App.ActiveWindow.SplitRow);
                 Assert.Equal(true, ((Excel.OptionButton)ws.Shapes.Item("optSendEmailWithOutlook").OLEFormat.Object).Value);
                 Assert.Equal("Run", ((Excel.OLEObject.ActiveXControl)ws.Shapes.Item("btnSendEmail").OLEFormat.Object).Caption);
-                VBComponent module = host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>().First(c => c.Name == ws.CodeName);
+                VBComponent module = host.Component(ws.CodeName);
                 string code = module.CodeModule.Lines[1, module.CodeModule.CountOfLines];
                 Assert.Contains("Private Sub btnSendEmail_Click()", code);
                 Assert.Contains("Private Sub btnAddSendTo_Click()", code);
@@ -46,7 +43,7 @@ namespace nortaLix.Tests
         {
             using (Host host = new Host())
             {
-                ((Excel.Worksheet)host.App.ActiveSheet).Name = "EMAIL SENDER";
+                host.Sheet.Name = "EMAIL SENDER";
 
                 Assert.Equal("Email Sender (2)", ClickEmailSender(host).Name);
                 Assert.Equal("Email Sender (3)", ClickEmailSender(host).Name);

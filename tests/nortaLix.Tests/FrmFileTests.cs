@@ -1,21 +1,16 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using nortaLix.Forms;
 using nortaLix.Utils;
 using Xunit;
+using static nortaLix.Tests.Reflect;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace nortaLix.Tests
 {
     public class FrmFileTests
     {
-        static T Get<T>(FrmFile frm, string name) where T : Control
-        {
-            return (T)frm.Controls[name];
-        }
-
         static FrmFile Builder(FileAction action, string folder = @"C:\Data", bool subFolders = false, int files = 1,
             int criteria = 0, string text = "", bool exclude = true, bool ignoreCase = false)
         {
@@ -42,8 +37,8 @@ namespace nortaLix.Tests
         {
             using (Host host = new Host())
             {
-                typeof(AddinModule).GetMethod("FilesClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Addin, null);
-                FrmFile frm = (FrmFile)typeof(AddinModule).GetField("dlgFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host.Addin);
+                host.Click("button_file_processing");
+                FrmFile frm = Get<FrmFile>(host.Addin, "dlgFile");
                 Get<TextBox>(frm, "txtName").Text = "ListReports";
                 Get<TextBox>(frm, "txtFolder").Text = @"C:\Reports";
                 Get<CheckBox>(frm, "chkSubFolders").Checked = true;
@@ -58,7 +53,7 @@ namespace nortaLix.Tests
                     + "                nRow = nRow + 1\n                ws.Cells(nRow, 1).Value = fil.Name\n", code);
                 Assert.EndsWith("    ws.Columns(\"A:C\").AutoFit\nEnd Sub", code.TrimEnd());
 
-                Excel.Shape shp = ((Excel.Worksheet)host.App.ActiveSheet).Shapes.Item(1);
+                Excel.Shape shp = host.Sheet.Shapes.Item(1);
                 Assert.Equal("ListReports", shp.TextFrame.Characters().Text);
                 Assert.Equal("Book1!ListReports", shp.OnAction);
 

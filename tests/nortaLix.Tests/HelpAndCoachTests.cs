@@ -10,11 +10,6 @@ namespace nortaLix.Tests
 {
     public class HelpAndCoachTests
     {
-        static ADXRibbonCustomControl RibbonControl(Host host, string caption)
-        {
-            return host.Tab.Controls.SelectMany(g => g.Controls).First(c => c.Caption == caption);
-        }
-
         static string UseCommand(Host host, string idMso)
         {
             host.Addin.GetContainer().Components.OfType<ADXRibbonCommand>().Single(c => c.IdMso == idMso).PerformClick(false);
@@ -38,7 +33,7 @@ namespace nortaLix.Tests
                     shown = box?.Text ?? shown;
                     box?.Close();
                 };
-                RibbonControl(host, "Activate").PerformClick(false);
+                host.Click("Activate");
                 Excel._Application.AskInput = ask;
                 Assert.Equal("Activate", shown);
                 Assert.Equal(kept, LicService.GetLicenseCode());
@@ -55,7 +50,7 @@ namespace nortaLix.Tests
             bool visible = RegEdit.IsShortcutVisible();
             using (var host = new Host())
             {
-                ADXRibbonCustomControl box = RibbonControl(host, "Show/Hide");
+                ADXRibbonCustomControl box = host.Ribbon("Show/Hide");
                 box.PerformClick(true);
                 Assert.Equal("CTRL + B Bold", UseCommand(host, "Bold"));
                 Assert.Equal("ALT + = AutoSum", UseCommand(host, "AutoSum"));
@@ -64,7 +59,7 @@ namespace nortaLix.Tests
             }
             using (var host = new Host())
             {
-                Assert.False(RibbonControl(host, "Show/Hide").Pressed);
+                Assert.False(host.Ribbon("Show/Hide").Pressed);
                 Assert.Null(UseCommand(host, "Copy"));
             }
             RegEdit.ShowShortcut(visible);

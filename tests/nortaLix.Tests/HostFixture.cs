@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using AddinExpress.MSO;
 using Microsoft.Vbe.Interop;
 using Xunit;
@@ -35,6 +37,40 @@ namespace nortaLix.Tests
             get { return Addin.GetContainer().Components.OfType<ADXRibbonTab>().First(); }
         }
 
+        public Excel.Worksheet Sheet
+        {
+            get { return (Excel.Worksheet)App.ActiveSheet; }
+        }
+
+        /// <summary>The tab's control whose Id, Caption or Tag2 is key, looking at children before their parent.</summary>
+        public ADXRibbonCustomControl Ribbon(string key)
+        {
+            return Find(Tab, key);
+        }
+
+        static ADXRibbonCustomControl Find(ADXRibbonCustomControl ctrl, string key)
+        {
+            ADXRibbonCustomControl found = ctrl.Controls.Select(c => Find(c, key)).FirstOrDefault(c => c != null);
+            return found ?? (ctrl.Id == key || ctrl.Caption == key || (ctrl.Tag2 as string) == key ? ctrl : null);
+        }
+
+        public void Click(string key)
+        {
+            Ribbon(key).PerformClick(false);
+        }
+
+        /// <summary>Clicks the ribbon control and returns the one open form of type T.</summary>
+        public T Open<T>(string key) where T : Form
+        {
+            Click(key);
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        public VBComponent Component(string name)
+        {
+            return App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>().Single(c => c.Name == name);
+        }
+
         public string Code
         {
             get { return Module1.CodeModule.Lines[1, Module1.CodeModule.CountOfLines].Replace("\r\n", "\n"); }
@@ -44,6 +80,16 @@ namespace nortaLix.Tests
         {
             Addin.RaiseAddinBeginShutdown();
             Addin.Dispose();
+        }
+    }
+
+    public static class Reflect
+    {
+        /// <summary>The field called name, or else the control of that name anywhere inside owner.</summary>
+        public static T Get<T>(object owner, string name)
+        {
+            FieldInfo field = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            return (T)(field != null ? field.GetValue(owner) : ((Control)owner).Controls.Find(name, true).Single());
         }
     }
 }

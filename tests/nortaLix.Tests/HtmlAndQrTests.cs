@@ -6,23 +6,13 @@ using System.Windows.Forms;
 using nortaLix.Forms;
 using nortaLix.Utils;
 using Xunit;
+using static nortaLix.Tests.Reflect;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace nortaLix.Tests
 {
     public class HtmlAndQrTests
     {
-        static T Open<T>(Host host, string id) where T : Form
-        {
-            host.Tab.Controls.SelectMany(g => g.Controls).First(c => c.Id == id).PerformClick(false);
-            return Application.OpenForms.OfType<T>().Single();
-        }
-
-        static T Get<T>(Form frm, string name) where T : Control
-        {
-            return (T)frm.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void SheetToHtml_ConvertsTheChosenSheetWithItsStylesInline()
         {
@@ -36,7 +26,7 @@ namespace nortaLix.Tests
                 sheet2.get_Range("B1").Interior.Color = 65535;
                 sheet2.Activate();
 
-                FrmSheet2Html frm = Open<FrmSheet2Html>(host, "button_sht2html_ribbon");
+                FrmSheet2Html frm = host.Open<FrmSheet2Html>("button_sht2html_ribbon");
                 Assert.Equal(1, Get<ComboBox>(frm, "cbxWorksheet").SelectedIndex);
                 Assert.False(Get<Button>(frm, "btnCopy").Enabled);
                 Get<Button>(frm, "btnGenHtml").PerformClick();
@@ -60,13 +50,13 @@ namespace nortaLix.Tests
             string folder = Directory.CreateDirectory(Path.Combine(root, "out")).FullName;
             using (Host host = new Host())
             {
-                var sheet = (Excel.Worksheet)host.App.ActiveSheet;
+                var sheet = host.Sheet;
                 sheet.get_Range("A1").Value = "https://a";
                 sheet.get_Range("A2").Value = "https://b";
                 sheet.get_Range("A3").Value = 3;
                 sheet.get_Range("A1:A3").Select();
 
-                FrmQRCode frm = Open<FrmQRCode>(host, "button_qrcode_ribbon");
+                FrmQRCode frm = host.Open<FrmQRCode>("button_qrcode_ribbon");
                 Assert.Equal("B1", Get<TextBox>(frm, "txtOutputRange").Text);
                 Get<CheckBox>(frm, "chkToSheet").Checked = true;
                 Get<CheckBox>(frm, "chkToFile").Checked = true;

@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using AddinExpress.MSO;
 using Microsoft.Vbe.Interop;
 using nortaLix.Forms;
 using Xunit;
+using static nortaLix.Tests.Reflect;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace nortaLix.Tests
@@ -20,23 +18,11 @@ namespace nortaLix.Tests
     [Collection("Loop builder")]
     public class LoopBuilderTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
-        }
-
-        static IEnumerable<ADXRibbonCustomControl> All(ADXRibbonCustomControl c)
-        {
-            return new[] { c }.Concat(c.Controls.SelectMany(All));
-        }
-
         /// <summary>Selects the range and clicks the Macro Builder menu entry with that id.</summary>
         static FrmLoops Open(Host host, string id, string range = "B2:D10")
         {
-            ((Excel.Worksheet)host.App.ActiveSheet).get_Range(range).Select();
-            All(host.Tab).OfType<ADXRibbonButton>().First(b => (string)b.Tag2 == id).PerformClick(false);
+            host.Sheet.get_Range(range).Select();
+            host.Click(id);
             return Get<FrmLoops>(host.Addin, "dlgLoop");
         }
 
@@ -188,7 +174,7 @@ namespace nortaLix.Tests
         {
             using (var host = new Host())
             {
-                var ws = (Excel.Worksheet)host.App.ActiveSheet;
+                var ws = host.Sheet;
                 for (int i = 1; i <= 2; i++)
                 {
                     FrmCustomProc proc = InsertAsMacro(host, Open(host, "lp-sheet-saveaspdf-nonempty"));
@@ -229,7 +215,7 @@ namespace nortaLix.Tests
                 Get<ComboBox>(proc, "cbxEvent").SelectedIndex = 0;
                 Get<TextBox>(proc, "txtRange").Text = "A1:B10";
                 Get<Button>(proc, "btnInsert").PerformClick();
-                CodeModule sheet1 = host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>().First(c => c.Name == "Sheet1").CodeModule;
+                CodeModule sheet1 = host.Component("Sheet1").CodeModule;
                 Assert.StartsWith("Private Sub Worksheet_Change(ByVal Target As Range)\r\n    If Not Intersect(Target, Range(\"A1:B10\")) Is Nothing Then",
                     sheet1.Lines[1, sheet1.CountOfLines]);
 
@@ -237,7 +223,7 @@ namespace nortaLix.Tests
                 Get<RadioButton>(proc, "optEvent").Checked = true;
                 Get<ComboBox>(proc, "cbxEvent").SelectedIndex = 4;
                 Get<Button>(proc, "btnInsert").PerformClick();
-                CodeModule book = host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>().First(c => c.Name == "ThisWorkbook").CodeModule;
+                CodeModule book = host.Component("ThisWorkbook").CodeModule;
                 string code = book.Lines[1, book.CountOfLines];
                 Assert.StartsWith("Private Sub Workbook_Open()", code);
                 Assert.Contains("        wb.Save\r\n", code);

@@ -1,33 +1,15 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using AddinExpress.MSO;
 using Microsoft.Vbe.Interop;
 using nortaLix.Forms;
 using Xunit;
+using static nortaLix.Tests.Reflect;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace nortaLix.Tests
 {
     public class MsgBoxBuilderTests
     {
-        static T Field<T>(object obj, string name)
-        {
-            return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
-        }
-
-        static T Get<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        static ADXRibbonCustomControl Find(ADXRibbonCustomControl ctrl, string idOrCaption)
-        {
-            if (ctrl.Id == idOrCaption || ctrl.Caption == idOrCaption)
-                return ctrl;
-            return ctrl.Controls.Select(c => Find(c, idOrCaption)).FirstOrDefault(c => c != null);
-        }
-
         static Control[] All(Control ctrl)
         {
             return new[] { ctrl }.Concat(ctrl.Controls.Cast<Control>().SelectMany(All)).ToArray();
@@ -40,13 +22,13 @@ namespace nortaLix.Tests
 
         static FrmMsgBoxBuilder Open(Host host, string idOrCaption)
         {
-            Find(host.Tab, idOrCaption).PerformClick(false);
-            return Field<FrmMsgBoxBuilder>(host.Addin, "dlgMsgboxBuilder");
+            host.Click(idOrCaption);
+            return Get<FrmMsgBoxBuilder>(host.Addin, "dlgMsgboxBuilder");
         }
 
         static void Finish(Host host, string option)
         {
-            FrmCustomProc proc = Field<FrmCustomProc>(host.Addin, "dlgCustomProc");
+            FrmCustomProc proc = Get<FrmCustomProc>(host.Addin, "dlgCustomProc");
             Get<RadioButton>(proc, option).Checked = true;
             Get<Button>(proc, "btnInsert").PerformClick();
         }
@@ -78,7 +60,7 @@ namespace nortaLix.Tests
                 Assert.StartsWith("Sub ShowFileDialog_1()\n    Application.ScreenUpdating = False\n    Application.Calculation = xlManual\n    \n"
                     + "    Dim FilePath As String\n    \n    With Application.FileDialog(msoFileDialogOpen)\n        .Title = \"Pick a file\"\n"
                     + "        .AllowMultiSelect = False\n        .Filters.Add \"Excel\", \"*.xlsx\"\n", host.Code);
-                Excel.Shape shp = ((Excel.Worksheet)host.App.ActiveSheet).Shapes.Item(1);
+                Excel.Shape shp = host.Sheet.Shapes.Item(1);
                 Assert.Equal("Show FileDialog", shp.TextFrame.Characters().Text);
                 Assert.Equal("'Book1'!Module1.ShowFileDialog_1", shp.OnAction);
             }
@@ -133,7 +115,7 @@ namespace nortaLix.Tests
                 Get<Button>(frm, "btnCopy").PerformClick();
                 Finish(host, "optButton");
 
-                VBComponent form = host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>().Single(c => c.Name == "UserForm1");
+                VBComponent form = host.Component("UserForm1");
                 Assert.Equal("Pick a colour", form.Properties.Item("Caption").Value);
                 Assert.Equal(new[] { "lblPrompt", "lstItem", "btnOK", "btnCancel" },
                     ((Microsoft.Vbe.Interop.Forms.UserForm)form.Designer).Controls.Cast<Microsoft.Vbe.Interop.Forms.Control>().Select(c => c.Name));
@@ -160,7 +142,7 @@ namespace nortaLix.Tests
                 Get<Button>(frm, "btnCopy").PerformClick();
                 Finish(host, "optButton");
 
-                string form = Text(host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>().Single(c => c.Name == "UserForm1"));
+                string form = Text(host.Component("UserForm1"));
                 Assert.Contains("        If ws.Name <> \"Sheet2\" Then\n            lstItem.AddItem ws.Name\n            If ws.Name = \"Sheet3\" Then\n", form);
                 Assert.Contains("            Set ws = ThisWorkbook.Worksheets(lstItem.List(i))\n" + action, form);
                 Assert.Equal(helpers, form.Contains("\nFunction SaveSheet(") && form.Contains("\nSub Send_Email("));
@@ -180,7 +162,7 @@ namespace nortaLix.Tests
             {
                 FrmMsgBoxBuilder frm = Open(host, "ui_filedialogbox");
                 Get<Button>(frm, "btnCopy").PerformClick();
-                FrmCustomProc proc = Field<FrmCustomProc>(host.Addin, "dlgCustomProc");
+                FrmCustomProc proc = Get<FrmCustomProc>(host.Addin, "dlgCustomProc");
                 Get<RadioButton>(proc, "optEvent").Checked = true;
                 Get<CheckBox>(proc, "chkDisableAlerts").Checked = alerts;
                 Get<CheckBox>(proc, "chkDisableEvents").Checked = events;
@@ -188,8 +170,7 @@ namespace nortaLix.Tests
                 Get<CheckBox>(proc, "chkDisableAutomaticCalculations").Checked = false;
                 Get<Button>(proc, "btnInsert").PerformClick();
 
-                VBComponent sheet1 = host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>().Single(c => c.Name == "Sheet1");
-                string code = string.Join("\n", Text(sheet1).Split('\n').Select(l => l.Trim()));
+                string code = string.Join("\n", Text(host.Component("Sheet1")).Split('\n').Select(l => l.Trim()));
                 Assert.StartsWith("Private Sub Worksheet_Change(ByVal Target As Range)\n" + start, code);
                 Assert.EndsWith(end + "\nEnd Sub", code.TrimEnd());
             }

@@ -41,13 +41,6 @@ namespace nortaLix.Tests
         }
 
         [Fact]
-        public void OffsetFormula_ShiftsReferencesAndLeavesTextAlone()
-        {
-            Assert.Equal("=SUM(C3:C12)", StringUtils.OffsetFormula("=SUM(B2:B11)", 1, 2));
-            Assert.Equal("plain B2", StringUtils.OffsetFormula(" plain B2 ", 1, 1));
-        }
-
-        [Fact]
         public void IdTokenParsers_MapMenuWordsToEnums()
         {
             Assert.Equal(Enum_Loops.Sheets, StringUtils.GetEnumLoopFromString("Sheet"));
