@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Vbe.Interop;
 using nortaLix.Utils;
@@ -87,7 +86,7 @@ namespace nortaLix.Forms
             string name = txtName.Text.Trim();
             if (name == "")
                 return "Please enter a procedure name.";
-            if (!Regex.IsMatch(name, "^[A-Za-z][A-Za-z0-9_]{0,254}$"))
+            if (!StringUtils.IsValidControlName(name) || name.Length > 255)
                 return "\"" + name + "\" is not a valid procedure name. Use a letter first, then letters, digits or underscores.";
             CodePane pane = connect?.GetCodePaneOfAutoMacro();
             if (pane != null && connect.IsMacroNameExist(pane, name))
