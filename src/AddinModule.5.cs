@@ -292,7 +292,7 @@ namespace nortaLix
             {
                 return;
             }
-            string[] shortcut = shortcutList.GetShortCut(((ADXRibbonCommand)control).IdMso);
+            string[] shortcut = shortcutList.GetShortCut(((ADXRibbonCommand)sender).IdMso);
             if (dlgShortcutCoach == null || dlgShortcutCoach.IsDisposed)
             {
                 dlgShortcutCoach = new FrmShortcutCoach();

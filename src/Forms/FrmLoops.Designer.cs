@@ -306,7 +306,7 @@ namespace nortaLix.Forms
                 case Enum_Criteria_Item_Sheet.AllSheets:
                     return "*";
                 case Enum_Criteria_Item_Sheet.AllExceptActive:
-                    return "ws <> ActiveSheet";
+                    return "ws.Name <> ActiveSheet.Name";
                 case Enum_Criteria_Item_Sheet.EmptySheets:
                     return "Application.WorksheetFunction.Counta(ws.Cells) = 0";
                 case Enum_Criteria_Item_Sheet.NonEmptySheets:
@@ -349,7 +349,8 @@ namespace nortaLix.Forms
                     foreach (var strName in strNames)
                     {
                         strValue = strName;
-                        if (strCrt != "") strCrt += " Or ";
+                        // The negative comparisons (DoesNot..., the odd indexes) must hold for every name: And.
+                        if (strCrt != "") strCrt += criteria.CmpIndex % 2 == 1 ? " And " : " Or ";
                         switch ((Enum_Comparison_Name) criteria.CmpIndex)
                         {
                             case Enum_Comparison_Name.Equals:

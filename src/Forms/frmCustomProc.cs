@@ -185,6 +185,9 @@ namespace nortaLix.Forms
                     else if (lstSheet.Count > 0)
                         this.cbxObject.SelectedIndex = 0;
                 }
+                // The list now holds sheets: a workbook event still selected puts the workbooks back.
+                this.nOldEventType = 0;
+                cbxEvent_SelectedIndexChanged(this, EventArgs.Empty);
             }
             else
             {
@@ -429,6 +432,10 @@ namespace nortaLix.Forms
                 sMacroRemove = StringUtils.AddCode(sMacroRemove, "Application.Calculation = xlAutomatic", 4, 0);
                 isDisableItem = true;
             }
+
+            // A refused macro name creates nothing, not even the select box's UserForm.
+            if ((optButton.Checked || optShape.Checked && txtMacroName.Text.Trim() != "") && !CheckInput())
+                return;
 
             string strCode = this.Code;
             if (FormType == Enum_Form_Type.FrmSelectBoxBuilder)

@@ -84,7 +84,12 @@ namespace AddinExpress.MSO
             {
                 Pressed = pressed;
             }
-            OnClick?.Invoke(this, this, pressed);
+            OnClick?.Invoke(this, new OfficeRibbonControl(), pressed);
+        }
+
+        /// <summary>Office's own control, which Add-in Express hands in beside the sender; it is not the Add-in Express control.</summary>
+        sealed class OfficeRibbonControl : IRibbonControl
+        {
         }
     }
 

@@ -66,6 +66,26 @@ namespace nortaLix.Tests
             return Application.OpenForms.OfType<T>().Single();
         }
 
+        /// <summary>Runs act, closing each message box it shows; returns them as "title: text".</summary>
+        public static string[] Boxes(Action act)
+        {
+            var boxes = new System.Collections.Generic.List<string>();
+            using (var timer = new Timer { Interval = 100, Enabled = true })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (box != null)
+                    {
+                        boxes.Add(box.Text + ": " + Reflect.Get<string>(box, "msgbox_text"));
+                        box.Close();
+                    }
+                };
+                act();
+            }
+            return boxes.ToArray();
+        }
+
         public VBComponent Component(string name)
         {
             return App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>().Single(c => c.Name == name);

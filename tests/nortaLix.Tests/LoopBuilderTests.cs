@@ -199,6 +199,13 @@ namespace nortaLix.Tests
                 shape.Select();
                 FrmCustomProc proc2 = InsertAsMacro(host, frm);
                 Assert.True(Get<RadioButton>(proc2, "optShape").Checked);
+                host.Component("Sheet1").CodeModule.AddFromString("Sub Taken()\r\nEnd Sub");
+                Get<TextBox>(proc2, "txtMacroName").Text = "taken";
+                Assert.Equal(new[] { "Error: Already used the 'Macro Name'. Please change it." },
+                    Host.Boxes(() => Get<Button>(proc2, "btnInsert").PerformClick()));
+                Assert.True(proc2.Visible);
+                Assert.DoesNotContain("Taken", host.Code);
+                Get<TextBox>(proc2, "txtMacroName").Text = "Hide_All_Shapes_on_ActiveSheet_1";
                 Get<Button>(proc2, "btnInsert").PerformClick();
                 Assert.Equal("'Book1'!Module1.Hide_All_Shapes_on_ActiveSheet_1", shape.OnAction);
                 Assert.Contains("Sub Hide_All_Shapes_on_ActiveSheet_1()\n", host.Code);
@@ -227,6 +234,14 @@ namespace nortaLix.Tests
                 string code = book.Lines[1, book.CountOfLines];
                 Assert.StartsWith("Private Sub Workbook_Open()", code);
                 Assert.Contains("        wb.Save\r\n", code);
+
+                // Event is chosen again with a workbook event still selected: the list holds workbooks.
+                proc = InsertAsMacro(host, Open(host, "lp-workbook-save-allopen"));
+                Get<RadioButton>(proc, "optEvent").Checked = true;
+                Assert.Equal(new[] { "Book1" }, Get<ComboBox>(proc, "cbxObject").Items.Cast<string>());
+                Get<ComboBox>(proc, "cbxEvent").SelectedIndex = 5;
+                Get<Button>(proc, "btnInsert").PerformClick();
+                Assert.Contains("Private Sub Workbook_BeforeClose(", book.Lines[1, book.CountOfLines]);
 
                 FrmLoops frm = Open(host, "lp-row-hide-value");
                 InsertAsMacro(host, frm);
@@ -346,6 +361,11 @@ namespace nortaLix.Tests
                 Get<ComboBox>(frm, "cbxLoops").SelectedIndex = 4;
                 Action(frm, 1, 6);
                 Assert.Contains("sht.Copy After:= ActiveWorkbook.Worksheets(ActiveWorkbook.Worksheets.Count)", Lines(frm));
+
+                frm = Open(host, "lp-sheet-hide-exactive");
+                Assert.Contains("If ws.Name <> ActiveSheet.Name Then", Lines(frm));
+                Criterion(frm, 1, 0, 1, "Sheet1, Sheet3");
+                Assert.Contains("If (ws.Name <> \"Sheet1\" And ws.Name <> \"Sheet3\") Then", Lines(frm));
 
                 frm = Open(host, "lp-shape-delete-allactivesheet");
                 frm.IndexOfCriteria = 3;

@@ -113,6 +113,11 @@ namespace nortaLix.Tests
                 Assert.Equal(new[] { "Red", "Green", "Blue" }, preview.Items.Cast<string>());
                 Assert.Equal("Green", preview.SelectedItem);
                 Get<Button>(frm, "btnCopy").PerformClick();
+                TextBox name = Get<TextBox>(Get<FrmCustomProc>(host.Addin, "dlgCustomProc"), "txtMacroName");
+                name.Text = "1" + name.Text;
+                Assert.Single(Host.Boxes(() => Finish(host, "optButton")), "Error: For 'Macro Name', You must use a letter as the first character.");
+                Assert.DoesNotContain(host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>(), c => c.Name == "UserForm1");
+                name.Text = name.Text.Substring(1);
                 Finish(host, "optButton");
 
                 VBComponent form = host.Component("UserForm1");

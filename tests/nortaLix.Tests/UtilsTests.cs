@@ -54,8 +54,8 @@ namespace nortaLix.Tests
         [Fact]
         public void VariableExtraction_RemovesDeclarationsTheProcedureAlreadyHas()
         {
-            string proc = string.Join("\n", "Sub Main(ws As Worksheet)", "Dim i As Long", "", "End Sub");
-            string text = string.Join("\n", "Dim i As Long", "Dim cell As Range", "Dim ws As Worksheet", "For i = 1 To 3", "Next i");
+            string proc = string.Join("\n", "Sub Main(ws As Worksheet)", "Dim i As Long, fldr As Object", "", "End Sub");
+            string text = string.Join("\n", "Dim i As Long", "Dim cell As Range, subFldr As Object", "Dim ws As Worksheet", "Dim fldr As Object", "For i = 1 To 3", "Next i");
             var outside = new CsExtractVariable();
             outside.Extract(proc, 2);
             var inside = new CsExtractVariable();
@@ -63,7 +63,7 @@ namespace nortaLix.Tests
             CompareVariables compare = CsExtractVariable.CompareVariable(outside, inside);
             Assert.True(compare.CountOfSameVariables > 0);
             string result = N(new CsRemoveSameVariables(compare, text).RemoveSameVariables());
-            Assert.Equal(string.Join("\n", "Dim cell As Range", "For i = 1 To 3", "Next i", ""), result);
+            Assert.Equal(string.Join("\n", "Dim cell As Range, subFldr As Object", "For i = 1 To 3", "Next i", ""), result);
         }
 
         [Fact]
