@@ -62,10 +62,7 @@ namespace nortaLix.Tests
                 Get<CheckBox>(frm, "chkToFile").Checked = true;
                 Get<TextBox>(frm, "txtOutputPath").Text = folder;
                 Get<NumericUpDown>(frm, "numSize").Value = 40;
-                var timer = new Timer { Interval = 200, Enabled = true };
-                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal)?.Close();
-                Get<Button>(frm, "btnGenerate").PerformClick();
-                timer.Dispose();
+                Host.Boxes(() => Get<Button>(frm, "btnGenerate").PerformClick());
 
                 // Without MONO_IOMAP the code's "\" separators stay in the names, so look for them too.
                 string[] files = Directory.GetFiles(root, "*.png", SearchOption.AllDirectories)
