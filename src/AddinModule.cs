@@ -319,11 +319,11 @@ namespace nortaLix
 
         /// <summary>
         /// Builds an event handler and inserts it into the code module of the sheet, chart or
-        /// workbook. Sheets and charts are found by component name; workbooks are found through
-        /// wb.CodeName. strEvent is a signature such as "Name(Type arg, ref Type arg2)" and is
-        /// turned into VBA parameters.
+        /// workbook, found through its CodeName; the helper macros asked for are appended there when
+        /// absent. strEvent is a signature such as "Name(Type arg, ref Type arg2)" and is turned into
+        /// VBA parameters.
         /// </summary>
-        public void CreateMacroToObject(string strCode, string strObjectName, string strEvent, string strRange, nortaLix.Utils.Enum_Object_Event evType, bool bIsNeededRange = false )
+        public void CreateMacroToObject(string strCode, string strObjectName, string strEvent, string strRange, nortaLix.Utils.Enum_Object_Event evType, bool NeedMacroSaveSheet, bool NeedMacroSaveWorkbook, bool NeedMacroSendEmail, bool bIsNeededRange = false )
         {
             VBProject VBProj = GetActiveVBProject();
             if (VBProj == null)
@@ -350,9 +350,10 @@ namespace nortaLix
             }
             else //Sheet, Chart
             {
+                string strCodeName = ((Worksheet)ExcelApp.ActiveWorkbook.Worksheets[strObjectName]).CodeName;
                 foreach (VBComponent comp in VBProj.VBComponents)
                 {
-                    if (comp.Name == strObjectName)
+                    if (comp.Name == strCodeName)
                     {
                         component = comp;
                         break;
@@ -409,6 +410,7 @@ namespace nortaLix
                         + strCode + Environment.NewLine + "End Sub" + Environment.NewLine;
 
             InsertLine(component.CodeModule.CodePane, strCode);
+            InsertNeededMacros(component.CodeModule.CodePane, NeedMacroSaveSheet, NeedMacroSaveWorkbook, NeedMacroSendEmail);
         }
 
         public List<string> GetListOfWorkbooks()
@@ -509,9 +511,10 @@ namespace nortaLix
 
                     iProcStartLine = mCode.get_ProcStartLine(strProcName, kindProc);
                     int iProcCountLines = mCode.get_ProcCountLines(strProcName, kindProc);
-                    // Jumps to the first line after the procedure, including its leading comments
-                    // and blank lines.
-                    iLine = iProcStartLine+ iProcCountLines+1;
+                    // Jumps past the procedure, including its leading comments and blank lines; a
+                    // second procedure of the same name, whose lines give the first one's, is walked
+                    // line by line.
+                    iLine = Math.Max(iLine + 1, iProcStartLine+ iProcCountLines+1);
 
                     lstProcedure.Add(strProcName);
                 }

@@ -468,7 +468,14 @@ strCode + Environment.NewLine +
                 InsertLine(codePane, strCode);
             }
 
+            InsertNeededMacros(codePane, NeedMacroSaveSheet, NeedMacroSaveWorkbook, NeedMacroSendEmail);
+        }
 
+        /// <summary>
+        /// Appends SaveSheet, SaveWorkbookasPDF and Send_Email to the pane's module where asked for and absent.
+        /// </summary>
+        void InsertNeededMacros(CodePane codePane, bool NeedMacroSaveSheet, bool NeedMacroSaveWorkbook, bool NeedMacroSendEmail)
+        {
             // 追加済みのプロシージャーリスト
             List<string> lstAddProcedure = GetListOfProcedure(codePane);
 

@@ -287,6 +287,8 @@ namespace nortaLix.Forms
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
         public const int WM_LBUTTONDOWN = 0x0201;
+        public const int WM_MOUSEMOVE = 0x0200;
+        Point ptGrab;
 
         HashSet<Control> controlsToMove = new HashSet<Control>();
         public FrmLoops()
@@ -434,8 +436,10 @@ namespace nortaLix.Forms
         /// <summary>
         /// Lets the borderless window be dragged by its custom title bar. A left button press on a
         /// registered control is turned into a caption press on the form, which starts the normal
-        /// window move, and the original message is consumed. The filter is application wide, so it
-        /// sees messages for every window and must return false for anything it does not handle.
+        /// window move, and the original message is consumed. Under Mono, which has no user32, the
+        /// press keeps the grab point and each move with the left button down puts the window back
+        /// under the mouse. The filter is application wide, so it sees messages for every window and
+        /// must return false for anything it does not handle.
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
@@ -447,8 +451,19 @@ namespace nortaLix.Forms
             if (m.Msg == nortaLix.Forms.FrmLoops.WM_LBUTTONDOWN &&
                 controlsToMove.Contains(Control.FromHandle(m.HWnd)))
             {
+                if (API.XDisplay != IntPtr.Zero)
+                {
+                    ptGrab = new Point(Cursor.Position.X - Left, Cursor.Position.Y - Top);
+                    return true;
+                }
                 nortaLix.Forms.FrmLoops.NativeMethods.ReleaseCapture();
                 nortaLix.Forms.FrmLoops.NativeMethods.SendMessage(this.Handle, FrmLoops.WM_NCLBUTTONDOWN, (IntPtr)FrmLoops.HT_CAPTION, (IntPtr)0);
+                return true;
+            }
+            if (m.Msg == WM_MOUSEMOVE && ((int)m.WParam & 1) != 0 && API.XDisplay != IntPtr.Zero &&
+                controlsToMove.Contains(Control.FromHandle(m.HWnd)))
+            {
+                Location = new Point(Cursor.Position.X - ptGrab.X, Cursor.Position.Y - ptGrab.Y);
                 return true;
             }
             return false;

@@ -433,7 +433,8 @@ namespace nortaLix.Forms
                 isDisableItem = true;
             }
 
-            // A refused macro name creates nothing, not even the select box's UserForm.
+            // A refused macro name creates nothing, not even the select box's UserForm; a name
+            // checked here is not checked again against that form's own procedures.
             if ((optButton.Checked || optShape.Checked && txtMacroName.Text.Trim() != "") && !CheckInput())
                 return;
 
@@ -484,18 +485,15 @@ namespace nortaLix.Forms
 
                 // txtRange.Visible is passed to tell the add-in whether the range applies to the
                 // chosen event.
-                connect.CreateMacroToObject(strCode, sObjectName, sEventText, strRange, nType, txtRange.Visible);
+                connect.CreateMacroToObject(strCode, sObjectName, sEventText, strRange, nType, this.NeedMacroSaveSheet, this.NeedMacroSaveWorkbook, NeedMacroSendEmail, txtRange.Visible);
             }
             else if (optButton.Checked)
             {
-                if (CheckInput())
-                {
-                    string sButtonText = txtButtonText.Text.Trim();
-                    string sMacroName = txtMacroName.Text.Trim();
+                string sButtonText = txtButtonText.Text.Trim();
+                string sMacroName = txtMacroName.Text.Trim();
 
-                    connect.CreateMacroButton(strCode, sMacroName, sButtonText, this.NeedMacroSaveSheet, this.NeedMacroSaveWorkbook, NeedMacroSendEmail);
-                    this.Visible = false;
-                }
+                connect.CreateMacroButton(strCode, sMacroName, sButtonText, this.NeedMacroSaveSheet, this.NeedMacroSaveWorkbook, NeedMacroSendEmail);
+                this.Visible = false;
             }
             else if (optShape.Checked)
             {

@@ -52,7 +52,7 @@ namespace nortaLix.Utils
         private static extern void XShapeCombineRectangles(IntPtr display, IntPtr w, int kind, int x, int y, XRectangle[] rects, int count, int op, int ordering);
 
         /// <summary>Mono's X11 display connection; zero where Windows Forms runs on Windows.</summary>
-        private static IntPtr XDisplay
+        internal static IntPtr XDisplay
         {
             get
             {

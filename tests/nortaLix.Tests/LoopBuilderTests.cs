@@ -88,6 +88,16 @@ namespace nortaLix.Tests
             {
                 FrmLoops frm = Open(host, "lp-cell-highlight-dups");
                 Assert.True(frm.Visible);
+                // The title bar drags the borderless window: the press keeps the grab point, a move with the button down follows the mouse.
+                Control bar = Get<Control>(frm, "Titlebar");
+                System.Drawing.Point start = frm.Location;
+                Cursor.Position = bar.PointToScreen(new System.Drawing.Point(20, 5));
+                Message down = Message.Create(bar.Handle, FrmLoops.WM_LBUTTONDOWN, (IntPtr)1, IntPtr.Zero);
+                Assert.True(frm.PreFilterMessage(ref down));
+                Cursor.Position = new System.Drawing.Point(Cursor.Position.X + 40, Cursor.Position.Y + 30);
+                Message move = Message.Create(bar.Handle, FrmLoops.WM_MOUSEMOVE, (IntPtr)1, IntPtr.Zero);
+                Assert.True(frm.PreFilterMessage(ref move));
+                Assert.Equal(new System.Drawing.Point(start.X + 40, start.Y + 30), frm.Location);
                 Assert.Equal("Highlight", frm.ActString);
                 Assert.Equal("Duplicate Values", frm.CrtString);
                 Assert.Contains("If WorksheetFunction.CountIf(rngLoop, Cell.Value) > 1 Then", Lines(frm));
@@ -217,6 +227,7 @@ namespace nortaLix.Tests
         {
             using (var host = new Host())
             {
+                host.Sheet.Name = "Data";
                 FrmCustomProc proc = InsertAsMacro(host, Open(host, "lp-cell-clear-value"));
                 Get<RadioButton>(proc, "optEvent").Checked = true;
                 Get<ComboBox>(proc, "cbxEvent").SelectedIndex = 0;
@@ -225,23 +236,30 @@ namespace nortaLix.Tests
                 CodeModule sheet1 = host.Component("Sheet1").CodeModule;
                 Assert.StartsWith("Private Sub Worksheet_Change(ByVal Target As Range)\r\n    If Not Intersect(Target, Range(\"A1:B10\")) Is Nothing Then",
                     sheet1.Lines[1, sheet1.CountOfLines]);
+                // A second handler of the same name in the module still gets its helper macro.
+                proc = InsertAsMacro(host, Open(host, "lp-sheet-saveaspdf-nonempty"));
+                Get<RadioButton>(proc, "optEvent").Checked = true;
+                Get<ComboBox>(proc, "cbxEvent").SelectedIndex = 0;
+                Get<Button>(proc, "btnInsert").PerformClick();
+                Assert.Contains("Function SaveSheet(", sheet1.Lines[1, sheet1.CountOfLines]);
 
-                proc = InsertAsMacro(host, Open(host, "lp-workbook-save-allopen"));
+                proc = InsertAsMacro(host, Open(host, "lp-workbook-saveaspdf-allopen"));
                 Get<RadioButton>(proc, "optEvent").Checked = true;
                 Get<ComboBox>(proc, "cbxEvent").SelectedIndex = 4;
                 Get<Button>(proc, "btnInsert").PerformClick();
                 CodeModule book = host.Component("ThisWorkbook").CodeModule;
                 string code = book.Lines[1, book.CountOfLines];
                 Assert.StartsWith("Private Sub Workbook_Open()", code);
-                Assert.Contains("        wb.Save\r\n", code);
+                Assert.Contains("        Call SaveWorkbookasPDF(wb, wb.Path)\r\n", code);
 
                 // Event is chosen again with a workbook event still selected: the list holds workbooks.
-                proc = InsertAsMacro(host, Open(host, "lp-workbook-save-allopen"));
+                proc = InsertAsMacro(host, Open(host, "lp-workbook-saveaspdf-allopen"));
                 Get<RadioButton>(proc, "optEvent").Checked = true;
                 Assert.Equal(new[] { "Book1" }, Get<ComboBox>(proc, "cbxObject").Items.Cast<string>());
                 Get<ComboBox>(proc, "cbxEvent").SelectedIndex = 5;
                 Get<Button>(proc, "btnInsert").PerformClick();
                 Assert.Contains("Private Sub Workbook_BeforeClose(", book.Lines[1, book.CountOfLines]);
+                Assert.Single(book.Lines[1, book.CountOfLines].Split('\n'), l => l.StartsWith("Function SaveWorkbookasPDF("));
 
                 FrmLoops frm = Open(host, "lp-row-hide-value");
                 InsertAsMacro(host, frm);

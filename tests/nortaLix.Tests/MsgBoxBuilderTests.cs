@@ -117,15 +117,16 @@ namespace nortaLix.Tests
                 name.Text = "1" + name.Text;
                 Assert.Single(Host.Boxes(() => Finish(host, "optButton")), "Error: For 'Macro Name', You must use a letter as the first character.");
                 Assert.DoesNotContain(host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>(), c => c.Name == "UserForm1");
-                name.Text = name.Text.Substring(1);
-                Finish(host, "optButton");
+                // A name of the new form's own procedures passed the check before the form existed.
+                name.Text = "btnOK_Click";
+                Assert.Empty(Host.Boxes(() => Finish(host, "optButton")));
 
                 VBComponent form = host.Component("UserForm1");
                 Assert.Equal("Pick a colour", form.Properties.Item("Caption").Value);
                 Assert.Equal(new[] { "lblPrompt", "lstItem", "btnOK", "btnCancel" },
                     ((Microsoft.Vbe.Interop.Forms.UserForm)form.Designer).Controls.Cast<Microsoft.Vbe.Interop.Forms.Control>().Select(c => c.Name));
                 Assert.Contains("    For Each item In Array(\"Red\", \"Green\", \"Blue\")\n        lstItem.AddItem item\n        If item = \"Green\" Then\n", Text(form));
-                Assert.Equal("Sub ShowSelectBox_CommaSeparatedList_1()\n    Application.ScreenUpdating = False\n    Application.Calculation = xlManual\n    \n"
+                Assert.Equal("Sub btnOK_Click()\n    Application.ScreenUpdating = False\n    Application.Calculation = xlManual\n    \n"
                     + "    UserForm1.Show\n    \n    Application.ScreenUpdating = True\n    Application.Calculation = xlAutomatic\nEnd Sub", host.Code.TrimEnd());
             }
         }
