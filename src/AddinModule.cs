@@ -595,22 +595,7 @@ namespace nortaLix
 
                     // Helper macros are added only when absent, so their names are not declared
                     // twice in the module.
-                    List<string> lstProcGen = GetListOfProcedure(cp);
-                    if (dlgLoop.NeedMacroSaveSheet)
-                    {
-                        if(lstProcGen.Contains("SaveSheet") == false)
-                            cp.CodeModule.InsertLines(cp.CodeModule.CountOfLines + 1, Properties.Resources.Macro_SaveSheet);
-                    }
-                    if (dlgLoop.NeedMacroSaveWorkbook)
-                    {
-                        if (lstProcGen.Contains("SaveWorkbookasPDF") == false)
-                            cp.CodeModule.InsertLines(cp.CodeModule.CountOfLines + 1, Properties.Resources.Macro_SaveWorkbook);
-                    }
-                    if (dlgLoop.NeedMacroSendEmail)
-                    {
-                        if(lstProcGen.Contains("Send_Email") == false)
-                            cp.CodeModule.InsertLines(cp.CodeModule.CountOfLines + 1, Properties.Resources.Macro_SendEmail);
-                    }
+                    InsertNeededMacros(cp, dlgLoop.NeedMacroSaveSheet, dlgLoop.NeedMacroSaveWorkbook, dlgLoop.NeedMacroSendEmail);
                     // The macro is qualified with the workbook name so Run finds it in this
                     // workbook and not in another open one.
                     string procName = string.Format("{0}!MacroOneTime", wb.Name);

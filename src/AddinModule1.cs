@@ -474,7 +474,7 @@ strCode + Environment.NewLine +
         /// <summary>
         /// Appends SaveSheet, SaveWorkbookasPDF and Send_Email to the pane's module where asked for and absent.
         /// </summary>
-        void InsertNeededMacros(CodePane codePane, bool NeedMacroSaveSheet, bool NeedMacroSaveWorkbook, bool NeedMacroSendEmail)
+        public void InsertNeededMacros(CodePane codePane, bool NeedMacroSaveSheet, bool NeedMacroSaveWorkbook, bool NeedMacroSendEmail)
         {
             // 追加済みのプロシージャーリスト
             List<string> lstAddProcedure = GetListOfProcedure(codePane);

@@ -462,15 +462,7 @@ namespace nortaLix.Forms
                 connect.InsertLine(activePane, strCode);
 
                 // Insert Necessary code, 중복되지 않도록 함
-                List<string> lstFunc = connect.GetListOfProcedure(activePane);
-                // Helper macros are appended at the end of the module only when no procedure with
-                // that exact name already exists, so repeated inserts do not duplicate them.
-                if (NeedMacroSaveSheet && lstFunc.Contains("SaveSheet") == false)
-                    activePane.CodeModule.InsertLines(activePane.CodeModule.CountOfLines + 1, Properties.Resources.Macro_SaveSheet);
-                if (NeedMacroSaveWorkbook && lstFunc.Contains("SaveWorkbookasPDF") == false)
-                    activePane.CodeModule.InsertLines(activePane.CodeModule.CountOfLines + 1, Properties.Resources.Macro_SaveWorkbook);
-                if (NeedMacroSendEmail && lstFunc.Contains("Send_Email") == false)
-                    activePane.CodeModule.InsertLines(activePane.CodeModule.CountOfLines + 1, Properties.Resources.Macro_SendEmail);
+                connect.InsertNeededMacros(activePane, NeedMacroSaveSheet, NeedMacroSaveWorkbook, NeedMacroSendEmail);
             }
             else if (optEvent.Checked)
             {
