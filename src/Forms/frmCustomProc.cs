@@ -438,6 +438,14 @@ namespace nortaLix.Forms
             if ((optButton.Checked || optShape.Checked && txtMacroName.Text.Trim() != "") && !CheckInput())
                 return;
 
+            // The shape is checked again at insert time because the selection may have changed
+            // since the dialog opened; a missing shape also creates nothing, and the dialog stays.
+            if (optShape.Checked && !connect.IsSelectionShape())
+            {
+                MessageBox.Show("Please select a shape.", "Error");
+                return;
+            }
+
             string strCode = this.Code;
             if (FormType == Enum_Form_Type.FrmSelectBoxBuilder)
             {
@@ -490,27 +498,17 @@ namespace nortaLix.Forms
             else if (optShape.Checked)
             {
                 this.Visible = false;
-                // The shape is checked again at insert time because the selection may have changed
-                // since the dialog opened; if none is selected the dialog reappears.
-                if (connect.IsSelectionShape())
-                {
-                    string sShapeName = GetNewMacroName();
-                    if (sShapeName == "")
-                        return;
+                string sShapeName = GetNewMacroName();
+                if (sShapeName == "")
+                    return;
 
-                    // Button - Shape명 변경
-                    if (this.txtMacroName.Enabled && this.txtMacroName.Text.Trim() != "") // 이름을 변경할 수 있을 경우에만 실행함
-                    {
-                        sShapeName = this.txtMacroName.Text.Trim();
-                    }
-
-                    connect.CreateMacroButton(strCode, sShapeName, "", this.NeedMacroSaveSheet, this.NeedMacroSaveWorkbook, NeedMacroSendEmail);
-                }
-                else
+                // Button - Shape명 변경
+                if (this.txtMacroName.Enabled && this.txtMacroName.Text.Trim() != "") // 이름을 변경할 수 있을 경우에만 실행함
                 {
-                    this.Visible = true;
-                    MessageBox.Show("Please select a shape.", "Error");
+                    sShapeName = this.txtMacroName.Text.Trim();
                 }
+
+                connect.CreateMacroButton(strCode, sShapeName, "", this.NeedMacroSaveSheet, this.NeedMacroSaveWorkbook, NeedMacroSendEmail);
             }
         }
 

@@ -128,6 +128,21 @@ namespace nortaLix.Tests
                 Assert.Contains("    For Each item In Array(\"Red\", \"Green\", \"Blue\")\n        lstItem.AddItem item\n        If item = \"Green\" Then\n", Text(form));
                 Assert.Equal("Sub btnOK_Click()\n    Application.ScreenUpdating = False\n    Application.Calculation = xlManual\n    \n"
                     + "    UserForm1.Show\n    \n    Application.ScreenUpdating = True\n    Application.Calculation = xlAutomatic\nEnd Sub", host.Code.TrimEnd());
+
+                // A shape insert with no shape selected creates nothing; the retry on a shape makes one form.
+                Get<Button>(Open(host, "ui_selectbox"), "btnCopy").PerformClick();
+                FrmCustomProc proc = Get<FrmCustomProc>(host.Addin, "dlgCustomProc");
+                Get<RadioButton>(proc, "optShape").Checked = true;
+                Get<TextBox>(proc, "txtMacroName").Text = "PickShape";
+                Assert.Single(Host.Boxes(() => Get<Button>(proc, "btnInsert").PerformClick()), "Error: Please select a shape.");
+                Assert.True(proc.Visible);
+                Excel.Shape shape = host.Sheet.Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, 300, 200, 80, 40);
+                shape.Select();
+                Assert.Empty(Host.Boxes(() => Get<Button>(proc, "btnInsert").PerformClick()));
+                Assert.Equal(new[] { "UserForm1", "UserForm2" }, host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>()
+                    .Where(c => c.Type == vbext_ComponentType.vbext_ct_MSForm).Select(c => c.Name));
+                Assert.Equal("'Book1'!Module1.PickShape", shape.OnAction);
+                Assert.Contains("Sub PickShape()\n    Application.ScreenUpdating = False\n    Application.Calculation = xlManual\n    \n    UserForm2.Show\n", host.Code);
             }
         }
 
