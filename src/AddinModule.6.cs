@@ -175,9 +175,10 @@ namespace nortaLix
             return ExcelApp.ActiveWorkbook;
         }
 
+        /// <summary>The active sheet's name; null when no workbook is open.</summary>
         public string GetActiveSheetName()
         {
-            return ((Excel.Worksheet)ExcelApp.ActiveSheet).Name;
+            return ((Excel.Worksheet)ExcelApp.ActiveSheet)?.Name;
         }
 
         /// <summary>

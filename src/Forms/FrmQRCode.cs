@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using Microsoft.Office.Interop.Excel;
 using QRCoder;
 using nortaLix.Utils;
@@ -154,11 +155,13 @@ namespace nortaLix.Forms
         }
         private void BtnOutputPath_Click(object sender, EventArgs e) 
         {
-            FolderBrowserDialog folderBrowserDlg = new FolderBrowserDialog();
-            if (folderBrowserDlg.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folderBrowserDlg = new FolderBrowserDialog())
             {
-                txtOutputPath.Text=folderBrowserDlg.SelectedPath;
-                RegEdit.SetQRCodeOutputFolder(folderBrowserDlg.SelectedPath);
+                if (folderBrowserDlg.ShowDialog() == DialogResult.OK)
+                {
+                    txtOutputPath.Text=folderBrowserDlg.SelectedPath;
+                    RegEdit.SetQRCodeOutputFolder(folderBrowserDlg.SelectedPath);
+                }
             }
         }
         private void BtnFileRange_Click(object sender, EventArgs e)
@@ -191,8 +194,10 @@ namespace nortaLix.Forms
                 {
                     using (QRCode qrCode = new QRCode(qrCodeData))
                     {
-                        imgResult = (Image)qrCode.GetGraphic(20);
-                        imgResult = ResizeImage(imgResult, new Size(nSize, nSize));
+                        using (Image imgLarge = qrCode.GetGraphic(20))
+                        {
+                            imgResult = ResizeImage(imgLarge, new Size(nSize, nSize));
+                        }
                         return imgResult;
                     }
                 }
@@ -338,8 +343,8 @@ namespace nortaLix.Forms
                 strOutputPath = strTempPath;
             }
             // Each run writes into a new folder named sheet name plus the time to the second, so
-            // earlier runs are not overwritten. "hh" is a 12-hour clock.
-            string fileDir= string.Format("{0}_{1}", sht.Name, DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss"));
+            // earlier runs are not overwritten. "HH" is a 24-hour clock.
+            string fileDir= string.Format("{0}_{1}", sht.Name, DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss"));
             string fileDirFullName= string.Format("{0}\\{1}", strOutputPath, fileDir);
             if(!Directory.Exists(fileDirFullName))
             {
@@ -372,14 +377,15 @@ namespace nortaLix.Forms
                         string strFileName = rgFileQR.get_Address(System.Type.Missing, System.Type.Missing, XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing).Replace("$", "");
                         if (gbxFile.Enabled && cbxFileMethod.SelectedIndex != 0)
                         {
-                            strFileName = ConvToString((object)(rgFileQR.Value2));
+                            strFileName = string.Join("_", ConvToString((object)(rgFileQR.Value2)).Split(Path.GetInvalidFileNameChars().Concat("\\/").ToArray()));
                         }
-                        // The file name is the cell address or the cell value, and it is used as
-                        // is, with ".png" appended.
+                        // The file name is the cell address or the cell value, with each character
+                        // not allowed in a file name (path separators too) made "_" and ".png"
+                        // appended, so every file stays in the run's folder.
                         string strImageFile = string.Format("{0}\\{1}.png", fileDirFullName, strFileName);
-                        Image imgQR = GetQRCode(strQRValue, nSize, eccLevel);
                         // Saved through a FileStream: Mono maps "\" paths (MONO_IOMAP) for managed
                         // file access only, and AddPicture below reads the file that way.
+                        using (Image imgQR = GetQRCode(strQRValue, nSize, eccLevel))
                         using (FileStream stream = File.Create(strImageFile))
                         {
                             imgQR.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
@@ -410,7 +416,7 @@ namespace nortaLix.Forms
                             string strFileName = rgFileQR.get_Address(System.Type.Missing, System.Type.Missing, XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing).Replace("$", "");
                             if (gbxFile.Enabled && cbxFileMethod.SelectedIndex != 0)
                             {
-                                strFileName = ConvToString((object)(rgFileQR.Value2));
+                                strFileName = string.Join("_", ConvToString((object)(rgFileQR.Value2)).Split(Path.GetInvalidFileNameChars().Concat("\\/").ToArray()));
                             }
                             string strImageFile = string.Format("{0}\\{1}.png", fileDirFullName, strFileName);
                             // The picture for input cell (i, j) goes at the same row/column offset

@@ -44,9 +44,9 @@ namespace nortaLix.Forms
                     idx += 1;
                 }
             }
-            // Fallback when there is no active workbook or its name is not listed; with an empty
-            // list, index 0 is out of range and throws.
-            if (cbxWorkbook.SelectedIndex == -1)
+            // Fallback when there is no active workbook or its name is not listed; an empty list
+            // (no workbook open) is left with nothing selected.
+            if (cbxWorkbook.SelectedIndex == -1 && cbxWorkbook.Items.Count > 0)
             {
                 cbxWorkbook.SelectedIndex = 0;
             }
@@ -57,7 +57,7 @@ namespace nortaLix.Forms
             string name = cbxWorkbook.Text;
             Excel.Workbook workbook = connect.GetWorkbookByName(name);
             lstSheet.Items.Clear();
-            foreach (Excel.Worksheet worksheet in workbook.Sheets)
+            foreach (Excel.Worksheet worksheet in workbook.Worksheets)
             {
                 lstSheet.Items.Add(worksheet.Name);
             }

@@ -33,10 +33,9 @@ namespace nortaLix.Forms
             {
                 cbxWorksheet.Items.Add(worksheet.Name);
             }
-            Excel.Worksheet activeWorksheet = workbook.ActiveSheet;
-            // Index is 1-based and counts sheets in Worksheets order, so sheet 3 becomes combo
-            // index 2.
-            cbxWorksheet.SelectedIndex = activeWorksheet.Index - 1;
+            // The combo lists worksheets only, so the active sheet is found by name; an active
+            // chart sheet, which is not listed, selects the first worksheet.
+            cbxWorksheet.SelectedIndex = Math.Max(0, cbxWorksheet.Items.IndexOf((string)workbook.ActiveSheet.Name));
         }
 
         private void BtnGenHtml_Click(object sender, EventArgs e)
@@ -53,9 +52,9 @@ namespace nortaLix.Forms
             Excel.XlFileFormat fileFormat = Excel.XlFileFormat.xlHtml;
 
             string uuid = Utils.CsUtils.GenUniqueId();
-            // Names the per-sheet page Excel writes into the _files folder, e.g. combo index 2
-            // gives "sheet003".
-            string sheet = string.Format("sheet{0:000}", cbxWorksheet.SelectedIndex + 1);
+            // Names the per-sheet page Excel writes into the _files folder, numbered by the sheet's
+            // place among all sheets (chart sheets too), e.g. the third sheet gives "sheet003".
+            string sheet = string.Format("sheet{0:000}", ((Excel.Worksheet)workbook.Worksheets[cbxWorksheet.Text]).Index);
 
             string xlsxPath = string.Format(@"{0}\{1}.xlsx", basePath, uuid);
             string htmPath = string.Format(@"{0}\{1}.htm", basePath, uuid);
@@ -66,14 +65,19 @@ namespace nortaLix.Forms
             string htmlPath = string.Format(@"{0}\{1}.htm", filesPath, sheet);
             // The active workbook is saved as a copy and that copy is converted, so the open
             // workbook keeps its own file name and format.
-            workbook.SaveCopyAs(xlsxPath);
+            try
+            {
+                workbook.SaveCopyAs(xlsxPath);
 
-            Excel.Workbook currentWorkbook = excelApp.Workbooks.Open(xlsxPath);
-            currentWorkbook.SaveAs(htmPath, fileFormat, AccessMode: Excel.XlSaveAsAccessMode.xlNoChange);
-            currentWorkbook.Close();
-
-            // Restored only on the success path; an exception earlier leaves ScreenUpdating off.
-            excelApp.ScreenUpdating = saveUpdating;
+                Excel.Workbook currentWorkbook = excelApp.Workbooks.Open(xlsxPath);
+                currentWorkbook.SaveAs(htmPath, fileFormat, AccessMode: Excel.XlSaveAsAccessMode.xlNoChange);
+                currentWorkbook.Close();
+            }
+            finally
+            {
+                // Restored whether or not the copy, open, save or close failed.
+                excelApp.ScreenUpdating = saveUpdating;
+            }
 
             string content = System.IO.File.ReadAllText(htmlPath);
             content = Utils.CsUtils.AdjustHtml(content, filesPath);

@@ -568,12 +568,16 @@ namespace nortaLix.Forms
                     // 해당 Sheet명 리스트로 가져옴
                     List<string> lstSheet = this.connect.GetSheetsOnActive(); // 현재 활성화된 워크북의 Sheet명을 가진 리스트
                     string activeSheetName = this.connect.GetActiveSheetName(); // 활성화된 Sheet명
-                    this.cbxObject.Items.AddRange(lstSheet.ToArray());
+                    // A null sheet list (no workbook open) leaves the object box empty.
+                    if (lstSheet != null)
+                    {
+                        this.cbxObject.Items.AddRange(lstSheet.ToArray());
 
-                    if (lstSheet.Contains(activeSheetName))
-                        this.cbxObject.Text = activeSheetName;
-                    else if (lstSheet.Count > 0)
-                        this.cbxObject.SelectedIndex = 0;
+                        if (lstSheet.Contains(activeSheetName))
+                            this.cbxObject.Text = activeSheetName;
+                        else if (lstSheet.Count > 0)
+                            this.cbxObject.SelectedIndex = 0;
+                    }
 
                     this.nOldEventType = 0;
                 }
@@ -586,7 +590,7 @@ namespace nortaLix.Forms
                     this.cbxObject.Items.Clear();
 
                     List<string> lstWorkbooks = this.connect.GetListOfWorkbooks();
-                    string activeWorkbookName = this.connect.GetActiveWorkbook().Name;
+                    string activeWorkbookName = this.connect.GetActiveWorkbook()?.Name;
                     this.cbxObject.Items.AddRange(lstWorkbooks.ToArray());
 
                     if (lstWorkbooks.Contains(activeWorkbookName))

@@ -665,13 +665,18 @@ namespace nortaLix.Forms
       int height = btn.Height;
 
       Bitmap newBitmap = new Bitmap(width, height);
-      Graphics g = Graphics.FromImage(newBitmap);
-      g.FillRectangle(Brushes.Black, 0, 0, width, height);
-      // The image is inset by gap on every side. A 40x30 button with gap 2 draws the bitmap at
-      // (2,2) with size 36x26 over the black fill.
-      g.DrawImage(bmp, size, size, width - size * 2, height - size * 2);
+      using (Graphics g = Graphics.FromImage(newBitmap))
+      {
+        g.FillRectangle(Brushes.Black, 0, 0, width, height);
+        // The image is inset by gap on every side. A 40x30 button with gap 2 draws the bitmap at
+        // (2,2) with size 36x26 over the black fill.
+        g.DrawImage(bmp, size, size, width - size * 2, height - size * 2);
+      }
 
+      // The image drawn before is the button's own, so it is released once replaced.
+      Image oldImage = btn.BackgroundImage;
       btn.BackgroundImage = newBitmap;
+      oldImage?.Dispose();
     }
 
     private void TxtMsgBoxTitle_TextChanged(object sender, EventArgs e)
@@ -886,7 +891,7 @@ namespace nortaLix.Forms
       // Unlike MsgBox, an empty title or default is still written as "" so the named Type argument
       // comes after the positional arguments.
       string titleStatement = (txtInputBoxTitle.Text == "" ? ", \"\"" : ", " + StringUtils.PutQuote(title));
-      string defaultValueStatement = (txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.PutQuote(txtDefaultValue.Text));
+      string defaultValueStatement = (txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.PutQuote(txtDefaultValue.Text.Replace("\"", "\"\"")));
 
       // A Range result is an object, so VBA needs Set for the assignment.
       strCode = StringUtils.AddCode(strCode, (strInputType == "Range" ? "Set " : "") +
@@ -925,12 +930,12 @@ namespace nortaLix.Forms
       strCode = StringUtils.AddCode(strCode, "Dim FilePath As String", ns, 2);
       strCode = StringUtils.AddCode(strCode, string.Format("With Application.FileDialog({0})", sType),
         ns, 1);
-      strCode = StringUtils.AddCode(strCode, string.Format(".Title = \"{0}\"", title),
+      strCode = StringUtils.AddCode(strCode, string.Format(".Title = \"{0}\"", title.Replace("\"", "\"\"")),
         ns += 4, 1);
       if (nType == Enum_FileDialogBox_Type.SaveAs)
       {
         string buttonName0 = txtButtonName.Text.Trim();
-        strCode = StringUtils.AddCode(strCode, ".ButtonName = \"" + buttonName0 + "\"",
+        strCode = StringUtils.AddCode(strCode, ".ButtonName = \"" + buttonName0.Replace("\"", "\"\"") + "\"",
           ns, 1);
 
         if (buttonName0 == "")
@@ -949,12 +954,12 @@ namespace nortaLix.Forms
       {
         if (initialFile == "")
         {
-          strCode = StringUtils.AddCode(strCode, string.Format(".InitialFileName = \"{0}\"", initialFolder),
+          strCode = StringUtils.AddCode(strCode, string.Format(".InitialFileName = \"{0}\"", initialFolder.Replace("\"", "\"\"")),
             ns, 1);
         }
         else
         {
-          strCode = StringUtils.AddCode(strCode, string.Format(".InitialFileName = \"{0}\"", initialFile),
+          strCode = StringUtils.AddCode(strCode, string.Format(".InitialFileName = \"{0}\"", initialFile.Replace("\"", "\"\"")),
             ns, 1);
         }
       }
@@ -1738,7 +1743,6 @@ namespace nortaLix.Forms
         lstExcl.Add(str);
       }
 
-      lstExcludeRange.Clear();
       ComboBox cbx = null;
       if (nSelectBoxIndex == CI_FromRange)
       {

@@ -77,6 +77,17 @@ namespace nortaLix.Tests
                 Assert.Equal((double)sheet.get_Range("B3").Top, pictures[2].Top, 3);
                 Assert.Equal(40.0, (double)sheet.get_Range("B2").RowHeight, 3);
 
+                // Names taken from cells stay inside the run's folder, separators and all.
+                sheet.get_Range("C1").Value = "../../up";
+                sheet.get_Range("C2").Value = "b/c";
+                sheet.get_Range("C3").Value = "d";
+                Get<TextBox>(frm, "txtFileRange").Text = "C1:C3";
+                Get<ComboBox>(frm, "cbxFileMethod").SelectedIndex = 1;
+                Host.Boxes(() => Get<Button>(frm, "btnGenerate").PerformClick());
+                files = Directory.GetFiles(root, "*.png", SearchOption.AllDirectories).Select(f => f.Replace('\\', '/')).ToArray();
+                Assert.Equal(6, files.Length);
+                Assert.All(files, f => Assert.StartsWith(folder + "/Sheet1_", f));
+
                 Get<CheckBox>(frm, "chkToSheet").Checked = false;
                 Get<Button>(frm, "btnClose").PerformClick();
                 Assert.False(RegEdit.IsQRCodeToSheet());

@@ -268,6 +268,13 @@ namespace nortaLix.Tests
                 Assert.True(frm.Visible);
                 Assert.False(proc.Visible);
                 Assert.Equal("Hide", frm.ActString);
+
+                // With no workbook open there are no sheets: Event and a sheet event leave the object box empty.
+                proc = InsertAsMacro(host, frm);
+                host.App.ActiveWorkbook.Close();
+                Get<RadioButton>(proc, "optEvent").Checked = true;
+                Get<ComboBox>(proc, "cbxEvent").SelectedIndex = 0;
+                Assert.Empty(Get<ComboBox>(proc, "cbxObject").Items);
             }
         }
 
@@ -309,6 +316,19 @@ namespace nortaLix.Tests
                 }
                 Assert.True(frm.Visible);
                 Assert.Contains("Set rngStart = Worksheets(\"Sheet2\").Range(\"A5\")", Lines(frm));
+
+                // With no workbook open the picker still opens, with nothing to list.
+                WhenShown<FrmSelectSheets>(f => Get<Button>(f, "btnCancel").PerformClick());
+                frm = Open(host, "lp-sheet-hide-selectonce");
+                host.App.ActiveWorkbook.Close();
+                string[] books = null;
+                WhenShown<FrmSelectSheets>(f =>
+                {
+                    books = Get<ComboBox>(f, "cbxWorkbook").Items.Cast<string>().ToArray();
+                    Get<Button>(f, "btnCancel").PerformClick();
+                });
+                Get<Button>(Get<Control>(frm, "loopCriteria1"), "btnSelectSheets").PerformClick();
+                Assert.Empty(books);
             }
         }
 

@@ -103,7 +103,19 @@ namespace nortaLix.Tests
         {
             using (Host host = new Host())
             {
+                host.Sheet.get_Range("A1").Value = "Tea";
+                host.Sheet.get_Range("A2").Value = "Milk";
+                host.Sheet.get_Range("A1:A2").Select();
                 FrmMsgBoxBuilder frm = Open(host, "ui_selectbox");
+                // A value excluded from the range source stays excluded after a look at the other sources.
+                Get<RadioButton>(frm, "optFromRange").Checked = true;
+                Get<CheckBox>(frm, "chkExcludeList").Checked = true;
+                Get<ListBox>(frm, "lstSelectBox").SelectedItem = "Tea";
+                Get<Button>(frm, "btnDown").PerformClick();
+                Get<RadioButton>(frm, "optListWorksheets").Checked = true;
+                Get<RadioButton>(frm, "optCommaSeparatedList").Checked = true;
+                Get<RadioButton>(frm, "optFromRange").Checked = true;
+                Assert.Equal(new[] { "Tea" }, Get<ListBox>(frm, "lstExcludeList").Items.Cast<string>());
                 Get<RadioButton>(frm, "optCommaSeparatedList").Checked = true;
                 Get<TextBox>(frm, "txtSelectBoxTitle").Text = "Pick a colour";
                 Get<TextBox>(frm, "txtSelectBoxText").Text = "Choose one";
