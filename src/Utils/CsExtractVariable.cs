@@ -117,7 +117,7 @@ namespace nortaLix.Utils
             {
                 nIndex = strUpperLine.IndexOf("(");
                 strUpperLine = strUpperLine.Substring(nIndex + 1);
-                nIndex = strUpperLine.Length - 1;
+                nIndex = System.Text.RegularExpressions.Regex.Match(strUpperLine, @"^(?:[^()]|\(\))*").Length;
                 strUpperLine = strUpperLine.Substring(0, nIndex);
                 if (strUpperLine == "")
                     return;
@@ -218,6 +218,8 @@ namespace nortaLix.Utils
                     lstProcVariable.Add(variable);
                 else if(pos == VarPos.Top)
                     lstTopVariable.Add(variable);
+                else if(pos == VarPos.Global)
+                    lstGlobalVariable.Add(variable);
                 else 
                     lstBottomVariable.Add(variable);
             }

@@ -31,7 +31,7 @@ namespace nortaLix.Utils
                 var variable = lstVariable[i];
                 string strName = variable.Name;
                 string strType = variable.Type;
-                string strTemp = @"(?<!\w)" + System.Text.RegularExpressions.Regex.Escape(strName + (strType == "" ? "" : " As " + strType)) + @"(?!\w)";
+                string strTemp = @"(?m)(?<=^[ \t]*(?:Dim|Public|Private)[ \t].*)(?<!\w)" + System.Text.RegularExpressions.Regex.Escape(strName + (strType == "" ? "" : " As " + strType)) + @"(?!\w)";
 
                 strCode = System.Text.RegularExpressions.Regex.Replace(
                         strCode, ", " + strTemp, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);

@@ -13,7 +13,7 @@ namespace nortaLix.Utils
     {
         static public string GenUniqueId()
         {
-            return Convert.ToBase64String(BitConverter.GetBytes(System.DateTime.Now.Ticks)).Replace('+', '_').Replace('/', '-').TrimEnd('=');
+            return Convert.ToBase64String(Guid.NewGuid().ToByteArray()).Replace('+', '_').Replace('/', '-').TrimEnd('=');
         }
 
         public static string GetChromeExePath()
@@ -184,8 +184,7 @@ namespace nortaLix.Utils
                 }
             }
 
-            cssFile = string.Format("{0}\\{1}", htmlPath, cssFile);
-            string strCss = System.IO.File.ReadAllText(cssFile);
+            string strCss = cssFile == "" ? "" : System.IO.File.ReadAllText(string.Format("{0}\\{1}", htmlPath, cssFile));
             for (int i = doc.DocumentNode.ChildNodes.Count - 1; i >= 0; i--)
             {
                 HtmlNode root = doc.DocumentNode.ChildNodes[i];

@@ -160,8 +160,8 @@ namespace nortaLix.Utils
             {
                 dynamic r = JsonConvert.DeserializeObject(GetRequest(new Dictionary<string, string>() { { "product", product } }, ValneTec_Version_API_URL, "POST"));
                 // Indexing "ver" on the fallback object yields null rather than throwing, so the
-                // result can be null.
-                strVersion = r["ver"];
+                // default is kept then.
+                strVersion = (string)r["ver"] ?? strVersion;
             }
             catch (Exception e)
             {

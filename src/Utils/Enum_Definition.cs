@@ -261,7 +261,7 @@ namespace nortaLix.Utils
             {
                 case Enum_Actions_Workbook.DoNothing:
                     ret = "Do Nothing"; break;
-                case Enum_Actions_Workbook.Delete:
+                case Enum_Actions_Workbook.Save:
                     ret = "Save"; break;
                 case Enum_Actions_Workbook.SaveAsPDF:
                     ret = "Save As PDF"; break;

@@ -108,7 +108,7 @@ namespace nortaLix.Utils
                 case "Do":
                     bResult = true;
                     strWord = strLine.Trim();
-                    strWord = strWord.Substring(strWord.Length - 2, 2).ToLower();
+                    strWord = strWord.Substring(Math.Max(strWord.Length - 5, 0)).ToLower();
                     if (strWord == " loop")
                     {
                         bResult = false;
@@ -145,9 +145,9 @@ namespace nortaLix.Utils
                 case "#If":
                 case "ElseIf":
                 case "#ElseIf":
-                    // A line with no apostrophe opens a block only when " Then" is its very last
+                    // A line with no comment opens a block only when " Then" is its very last
                     // text; single-line Ifs with a statement after Then do not.
-                    nPos = strLine.IndexOf("'");
+                    nPos = GetCommentPosition(strLine);
                     if (nPos == -1)
                     {
                         bResult = strLine.Length == (strLine.IndexOf(" Then") + 5);
@@ -200,7 +200,7 @@ namespace nortaLix.Utils
             }
             // Lines not caught by the switch, such as "Else If", are judged by their last word
             // only, after any comment is cut off.
-            nPos = strLine.LastIndexOf("'");//주석 없애기
+            nPos = GetCommentPosition(strLine);//주석 없애기
             if (nPos != -1)
             {
                 strLine = strLine.Substring(0, nPos).Trim();
@@ -635,7 +635,7 @@ namespace nortaLix.Utils
         {
             if (IsNumeric(strLabel))
             {
-                return true;
+                return int.TryParse(strLabel, out int nLabel) && nLabel.ToString() == strLabel;
             }
             var re = new Regex(@"\w([a-zA-z0-9]*)?", RegexOptions.IgnoreCase);
 
@@ -1112,12 +1112,12 @@ namespace nortaLix.Utils
                 //1"부터 2"까지 제거
                 strTarget = strTarget.Substring(7, strTarget.Length - 9);
                 //Range 객체 패턴
-                strPattern = @"[A-Z]+\d+";
+                strPattern = @"[A-Za-z]+\d+";
                 if (IsFullMatchStringWithPattern(strTarget, strPattern))
                 {
                     return (int)EnumCheckOutput.IsRangeObject;
                 }
-                strPattern = @"[A-Z]+\d+:[A-Z]+\d+";
+                strPattern = @"[A-Za-z]+\d+:[A-Za-z]+\d+";
                 if (IsFullMatchStringWithPattern(strTarget, strPattern))
                 {
                     return (int)EnumCheckOutput.IsRangeObject;
@@ -1267,7 +1267,7 @@ namespace nortaLix.Utils
         public static List<string> GetListFromInitialValue(string strInitialValue, Workbook workbook)
         {
             List<string> valueList = new List<string>();
-            if (IsExcelRangeString(strInitialValue))
+            if (!strInitialValue.StartsWith("{") && IsExcelRangeString(strInitialValue))
             {
                 string sheetName = ExtractSheetNameFromRangeAddress(strInitialValue);
                 string rangeString = ExtractRangeStringFromRangeAddress(strInitialValue);
@@ -1589,13 +1589,13 @@ namespace nortaLix.Utils
             {
                 return false;
             }
-            if(value[0] < 'X')
+            if(value[0] != 'X')
             {
-                return true;
+                return value[0] < 'X';
             }
-            if(value[1] < 'F')
+            if(value[1] != 'F')
             {
-                return true;
+                return value[1] < 'F';
             }
             if(value[2] <= 'D')
             {
@@ -2090,7 +2090,7 @@ namespace nortaLix.Utils
             value = value.ToLower();
             if(value == "save")
             {
-                return Enum_Actions_Workbook.Delete;
+                return Enum_Actions_Workbook.Save;
             }
             else if(value == "saveaspdf")
             {

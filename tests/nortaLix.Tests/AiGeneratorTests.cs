@@ -87,6 +87,7 @@ namespace nortaLix.Tests
         {
             Assert.Equal("=E6*2", StringUtils.OffsetFormula("=B2*2", 4, 4));
             Assert.Equal("=B2+B11+B2", StringUtils.OffsetFormula("=A1+A10+A1", 1, 2));
+            Assert.Equal("=A2+A3", StringUtils.OffsetFormula("=A1+A2", 1, 1));
             Assert.Equal("=LOG10(C4)*SUM(C4:D5)", StringUtils.OffsetFormula("=LOG10(A2)*SUM(A2:B3)", 2, 3));
             Assert.Equal("Qty B2", StringUtils.OffsetFormula(" Qty B2 ", 2, 2));
         }

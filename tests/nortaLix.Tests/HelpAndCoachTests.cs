@@ -75,6 +75,7 @@ namespace nortaLix.Tests
             using (var host = new Host())
             {
                 Assert.False(host.Addin.IsOldProductVersion(out string version));
+                Assert.Equal("1.0.0.0", version);
             }
         }
     }

@@ -40,6 +40,8 @@ namespace nortaLix.Tests
                 Get<ComboBox>(frm, "cbxWorksheet").SelectedIndex = 0;
                 Get<Button>(frm, "btnGenHtml").PerformClick();
                 Assert.Contains("<td>First</td>", Get<RichTextBox>(frm, "rtxHtml").Text);
+                Assert.Equal("<html><head><style></style></head><body></body></html>",
+                    CsUtils.AdjustHtml("<html><head><style>td {}</style></head><body></body></html>", Path.GetTempPath()));
             }
         }
 

@@ -64,6 +64,24 @@ namespace nortaLix.Tests
             Assert.True(compare.CountOfSameVariables > 0);
             string result = N(new CsRemoveSameVariables(compare, text).RemoveSameVariables());
             Assert.Equal(string.Join("\n", "Dim cell As Range, subFldr As Object", "For i = 1 To 3", "Next i", ""), result);
+
+            outside = new CsExtractVariable();
+            outside.Extract(string.Join("\n", "Function Total(rng) As Double", "Dim n", "", "End Function"), 2);
+            text = string.Join("\n", "Dim n", "Dim rng As Range", "For n = 1 To 3", "Next n");
+            inside = new CsExtractVariable();
+            inside.Extract(text);
+            compare = CsExtractVariable.CompareVariable(outside, inside);
+            Assert.Equal(string.Join("\n", "For n = 1 To 3", "Next n", ""), N(new CsRemoveSameVariables(compare, text).RemoveSameVariables()));
+        }
+
+        [Fact]
+        public void RangeChecks_TakeAreaAddressesAndBracedLists()
+        {
+            Assert.Equal((int)EnumCheckOutput.IsRangeObject, StringUtils.CheckOutput("Range(\"A1:B2\")"));
+            using (Host host = new Host())
+            {
+                Assert.Equal(new[] { "Q1", "Q2" }, StringUtils.GetListFromInitialValue("{\"Q1\", \"Q2\"}", host.App.ActiveWorkbook));
+            }
         }
 
         [Fact]
