@@ -693,7 +693,7 @@ namespace nortaLix
           string sheetvalue = "";
           // "selectonce" asks for the sheets up front with a modal picker. If the picker is
           // cancelled, sheetvalue stays an empty string and is still passed on below.
-          if (arrparam[3] == "selectonce")
+          if (arrparam.Length > 3 && arrparam[3] == "selectonce")
           {
             FrmSelectSheets f = new FrmSelectSheets(this);
             if (f.ShowDialog() == DialogResult.OK)
@@ -712,7 +712,7 @@ namespace nortaLix
           // state, not on anything tracked here.
           bool isfirst = dlgLoop.IsFirst;
 
-          if (arrparam[3] == "selectonce")
+          if (arrparam.Length > 3 && arrparam[3] == "selectonce")
           {
             dlgLoop.IndexOfCriteria = 0;
             dlgLoop.ValueOfCriteria = sheetvalue;

@@ -39,6 +39,7 @@ namespace nortaLix
                 CloseCrossCursor();
                 ShowCross();
             }
+            dlgCrossSetting.Dispose();
         }
 
         private int PointsToScreenPixelsX(Microsoft.Office.Interop.Excel.Pane pane, object value)
@@ -182,7 +183,7 @@ namespace nortaLix
                     int width = PointsToScreenPixelsX(pane, Convert.ToDouble(range.Left) + Convert.ToDouble(range.Width)) - PointsToScreenPixelsX(pane, range.Left);
                     // Height is taken as the pixel distance between the bottom and top edges, so
                     // the band fits the merged area at the pane's current zoom.
-                    int height = PointsToScreenPixelsY(pane, Convert.ToDouble(ExcelApp.ActiveCell.Top) + Convert.ToDouble(range.Height)) - PointsToScreenPixelsY(pane, range.Top);
+                    int height = PointsToScreenPixelsY(pane, Convert.ToDouble(range.Top) + Convert.ToDouble(range.Height)) - PointsToScreenPixelsY(pane, range.Top);
                     if (dlgCrossVL.Visible)
                     {
                         // The upper vertical band runs from the top of the visible range down to
@@ -341,37 +342,43 @@ namespace nortaLix
             worksheet.Name = newName;
             sheetNames.Clear();
             // Screen updating is switched off while the sheet is filled, and the caller's previous
-            // value is put back at the end.
+            // value is put back at the end, also when filling fails.
             bool currentValue = ExcelApp.ScreenUpdating;
             ExcelApp.ScreenUpdating = false;
-            LoadTableData(worksheet);
-            LoadControls(worksheet);
-
-            // Reading VBProject requires the host to allow programmatic access to the VBA project.
-            VBProject proj = wb.VBProject;
-            CodePane cp = null;
-            // The code module whose name matches the sheet's CodeName is the sheet's own module,
-            // so the macro text is added there.
-            foreach (VBComponent comp in proj.VBComponents)
+            try
             {
-                if (comp.CodeModule.Name == worksheet.CodeName)
+                LoadTableData(worksheet);
+                LoadControls(worksheet);
+
+                // Reading VBProject requires the host to allow programmatic access to the VBA project.
+                VBProject proj = wb.VBProject;
+                CodePane cp = null;
+                // The code module whose name matches the sheet's CodeName is the sheet's own module,
+                // so the macro text is added there.
+                foreach (VBComponent comp in proj.VBComponents)
                 {
-                    cp = comp.CodeModule.CodePane;
-                    break;
+                    if (comp.CodeModule.Name == worksheet.CodeName)
+                    {
+                        cp = comp.CodeModule.CodePane;
+                        break;
+                    }
                 }
-            }
 
-            if (cp != null)
+                if (cp != null)
+                {
+                    string sensorCode = Resources.Macro_Email_Sender_Module;
+
+                    cp.CodeModule.AddFromString(sensorCode);
+                }
+
+                // Protection is applied last so that filling the sheet and adding controls is not
+                // blocked.
+                worksheet.Protect();
+            }
+            finally
             {
-                string sensorCode = Resources.Macro_Email_Sender_Module;
-
-                cp.CodeModule.AddFromString(sensorCode);
+                ExcelApp.ScreenUpdating = currentValue;
             }
-
-            // Protection is applied last so that filling the sheet and adding controls is not
-            // blocked.
-            worksheet.Protect();
-            ExcelApp.ScreenUpdating = currentValue;
         }
         private void FileDialogBox_OnClick(object sender, IRibbonControl control, bool pressed)
         {

@@ -598,7 +598,7 @@ namespace nortaLix
                     InsertNeededMacros(cp, dlgLoop.NeedMacroSaveSheet, dlgLoop.NeedMacroSaveWorkbook, dlgLoop.NeedMacroSendEmail);
                     // The macro is qualified with the workbook name so Run finds it in this
                     // workbook and not in another open one.
-                    string procName = string.Format("{0}!MacroOneTime", wb.Name);
+                    string procName = string.Format("'{0}'!MacroOneTime", wb.Name);
                     this.ExcelApp.Application.Run(procName);
                     
                 }
@@ -608,12 +608,11 @@ namespace nortaLix
                 Trace.WriteLine("Message: " + ex.Message + Environment.NewLine + "Exception: " + ex.ToString());
                 MessageBox.Show(ex.Message, Resources.Information0, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            // The temporary module is removed after success or failure. It is removed from the
-            // active VBE project, which may differ from wb.VBProject where it was added.
+            // The temporary module is removed after success or failure, from wb.VBProject where
+            // it was added.
             if (component != null)
             {
-                if (_activeVBProject != null)
-                    _activeVBProject.VBComponents.Remove(component);
+                wb.VBProject.VBComponents.Remove(component);
                 component = null;
                 cp = null;
             }  
@@ -746,7 +745,7 @@ namespace nortaLix
                     shp.TextFrame.Characters().Text = strMacroName;
                     // The macro name is qualified with the workbook so the button calls this
                     // workbook's macro.
-                    shp.OnAction = string.Format("{0}!{1}", wb.Name, strMacroName);
+                    shp.OnAction = string.Format("'{0}'!{1}", wb.Name, strMacroName);
                 }
             }
             catch (Exception ex)

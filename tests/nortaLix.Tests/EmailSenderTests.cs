@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using Microsoft.Vbe.Interop;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -35,6 +36,11 @@ namespace nortaLix.Tests
                 string code = module.CodeModule.Lines[1, module.CodeModule.CountOfLines];
                 Assert.Contains("Private Sub btnSendEmail_Click()", code);
                 Assert.Contains("Private Sub btnAddSendTo_Click()", code);
+
+                // A project that refuses the sheet's code still gets screen updating back.
+                host.App.VBE.Changed += (s, e) => { if (s is CodeModule) throw new COMException("Programmatic access to Visual Basic Project is not trusted"); };
+                Assert.Throws<COMException>(() => ClickEmailSender(host));
+                Assert.True(host.App.ScreenUpdating);
             }
         }
 

@@ -37,6 +37,7 @@ namespace nortaLix.Tests
         {
             using (Host host = new Host())
             {
+                host.App.ActiveWorkbook.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "File Test.xlsm"));
                 host.Click("button_file_processing");
                 FrmFile frm = Get<FrmFile>(host.Addin, "dlgFile");
                 Get<TextBox>(frm, "txtName").Text = "ListReports";
@@ -55,7 +56,7 @@ namespace nortaLix.Tests
 
                 Excel.Shape shp = host.Sheet.Shapes.Item(1);
                 Assert.Equal("ListReports", shp.TextFrame.Characters().Text);
-                Assert.Equal("Book1!ListReports", shp.OnAction);
+                Assert.Equal("'File Test.xlsm'!ListReports", shp.OnAction);
 
                 Assert.Contains("already exists", frm.CheckInputs());
                 Get<TextBox>(frm, "txtName").Text = "listreports2";

@@ -131,6 +131,14 @@ namespace nortaLix.Tests
                     Get<ComboBox>(frm, "cbxLoops").SelectedIndex = kind;
                     Assert.Contains(heads[kind], Lines(frm));
                 }
+
+                // An id without action and criteria opens that loop's defaults.
+                frm.Hide();
+                var rows = (AddinExpress.MSO.ADXRibbonButton)host.Ribbon("lp-cell-clear-value");
+                rows.Tag2 = "lp-row";
+                Assert.Empty(Host.Boxes(() => rows.PerformClick(false)));
+                Assert.True(frm.Visible);
+                Assert.Equal("For Each iRow In rngLoop", Lines(frm).First(l => l.StartsWith("For ")));
             }
         }
 
@@ -144,11 +152,19 @@ namespace nortaLix.Tests
                 Get<Button>(frm, "btnRunOneTime2").PerformClick();
 
                 var run = host.App.RunLog.Single();
-                Assert.Equal("Book1!MacroOneTime", run.Macro);
+                Assert.Equal("'Book1'!MacroOneTime", run.Macro);
                 Assert.StartsWith("Sub MacroOneTime()\r\n    Dim Cell As Range", run.Code);
                 Assert.Contains("        If Cell.Value > 100 Then", run.Code);
                 Assert.DoesNotContain(host.App.ActiveWorkbook.VBProject.VBComponents.Cast<VBComponent>(), c => c.Name == "amTempZZZ");
                 Assert.False(frm.Visible);
+
+                // A workbook whose name has spaces, with the VBA editor still on Book1's project.
+                Excel.Workbook book = host.App.Workbooks.Add();
+                book.SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Loop Test.xlsm"));
+                frm = Open(host, "lp-cell-highlight-dups");
+                Get<Button>(frm, "btnRunOneTime2").PerformClick();
+                Assert.Equal("'Loop Test.xlsm'!MacroOneTime", host.App.RunLog.Last().Macro);
+                Assert.DoesNotContain(book.VBProject.VBComponents.Cast<VBComponent>(), c => c.Name == "amTempZZZ");
             }
         }
 
