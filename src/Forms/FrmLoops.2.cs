@@ -461,7 +461,7 @@ namespace nortaLix.Forms
                     strCode = StringUtils.AddCode(strCode, $"{rng}.AutoFit", ns);
                     break;
                 case Enum_Actions_Column.Resize:
-                    strCode = StringUtils.AddCode(strCode, $"{rng}.Width = " + action.ActValue, ns);
+                    strCode = StringUtils.AddCode(strCode, $"{rng}.ColumnWidth = " + action.ActValue, ns);
                     break;
                 case Enum_Actions_Column.CopyPaste:
                     strCode = StringUtils.AddCode(strCode, "Set rngStart = Worksheets("
@@ -527,7 +527,7 @@ namespace nortaLix.Forms
                     strCode = StringUtils.AddCode(strCode, "iCol.AutoFit", ns);
                     break;
                 case Enum_Actions_Column.Resize:
-                    strCode = StringUtils.AddCode(strCode, "iCol.Width = " + action.ActValue, ns);
+                    strCode = StringUtils.AddCode(strCode, "iCol.ColumnWidth = " + action.ActValue, ns);
                     break;
                 case Enum_Actions_Column.CopyPaste:
                     strCode = StringUtils.AddCode(strCode, "Set rngStart = Worksheets("

@@ -42,7 +42,7 @@ namespace nortaLix.Forms {
 					strCode = StringUtils.AddCode(strCode, "End With"										, ns)					; 
 				break;
 				case Enum_Actions_Row.AutoFit 	: strCode = StringUtils.AddCode(strCode, $"{rng}.AutoFit", ns) 					; break;
-				case Enum_Actions_Row.Resize 	: strCode = StringUtils.AddCode(strCode, $"{rng}.Height = " + action.ActValue, ns) ; break;
+				case Enum_Actions_Row.Resize 	: strCode = StringUtils.AddCode(strCode, $"{rng}.RowHeight = " + action.ActValue, ns) ; break;
 				case Enum_Actions_Row.CopyPaste : case Enum_Actions_Row.CutPaste :
 					// The destination is rebuilt from the sheet name and address text on every
 					// emission. ActValue must be a valid A1-style address, because it is quoted
@@ -86,7 +86,7 @@ namespace nortaLix.Forms {
 					strCode = StringUtils.AddCode(strCode, "End With", ns)											;
 				break;
 				case Enum_Actions_Row.AutoFit 	: strCode = StringUtils.AddCode(strCode, "iRow.AutoFit", ns) 							; break;
-				case Enum_Actions_Row.Resize 	: strCode = StringUtils.AddCode(strCode, "iRow.Height = " + action.ActValue, ns) 		; break;
+				case Enum_Actions_Row.Resize 	: strCode = StringUtils.AddCode(strCode, "iRow.RowHeight = " + action.ActValue, ns) 		; break;
 				case Enum_Actions_Row.CopyPaste : case Enum_Actions_Row.CutPaste :
 					strCode = StringUtils.AddCode(strCode, "Set rngStart = Worksheets(" + StringUtils.PutQuote(action.ActSheet) + ").Range(" + StringUtils.PutQuote(action.ActValue) + ")", ns);
 					if (action.ActIndex == (int)Enum_Actions_Row.CopyPaste) {
@@ -94,12 +94,13 @@ namespace nortaLix.Forms {
 					} else {
 						strCode = StringUtils.AddCode(strCode, "iRow.Cut", ns);
 					}
-					// Each pasted row goes i rows below rngStart, and i is then incremented, so
-					// pasted rows stack downward in loop order instead of overwriting each other.
-					// The generated loop must declare i and rngStart.
-					strCode = StringUtils.AddCode(strCode, "rngStart.Offset(i, 0).PasteSpecial " + action.ActPasteType, ns);
+					// Each pasted row goes nRowOffset rows below rngStart, and nRowOffset is then
+					// incremented, so pasted rows stack downward in loop order instead of
+					// overwriting each other. It is not i, which counts a backward row loop. The
+					// generated loop must declare nRowOffset and rngStart.
+					strCode = StringUtils.AddCode(strCode, "rngStart.Offset(nRowOffset, 0).PasteSpecial " + action.ActPasteType, ns);
 					// Without this increment every iteration would paste onto the same target row.
-					strCode = StringUtils.AddCode(strCode, "i = i + 1", ns);
+					strCode = StringUtils.AddCode(strCode, "nRowOffset = nRowOffset + 1", ns);
 					break;
 				case Enum_Actions_Row.RunMacro 	: strCode = StringUtils.AddCode(strCode, action.Macro, ns) 												; break;
 				case Enum_Actions_Row.DoNothing :; break;

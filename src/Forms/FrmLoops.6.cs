@@ -71,7 +71,10 @@ namespace nortaLix.Forms
         private void TxtCtrl_KeyPress(object sender, KeyPressEventArgs e)
         {
             Control objTextCtrl =  ((Control)sender);
-            if (objTextCtrl.Name == "txtRange" || objTextCtrl.Name == "cbxEndCell")
+            // Control keys other than backspace (Ctrl+C, Ctrl+V, Ctrl+X, ...) insert no text and
+            // pass unchecked.
+            if ((objTextCtrl.Name == "txtRange" || objTextCtrl.Name == "cbxEndCell")
+                && (e.KeyChar == (char)Keys.Back || !char.IsControl(e.KeyChar)))
             {
                 int index = IndexOfLoop;
                 // TextBox and ComboBox both expose SelectionStart and SelectionLength, so dynamic

@@ -906,8 +906,7 @@ namespace nortaLix.Forms
         {
             loopCriteria2.Enabled = this.chkCriteria2.Checked;
             
-            // Only slot 1 is checked here, while the criterion 3 handler checks slots 1 and 2.
-            bool bIsDelete = IsDeleteAction(1);
+            bool bIsDelete = (IsDeleteAction(1) || IsDeleteAction(2));
 
             if (!bIsDelete)
             {

@@ -120,6 +120,11 @@ namespace nortaLix.Tests
                 // A bare column in the start box is the mistake the builder warns about.
                 Get<TextBox>(frm, "txtRange").Text = "C";
                 Assert.True(Get<Label>(frm, "lblWarning").Visible);
+                // Ctrl+V inserts no character, so the key filter lets it through.
+                var paste = new KeyPressEventArgs((char)22);
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(Get<TextBox>(frm, "txtRange"), new object[] { paste });
+                Assert.False(paste.Handled);
 
                 string[] heads = { "For Each Cell In rngLoop", "For Each iRow In rngLoop", "For Each iCol In rngLoop",
                     "For Each ws In Worksheets", "For Each wb In Workbooks", "For Each shp In ws.Shapes",
@@ -425,6 +430,21 @@ namespace nortaLix.Tests
                 frm.IndexOfCriteria = 3;
                 Assert.Equal(new[] { "For Each ws In Worksheets", "For Each shp In ws.Shapes", "shp.Delete", "Next shp", "Next ws" },
                     Lines(frm).Skip(2).ToArray());
+
+                // A copy before a delete pastes by its own counter, not by the backward loop's i.
+                frm = Open(host, "lp-row-delete-blank");
+                Action(frm, 1, 9);
+                Action(frm, 2, 1);
+                Assert.Contains("rngStart.Offset(nRowOffset, 0).PasteSpecial xlPasteAll", Lines(frm));
+                Assert.DoesNotContain("i = i + 1", Lines(frm));
+                frm = Open(host, "lp-row-resize-visible");
+                Get<TextBox>(Get<Control>(frm, "loopAction1"), "txtValue").Text = "20";
+                Assert.Contains("iRow.RowHeight = 20", Lines(frm));
+                frm = Open(host, "lp-column-resize-visible");
+                Get<TextBox>(Get<Control>(frm, "loopAction1"), "txtValue").Text = "12";
+                Assert.Contains("iCol.ColumnWidth = 12", Lines(frm));
+                Get<CheckBox>(frm, "chkDefineCriteria").Checked = false;
+                Assert.Contains("ws.Range(\"B:D\").Columns.ColumnWidth = 12", Lines(frm));
             }
         }
     }
