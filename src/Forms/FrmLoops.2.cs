@@ -537,10 +537,11 @@ namespace nortaLix.Forms
                         + ")", ns);
                     strCode = StringUtils.AddCode(strCode, "iCol.Copy", ns);
                     // Each column is pasted one column to the right of the previous one, counted
-                    // by i. The surrounding code must declare i and start it at zero, and i only
-                    // advances for columns that are actually pasted.
-                    strCode = StringUtils.AddCode(strCode, "rngStart.Offset(0, i).PasteSpecial " + action.ActPasteType, ns);
-                    strCode = StringUtils.AddCode(strCode, "i = i + 1", ns);
+                    // by nColOffset, not i, which the backward index loop uses. The surrounding
+                    // code declares nColOffset, which starts at zero and only advances for
+                    // columns that are actually pasted.
+                    strCode = StringUtils.AddCode(strCode, "rngStart.Offset(0, nColOffset).PasteSpecial " + action.ActPasteType, ns);
+                    strCode = StringUtils.AddCode(strCode, "nColOffset = nColOffset + 1", ns);
                     break;
                 case Enum_Actions_Column.CutPaste:
                     strCode = StringUtils.AddCode(strCode, "Set rngStart = Worksheets("
@@ -549,8 +550,8 @@ namespace nortaLix.Forms
                         + StringUtils.PutQuote(action.ActValue)
                         + ")", ns);
                     strCode = StringUtils.AddCode(strCode, "iCol.Cut", ns);
-                    strCode = StringUtils.AddCode(strCode, "rngStart.Offset(0, i).PasteSpecial " + action.ActPasteType, ns);
-                    strCode = StringUtils.AddCode(strCode, "i = i + 1", ns);
+                    strCode = StringUtils.AddCode(strCode, "rngStart.Offset(0, nColOffset).PasteSpecial " + action.ActPasteType, ns);
+                    strCode = StringUtils.AddCode(strCode, "nColOffset = nColOffset + 1", ns);
                     break;
                 case Enum_Actions_Column.RunMacro:
                     strCode = StringUtils.AddCode(strCode, action.Macro, ns);

@@ -289,8 +289,7 @@ namespace nortaLix.Forms {
 				case Enum_Actions_PivotTable.Show 		: strCode = StringUtils.AddCode(strCode, "pvt.Hidden = False"					, ns)				; break;
 				case Enum_Actions_PivotTable.Hide 		: strCode = StringUtils.AddCode(strCode, "pvt.Hidden = True"					, ns)				; break;
 				case Enum_Actions_PivotTable.Select 	: strCode = StringUtils.AddCode(strCode, "pvt.TableRange1.Select"				, ns)				; break;
-				// The refresh is issued through the table's range, not on the pivot table object.
-				case Enum_Actions_PivotTable.Refresh 	: strCode = StringUtils.AddCode(strCode, "pvt.TableRange1.Refresh"				, ns)				; break;
+				case Enum_Actions_PivotTable.Refresh 	: strCode = StringUtils.AddCode(strCode, "pvt.RefreshTable"						, ns)				; break;
 				case Enum_Actions_PivotTable.RunMacro 	: strCode = StringUtils.AddCode(strCode, action.Macro							, ns)				; break;
 				case Enum_Actions_PivotTable.DoNothing	:; break;
 			}

@@ -745,7 +745,7 @@ namespace nortaLix.Forms
                     {
                         GenerateCrtCode(crtNamedRange1, crtNamedRange2, crtNamedRange3, nIndent, dNamedRangeAction);
                         // "End If" is written only when one of the filters above opened an If.
-                        if (cbxSheet.SelectedIndex != 2)
+                        if (cbxSheet.SelectedIndex == 0 || cbxSheet.SelectedIndex == 1)
                         {
                             strCode = strCode.AddCode(@"End If", nIndent = nIndent - 4);
                         }

@@ -626,11 +626,10 @@ namespace nortaLix.Forms
                     else if (StringUtils.IsCell(range))
                     {
                         // Orders the selected column and the last used column so the start is
-                        // never after the end. This is a plain text sort, so it only gives column
-                        // order for letter codes of the same length, for example "B" and "E".
+                        // never after the end: shorter letter codes first, so "Z" comes before "AB".
                         string[] strTmp = { arrRange[0], endChar };
                         List<string> lst = new List<string> (strTmp);
-                        lst.Sort();
+                        lst.Sort((a, b) => a.Length != b.Length ? a.Length - b.Length : string.CompareOrdinal(a, b));
                         this.txtRange.Text = lst[0];
                         this.cbxEndCell.Text = lst[1];
                     }

@@ -1073,6 +1073,7 @@ namespace nortaLix.UserCtrl
             {
                 txtValue.Text = frmSelectSheets.GetSelection();
             }
+            frmSelectSheets.Dispose();
         }
 
         #endregion

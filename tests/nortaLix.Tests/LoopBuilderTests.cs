@@ -402,6 +402,9 @@ namespace nortaLix.Tests
                 Action(frm, 1, 9);
                 Assert.Contains("Dim rngStart As Range", Lines(frm));
                 Assert.Contains("Dim i As Long", Lines(frm));
+                Action(frm, 2, 1);
+                Assert.DoesNotContain("i = i + 1", Lines(frm));
+                Assert.Contains("rngStart.Offset(0, nColOffset).PasteSpecial xlPasteAll", Lines(frm));
 
                 Get<ComboBox>(frm, "cbxLoops").SelectedIndex = 0;
                 Criterion(frm, 1, 4);
@@ -420,6 +423,12 @@ namespace nortaLix.Tests
                 Get<ComboBox>(frm, "cbxLoops").SelectedIndex = 4;
                 Action(frm, 1, 6);
                 Assert.Contains("sht.Copy After:= ActiveWorkbook.Worksheets(ActiveWorkbook.Worksheets.Count)", Lines(frm));
+                Get<ComboBox>(frm, "cbxLoops").SelectedIndex = 7;
+                Action(frm, 1, 6);
+                Assert.Contains("pvt.RefreshTable", Lines(frm));
+                Get<ComboBox>(frm, "cbxLoops").SelectedIndex = 12;
+                Get<ComboBox>(frm, "cbxSheet").SelectedIndex = -1;
+                Assert.Equal(Lines(frm).Count(l => l.StartsWith("If ")), Lines(frm).Count(l => l == "End If"));
 
                 frm = Open(host, "lp-sheet-hide-exactive");
                 Assert.Contains("If ws.Name <> ActiveSheet.Name Then", Lines(frm));
