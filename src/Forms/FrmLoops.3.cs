@@ -203,7 +203,7 @@ namespace nortaLix.Forms {
 			if (!action.Enabled)  return;
 			
 			switch ((Enum_Actions_Workbook)action.ActIndex) {
-				case Enum_Actions_Workbook.Delete 					: strCode = StringUtils.AddCode(strCode, "wb.Save", ns)															; break;
+				case Enum_Actions_Workbook.Save   					: strCode = StringUtils.AddCode(strCode, "wb.Save", ns)															; break;
 				case Enum_Actions_Workbook.SaveAsPDF 				: strCode = StringUtils.AddCode(strCode, "Call SaveWorkbookasPDF(wb, wb.Path)", ns)								; break;
 				case Enum_Actions_Workbook.SaveAsPDFandEmail		: 
 					strCode = StringUtils.AddCode(strCode, "Call Send_Email(\"ToRecipient@test.com\", \"CCRecipient@test.com\", \"BCCRecipient@test.com\", _", ns)	; 

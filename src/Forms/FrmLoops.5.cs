@@ -277,6 +277,10 @@ namespace nortaLix.Forms
                         if (chkDefineCriteria.Checked)
                         {
                             strCode = strCode.AddCode(@"Dim nRowOffset As Long", nIndent);
+                            if (nActionIndex == -1)
+                            {
+                                strCode = strCode.AddCode(@"Dim i As Long", nIndent);
+                            }
                         }
                     }
                     if (cbxSheet.SelectedIndex == 1)
