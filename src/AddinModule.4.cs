@@ -779,7 +779,7 @@ namespace nortaLix
       {
         dlgTableGenerator = new FrmTableGenerator();
       }
-      dlgTableGenerator.ShowModaless(this);
+      dlgTableGenerator.ShowModeless(this);
     }
     private void SheetToHtml_OnClick(object sender, IRibbonControl control, bool pressed)
     {
@@ -788,7 +788,7 @@ namespace nortaLix
         // Created on first use and reused, the same as the table generator.
         dlgSheet2Html = new FrmSheet2Html();
       }
-      dlgSheet2Html.ShowModaless(this);
+      dlgSheet2Html.ShowModeless(this);
     }
     private void QRCode_OnClick(object sender, IRibbonControl control, bool pressed)
     {
@@ -797,7 +797,7 @@ namespace nortaLix
         // Created on first use and reused, the same as the other generator forms.
         dlgQRCode = new FrmQRCode();
       }
-      dlgQRCode.ShowModaless(this);
+      dlgQRCode.ShowModeless(this);
     }
     private void CrossLine_OnClick(object sender, IRibbonControl control, bool pressed)
     {

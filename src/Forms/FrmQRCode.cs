@@ -19,7 +19,7 @@ namespace nortaLix.Forms
 
         /// <summary>
         /// Set only by ForceClose. Without it, closing the window just hides it, so the same
-        /// instance is reused on the next ShowModaless.
+        /// instance is reused on the next ShowModeless.
         /// </summary>
         private bool bForceClose = false;
 
@@ -32,7 +32,7 @@ namespace nortaLix.Forms
         /// Call Show and Activate before Init, so the window is already up when Init reads the
         /// active workbook and selection and fills the fields.
         /// </summary>
-        public void ShowModaless(AddinModule connect)
+        public void ShowModeless(AddinModule connect)
         {
             this.connect = connect;
             connect.RestoreFormLocation(this);

@@ -21,7 +21,7 @@ namespace nortaLix.Forms
         /// The worksheet list is filled after Show, from the workbook active at that moment; the
         /// workbook is kept for later conversions.
         /// </summary>
-        public void ShowModaless(AddinModule connect)
+        public void ShowModeless(AddinModule connect)
         {
             this.connect = connect;
             rtxHtml.Text = "";

@@ -12,7 +12,7 @@ namespace nortaLix.Forms
             InitializeComponent();
         }
 
-        public void ShowModaless(AddinModule connect)
+        public void ShowModeless(AddinModule connect)
         {
             this.connect = connect;
             this.ucTableGenerator.SetAddinModule(connect);
@@ -31,7 +31,7 @@ namespace nortaLix.Forms
 
         /// <summary>
         /// Saves the position on every close, including hides, so the next show restores it;
-        /// connect is null if the form closes before ShowModaless ran.
+        /// connect is null if the form closes before ShowModeless ran.
         /// </summary>
         private void FrmTableGenerator_FormClosing(object sender, FormClosingEventArgs e)
         {
