@@ -143,7 +143,7 @@ namespace nortaLix.Forms
             this.cbxWhereWorksheet.FormattingEnabled = true;
             resources.ApplyResources(this.cbxWhereWorksheet, "cbxWhereWorksheet");
             this.cbxWhereWorksheet.Name = "cbxWhereWorksheet";
-            this.cbxWhereWorksheet.SelectedIndexChanged += new System.EventHandler(this.CbxWhichWorksheet_SelectedIndexChanged);
+            this.cbxWhereWorksheet.SelectedIndexChanged += new System.EventHandler(this.CbxWhereWorksheet_SelectedIndexChanged);
             // 
             // label8
             // 
@@ -156,7 +156,7 @@ namespace nortaLix.Forms
             this.cbxWhereWorkbook.FormattingEnabled = true;
             resources.ApplyResources(this.cbxWhereWorkbook, "cbxWhereWorkbook");
             this.cbxWhereWorkbook.Name = "cbxWhereWorkbook";
-            this.cbxWhereWorkbook.SelectedIndexChanged += new System.EventHandler(this.CbxWhichWorkbook_SelectedIndexChanged);
+            this.cbxWhereWorkbook.SelectedIndexChanged += new System.EventHandler(this.CbxWhereWorkbook_SelectedIndexChanged);
             // 
             // label9
             // 
@@ -199,7 +199,7 @@ namespace nortaLix.Forms
             // 
             resources.ApplyResources(this.txtWhereRange, "txtWhereRange");
             this.txtWhereRange.Name = "txtWhereRange";
-            this.txtWhereRange.TextChanged += new System.EventHandler(this.TxtWhichRange_TextChanged);
+            this.txtWhereRange.TextChanged += new System.EventHandler(this.TxtWhereRange_TextChanged);
             // 
             // gbxPasteSpecial
             // 

@@ -43,16 +43,16 @@ namespace nortaLix.Forms
         /// CbxMode_SelectedIndexChanged, so the items must be filled from these fields rather than
         /// from localized resources.
         /// </summary>
-        private string strMode1 = "Paste Over Existing Range";
-        private string strMode2 = "Insert and Shift Cells Down";
-        private string strMode3 = "Insert and Shift Cells To Right";
+        private string strModePasteOver = "Paste Over Existing Range";
+        private string strModeShiftDown = "Insert and Shift Cells Down";
+        private string strModeShiftRight = "Insert and Shift Cells To Right";
 
         private string whatWorkbook = "";
         private string whatWorksheet = "";
         private string whatRange = "";
-        private string whichWorkbook = "";
-        private string whichWorksheet = "";
-        private string whichRange = "";
+        private string whereWorkbook = "";
+        private string whereWorksheet = "";
+        private string whereRange = "";
 
         /// <summary>
         /// Rebuilt on every GenerateCode call; until the first call it is null.
@@ -105,7 +105,7 @@ namespace nortaLix.Forms
             cbxMode.Text = PasteMode;
 
             SetPasteSpecial(PasteSpecial);
-            SetPasteOpertation(PasteOperation);
+            SetPasteOperation(PasteOperation);
             chkPasteSpecial.Checked = IsPasteSpecial;
             chkSkipBlanks.Checked = IsSkipBlanks;
             chkTranspose.Checked = IsTranspose;
@@ -186,9 +186,9 @@ namespace nortaLix.Forms
             resources.ApplyResources(this, "$this");
 
             cbxMode.Items.Clear();
-            cbxMode.Items.Add(strMode1);
-            cbxMode.Items.Add(strMode2);
-            cbxMode.Items.Add(strMode3);
+            cbxMode.Items.Add(strModePasteOver);
+            cbxMode.Items.Add(strModeShiftDown);
+            cbxMode.Items.Add(strModeShiftRight);
             // Setting the index fires CbxMode_SelectedIndexChanged, which calls GenerateCode.
             cbxMode.SelectedIndex = 0;
         }
@@ -221,7 +221,7 @@ namespace nortaLix.Forms
             }
 
             whatWorkbook = cbxWhatWorkbook.Text;
-            whichWorkbook = cbxWhereWorkbook.Text;
+            whereWorkbook = cbxWhereWorkbook.Text;
         }
 
         public FrmCopyPasteBuilder()
@@ -237,15 +237,14 @@ namespace nortaLix.Forms
         private void CbxWhatWorkbook_SelectedIndexChanged(object sender, EventArgs e)
         {
             whatWorkbook = cbxWhatWorkbook.Text;
-            // The second argument's meaning lies in AddinModule; the list reused the name
-            // workbookNames but holds sheet names.
-            List<string> workbookNames = connect.GetSheets(cbxWhatWorkbook.Text, true);
+            // The second argument's meaning lies in AddinModule.
+            List<string> sheetNames = connect.GetSheets(cbxWhatWorkbook.Text, true);
 
             cbxWhatWorksheet.Items.Clear();
 
-            foreach (string wb in workbookNames)
+            foreach (string sheetName in sheetNames)
             {
-                cbxWhatWorksheet.Items.Add(wb);
+                cbxWhatWorksheet.Items.Add(sheetName);
 
             }
             // An empty sheet list leaves whatWorksheet "", so GenerateCode drops the
@@ -263,26 +262,26 @@ namespace nortaLix.Forms
             GenerateCode();
         }
 
-        private void CbxWhichWorkbook_SelectedIndexChanged(object sender, EventArgs e)
+        private void CbxWhereWorkbook_SelectedIndexChanged(object sender, EventArgs e)
         {
-            whichWorkbook = cbxWhereWorkbook.Text;
-            List<string> workbookNames = connect.GetSheets(cbxWhereWorkbook.Text, true);
+            whereWorkbook = cbxWhereWorkbook.Text;
+            List<string> sheetNames = connect.GetSheets(cbxWhereWorkbook.Text, true);
 
             cbxWhereWorksheet.Items.Clear();
 
-            foreach (string wb in workbookNames)
+            foreach (string sheetName in sheetNames)
             {
-                cbxWhereWorksheet.Items.Add(wb);
+                cbxWhereWorksheet.Items.Add(sheetName);
 
             }
             if (cbxWhereWorksheet.Items.Count > 0)
             {
                 cbxWhereWorksheet.SelectedIndex = 0;
-                whichWorksheet = cbxWhereWorksheet.Text;
+                whereWorksheet = cbxWhereWorksheet.Text;
             }
             else
             {
-                whichWorksheet = "";
+                whereWorksheet = "";
             }
 
             GenerateCode();
@@ -294,9 +293,9 @@ namespace nortaLix.Forms
             GenerateCode();
         }
 
-        private void CbxWhichWorksheet_SelectedIndexChanged(object sender, EventArgs e)
+        private void CbxWhereWorksheet_SelectedIndexChanged(object sender, EventArgs e)
         {
-            whichWorksheet = cbxWhereWorksheet.Text;
+            whereWorksheet = cbxWhereWorksheet.Text;
             GenerateCode();
         }
 
@@ -316,7 +315,7 @@ namespace nortaLix.Forms
             GenerateCode();
         }
 
-        private void TxtWhichRange_TextChanged(object sender, EventArgs e)
+        private void TxtWhereRange_TextChanged(object sender, EventArgs e)
         {
             if (txtWhereRange.Text.Trim() == "")
             {
@@ -326,7 +325,7 @@ namespace nortaLix.Forms
 
             // This copy is untrimmed, but GenerateCode trims both range boxes again before using
             // them.
-            whichRange = txtWhereRange.Text;
+            whereRange = txtWhereRange.Text;
 
             GenerateCode();
         }
@@ -351,7 +350,7 @@ namespace nortaLix.Forms
             string strToRange = "";
 
             whatRange = txtWhatRange.Text.Trim();
-            whichRange = txtWhereRange.Text.Trim();
+            whereRange = txtWhereRange.Text.Trim();
 
 
             // "ThisWorkbook" and "ActiveSheet" are emitted as bare VBA objects; any other name is
@@ -385,40 +384,40 @@ namespace nortaLix.Forms
 
             strFromRange = string.Format("Range(\"{0}\").", whatRange);
 
-            if (whichWorkbook == "")
+            if (whereWorkbook == "")
             {
                 strToWorkbook = "";
             }
-            else if (whichWorkbook == "ThisWorkbook")
+            else if (whereWorkbook == "ThisWorkbook")
             {
-                strToWorkbook = whichWorkbook + ".";
+                strToWorkbook = whereWorkbook + ".";
             }
             else
             {
-                strToWorkbook = string.Format("Workbooks(\"{0}\").", whichWorkbook);
+                strToWorkbook = string.Format("Workbooks(\"{0}\").", whereWorkbook);
             }
 
-            if (whichWorksheet == "")
+            if (whereWorksheet == "")
             {
                 strToWorksheet = "";
             }
-            else if (whichWorksheet == "ActiveSheet")
+            else if (whereWorksheet == "ActiveSheet")
             {
                 strToWorksheet = "ActiveSheet" + ".";
             }
             else
             {
-                strToWorksheet = string.Format("Worksheets(\"{0}\").", whichWorksheet);
+                strToWorksheet = string.Format("Worksheets(\"{0}\").", whereWorksheet);
             }
 
-            strToRange = string.Format("Range(\"{0}\")", whichRange);
+            strToRange = string.Format("Range(\"{0}\")", whereRange);
 
             // workbook.worksheet.range.copy/cut 形式
             string strCodeFrom = string.Format("{0}{1}{2}{3}", strFromWorkbook, strFromWorksheet, strFromRange, copyType);
             string strCodeTo = string.Format("{0}{1}{2}", strToWorkbook, strToWorksheet, strToRange);
 
             // 粘贴模式
-            if (cbxMode.Text == strMode1)
+            if (cbxMode.Text == strModePasteOver)
             {
                 // PasteSpecial is only valid after Copy (index 0). Cut always falls through to the
                 // single-statement Copy Destination form.
@@ -471,7 +470,7 @@ namespace nortaLix.Forms
                 // pastes the clipboard while shifting the existing cells.
                 strCode = strCodeFrom;
 
-                if (cbxMode.Text == strMode2)
+                if (cbxMode.Text == strModeShiftDown)
                 {
                     strCode += string.Format("\r\n{0}.Insert Shift:={1}", strCodeTo, "xlShiftDown");
                 }
@@ -558,12 +557,12 @@ namespace nortaLix.Forms
             SetPasteOption(gbxSpecial, option);
         }
 
-        private string GetPasteOpertation()
+        private string GetPasteOperation()
         {
             return GetPasteOption(gbxOperation);
         }
 
-        private void SetPasteOpertation(string option)
+        private void SetPasteOperation(string option)
         {
             SetPasteOption(gbxOperation, option);
         }
@@ -583,7 +582,7 @@ namespace nortaLix.Forms
             connect.ShowCustomProcForCopyPaste(connect, strCode, strFunctionName, strSpName, cbxCopyOrCut.Text,
                 cbxWhatWorkbook.Text, cbxWhatWorksheet.Text, txtWhatRange.Text.Trim(),
                 cbxWhereWorkbook.Text, cbxWhereWorksheet.Text, txtWhereRange.Text.Trim(),
-                cbxMode.Text, chkPasteSpecial.Checked, GetPasteSpecial(), GetPasteOpertation(), chkSkipBlanks.Checked, chkTranspose.Checked);
+                cbxMode.Text, chkPasteSpecial.Checked, GetPasteSpecial(), GetPasteOperation(), chkSkipBlanks.Checked, chkTranspose.Checked);
         }
 
         private void BtnClose_Click(object sender, EventArgs e)
@@ -650,7 +649,7 @@ namespace nortaLix.Forms
         /// </summary>
         private void CbxMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cbxMode.Text == strMode1)
+            if (cbxMode.Text == strModePasteOver)
             {
                 gbxPasteSpecial.Enabled = true;
             }
