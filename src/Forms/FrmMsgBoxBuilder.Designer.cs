@@ -479,7 +479,7 @@ namespace nortaLix.Forms
       tabMain.Controls.Add(tpFileDialogBox);
       tabMain.Name = "tabMain";
       tabMain.SelectedIndex = 0;
-      tabMain.SelectedIndexChanged += new System.EventHandler(TabControl1_SelectedIndexChanged);
+      tabMain.SelectedIndexChanged += new System.EventHandler(TabMain_SelectedIndexChanged);
       // 
       // tpMessageBox
       // 

@@ -56,7 +56,7 @@ namespace nortaLix.Forms
 
     /// <summary>
     /// Holds the code of whichever generator ran last, or of the tab chosen last, because each
-    /// generator and TabControl1_SelectedIndexChanged overwrite strCode.
+    /// generator and TabMain_SelectedIndexChanged overwrite strCode.
     /// </summary>
     public string GeneratedCode
     {
@@ -633,7 +633,7 @@ namespace nortaLix.Forms
       SelectIconButton(0);
 
       // The defaults above leave the message box code in strCode: take the code of the tab shown.
-      TabControl1_SelectedIndexChanged(null, null);
+      TabMain_SelectedIndexChanged(null, null);
     }
 
     void SelectIconButton(int index)
@@ -1293,7 +1293,7 @@ namespace nortaLix.Forms
     /// Copies the current tab's code into strCode so that GeneratedCode returns what is shown on
     /// that tab. The select box tab has no code box and leaves strCode unchanged.
     /// </summary>
-    private void TabControl1_SelectedIndexChanged(object sender, EventArgs e)
+    private void TabMain_SelectedIndexChanged(object sender, EventArgs e)
     {
       int index = tabMain.SelectedIndex;
       switch(index)
