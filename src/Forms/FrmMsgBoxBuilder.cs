@@ -51,8 +51,8 @@ namespace nortaLix.Forms
     /// <summary>
     /// Same values as CI_SelectBox and CI_FileBox. They are used to choose the window caption.
     /// </summary>
-    private const int SelectBox_Builder = 2;
-    private const int FileDialogBox_Builder = 3;
+    private const int SelectBox_Builder = CI_SelectBox;
+    private const int FileDialogBox_Builder = CI_FileBox;
 
     /// <summary>
     /// Holds the code of whichever generator ran last, or of the tab chosen last, because each
