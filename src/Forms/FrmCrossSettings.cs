@@ -60,7 +60,7 @@ namespace nortaLix.Forms
             chkPosition.Checked = Utils.CrossSetting.bPositionVisible;
             // Setting Value outside Minimum..Maximum (0 to 100 by default) throws
             // ArgumentOutOfRangeException.
-            numTransparency.Value = (decimal)Utils.CrossSetting.transparency;
+            numTransparency.Value = Utils.CrossSetting.transparency;
         }
 
         private void SaveCrossSetting()

@@ -443,7 +443,7 @@ namespace nortaLix.Forms
       objOldIconButton = sender;
 
       // Drops the "btn" prefix, so "btnQuestion" becomes vbQuestion.
-      string name = ((Button)sender).Name.Substring(3);
+      string name = button.Name.Substring(3);
       if (name == "Non")
       {
         strIcon = "";

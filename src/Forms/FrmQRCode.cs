@@ -69,7 +69,7 @@ namespace nortaLix.Forms
             int eccLevel = RegEdit.GetQRCodeECCLevel();
             // A stored size outside numSize's 20..400 range makes NumericUpDown throw when it is
             // assigned here.
-            numSize.Value = (decimal)size;
+            numSize.Value = size;
             // The stored ECC index must be 0..3, one of the four combo items.
             cbxECCLevel.SelectedIndex = eccLevel;
             cbxFileMethod.SelectedIndex = 0;
@@ -179,7 +179,7 @@ namespace nortaLix.Forms
         }
         public Image ResizeImage(Image imgToResize, Size size)
         {
-            return (Image)(new Bitmap(imgToResize, size));
+            return new Bitmap(imgToResize, size);
         }
         /// <summary>
         /// Draws 20 pixels per QR module, then scales the result to an nSize x nSize square. For
@@ -370,14 +370,14 @@ namespace nortaLix.Forms
                 {
                     Microsoft.Office.Interop.Excel.Range rg = sht.Cells[i, j];
                     Microsoft.Office.Interop.Excel.Range rgFileQR = rg.get_Offset(offsetFileRow, offsetFileCol);
-                    string strQRValue = ConvToString((object)(rg.Value2));
+                    string strQRValue = ConvToString(rg.Value2);
                     // Empty cells produce neither a file nor a picture.
                     if (strQRValue != "") 
                     {
                         string strFileName = rgFileQR.get_Address(System.Type.Missing, System.Type.Missing, XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing).Replace("$", "");
                         if (gbxFile.Enabled && cbxFileMethod.SelectedIndex != 0)
                         {
-                            strFileName = string.Join("_", ConvToString((object)(rgFileQR.Value2)).Split(Path.GetInvalidFileNameChars().Concat("\\/").ToArray()));
+                            strFileName = string.Join("_", ConvToString(rgFileQR.Value2).Split(Path.GetInvalidFileNameChars().Concat("\\/").ToArray()));
                         }
                         // The file name is the cell address or the cell value, with each character
                         // not allowed in a file name (path separators too) made "_" and ".png"
@@ -410,13 +410,13 @@ namespace nortaLix.Forms
                         colOut = j - colStart;
                         Microsoft.Office.Interop.Excel.Range rg = sht.Cells[i, j];
                         Microsoft.Office.Interop.Excel.Range rgFileQR = rg.get_Offset(offsetFileRow, offsetFileCol);
-                        string strQRValue = ConvToString((object)(rg.Value2));
+                        string strQRValue = ConvToString(rg.Value2);
                         if (strQRValue != "") 
                         {
                             string strFileName = rgFileQR.get_Address(System.Type.Missing, System.Type.Missing, XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing).Replace("$", "");
                             if (gbxFile.Enabled && cbxFileMethod.SelectedIndex != 0)
                             {
-                                strFileName = string.Join("_", ConvToString((object)(rgFileQR.Value2)).Split(Path.GetInvalidFileNameChars().Concat("\\/").ToArray()));
+                                strFileName = string.Join("_", ConvToString(rgFileQR.Value2).Split(Path.GetInvalidFileNameChars().Concat("\\/").ToArray()));
                             }
                             string strImageFile = string.Format("{0}\\{1}.png", fileDirFullName, strFileName);
                             // The picture for input cell (i, j) goes at the same row/column offset
@@ -424,8 +424,8 @@ namespace nortaLix.Forms
                             Microsoft.Office.Interop.Excel.Range rgOutCur = rgOutStart.get_Offset(rowOut, colOut);
                             // Left and Top are in points. nSize is reused as the shape size in
                             // points, although the image was rendered in pixels.
-                            float x = Convert.ToSingle((double)(object)(rgOutCur.Left));
-                            float y = Convert.ToSingle((double)(object)(rgOutCur.Top));
+                            float x = Convert.ToSingle((double)rgOutCur.Left);
+                            float y = Convert.ToSingle((double)rgOutCur.Top);
                             float w = nSize;
                             // msoFalse means the picture is not linked to the file. msoCTrue
                             // stores it in the workbook, so the file can be removed afterwards.
