@@ -608,7 +608,6 @@ namespace nortaLix.Forms
             this.Visible = false;
 
             string workbookname = this.cbxObject.Text;
-            string range = this.txtRange.Text.Trim();
 
             Workbook wb = connect.GetActiveWorkbook();
             // The previous selection is passed back so the picker can start from it.
@@ -617,7 +616,6 @@ namespace nortaLix.Forms
             {
                 string address = rngResult.AddressLocal[ReferenceStyle: XlReferenceStyle.xlA1];
                 this.rngSelection = rngResult;
-                Worksheet wsSel = (Worksheet)this.rngSelection.Parent;
                 // Dollar signs are removed so the address is shown as relative, for example
                 // "$A$1:$B$3" becomes "A1:B3".
                 this.txtRange.Text = address.Replace("$", "");

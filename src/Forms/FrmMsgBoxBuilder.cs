@@ -659,8 +659,6 @@ namespace nortaLix.Forms
 
     void SetBackgroundImage(Button btn, Bitmap bmp, int gap)
     {
-      int size = gap;
-
       int width = btn.Width;
       int height = btn.Height;
 
@@ -670,7 +668,7 @@ namespace nortaLix.Forms
         g.FillRectangle(Brushes.Black, 0, 0, width, height);
         // The image is inset by gap on every side. A 40x30 button with gap 2 draws the bitmap at
         // (2,2) with size 36x26 over the black fill.
-        g.DrawImage(bmp, size, size, width - size * 2, height - size * 2);
+        g.DrawImage(bmp, gap, gap, width - gap * 2, height - gap * 2);
       }
 
       // The image drawn before is the button's own, so it is released once replaced.
@@ -1102,8 +1100,7 @@ namespace nortaLix.Forms
       else if (tabMain.SelectedIndex == CI_FileBox)
       {
         Visible = false;
-        string strCode = GeneratedCode;
-        connect.ShowCustomProcForFileDialogBoxBuilder(connect, strCode);
+        connect.ShowCustomProcForFileDialogBoxBuilder(connect, GeneratedCode);
       }
     }
 
@@ -1276,9 +1273,7 @@ namespace nortaLix.Forms
 
     private void RadInputButton_Click(object sender, EventArgs e)
     {
-      string btnName = ((RadioButton)sender).Name.Substring(3);
-
-      strInputType = btnName;
+      strInputType = ((RadioButton)sender).Name.Substring(3);
 
       GenerateInputBoxCode();
     }
@@ -1579,8 +1574,7 @@ namespace nortaLix.Forms
       // Recompute the filter group's state now that chkAddFilter.Enabled may have changed.
       ChkAddFilter_CheckedChanged(null, null);
 
-      bool bEnabled = !(nType == Enum_FileDialogBox_Type.SaveAs);
-      chkAllowMultipleSelections2.Enabled = bEnabled;
+      chkAllowMultipleSelections2.Enabled = !bSaveAs;
 
       GenerateFileDialogBoxCode();
     }

@@ -109,9 +109,8 @@ namespace nortaLix.Forms
             // succeeds.
             if (content != "")
             {
-                string path = strCurPath;
                 string id = Utils.CsUtils.GenUniqueId();
-                string htmlPath = string.Format(@"{0}\{1}.html", path, id);
+                string htmlPath = string.Format(@"{0}\{1}.html", strCurPath, id);
                 System.IO.File.WriteAllText(htmlPath, content);
                 string chromePath = Utils.CsUtils.GetChromeExePath();
                 if (string.IsNullOrEmpty(chromePath))
