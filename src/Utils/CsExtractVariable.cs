@@ -111,24 +111,24 @@ namespace nortaLix.Utils
             if (strLine.Substring(0,1) == "'")
                 return;
             int nIndex;
-            string strUpperLine = strLine.Trim();
+            string strTrimmedLine = strLine.Trim();
             string strMode;
             if (pos == VarPos.Top && StringUtils.IsProcedureStart(strLine, out strMode))
             {
-                nIndex = strUpperLine.IndexOf("(");
-                strUpperLine = strUpperLine.Substring(nIndex + 1);
-                nIndex = System.Text.RegularExpressions.Regex.Match(strUpperLine, @"^(?:[^()]|\(\))*").Length;
-                strUpperLine = strUpperLine.Substring(0, nIndex);
-                if (strUpperLine == "")
+                nIndex = strTrimmedLine.IndexOf("(");
+                strTrimmedLine = strTrimmedLine.Substring(nIndex + 1);
+                nIndex = System.Text.RegularExpressions.Regex.Match(strTrimmedLine, @"^(?:[^()]|\(\))*").Length;
+                strTrimmedLine = strTrimmedLine.Substring(0, nIndex);
+                if (strTrimmedLine == "")
                     return;
-                ExtractVars(strUpperLine, VarPos.Procedure);
+                ExtractVars(strTrimmedLine, VarPos.Procedure);
                 return;
             }
-            string strLower = strUpperLine.ToLower();
+            string strLower = strTrimmedLine.ToLower();
             if (strLower.StartsWith("dim "))
             {
-                strUpperLine = strUpperLine.Substring(4);
-                ExtractVars(strUpperLine, pos);
+                strTrimmedLine = strTrimmedLine.Substring(4);
+                ExtractVars(strTrimmedLine, pos);
                 return;
             }
             bool bPublic = strLower.StartsWith("public ");
@@ -143,10 +143,10 @@ namespace nortaLix.Utils
                     return;
 
                 if (bPublic)
-                    strUpperLine = strUpperLine.Substring(7);
+                    strTrimmedLine = strTrimmedLine.Substring(7);
                 if (bPrivate)
-                    strUpperLine = strUpperLine.Substring(8);
-                ExtractVars(strUpperLine, pos);
+                    strTrimmedLine = strTrimmedLine.Substring(8);
+                ExtractVars(strTrimmedLine, pos);
             }
                
         }
@@ -197,20 +197,20 @@ namespace nortaLix.Utils
             string strName, strType;
             foreach (string strVar in arrVar)
             {                                              
-                string strt = strVar.Trim();
+                string strTrimmed = strVar.Trim();
                 
-                int nIndex = strt.ToLower().IndexOf(" as ");
+                int nIndex = strTrimmed.ToLower().IndexOf(" as ");
                 if (nIndex == -1)
                 {
-                    strName = strt;
+                    strName = strTrimmed;
                     strType = "";
                 }
                 else
                 {
-                    strName = strt.Substring(0, nIndex);
-                    strt = strt.Substring(nIndex);
-                    nIndex = strt.ToLower().IndexOf("as ");
-                    strType = strt.Substring(nIndex + 3).Trim();
+                    strName = strTrimmed.Substring(0, nIndex);
+                    strTrimmed = strTrimmed.Substring(nIndex);
+                    nIndex = strTrimmed.ToLower().IndexOf("as ");
+                    strType = strTrimmed.Substring(nIndex + 3).Trim();
                 }
                 CsVariable variable = new CsVariable(strName,strType);               
 

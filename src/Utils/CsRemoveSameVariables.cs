@@ -31,14 +31,14 @@ namespace nortaLix.Utils
                 var variable = lstVariable[i];
                 string strName = variable.Name;
                 string strType = variable.Type;
-                string strTemp = @"(?m)(?<=^[ \t]*(?:Dim|Public|Private)[ \t].*)(?<!\w)" + System.Text.RegularExpressions.Regex.Escape(strName + (strType == "" ? "" : " As " + strType)) + @"(?!\w)";
+                string strPattern = @"(?m)(?<=^[ \t]*(?:Dim|Public|Private)[ \t].*)(?<!\w)" + System.Text.RegularExpressions.Regex.Escape(strName + (strType == "" ? "" : " As " + strType)) + @"(?!\w)";
 
                 strCode = System.Text.RegularExpressions.Regex.Replace(
-                        strCode, ", " + strTemp, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                        strCode, ", " + strPattern, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 strCode = System.Text.RegularExpressions.Regex.Replace(
-                        strCode, strTemp + ",", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                        strCode, strPattern + ",", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 strCode = System.Text.RegularExpressions.Regex.Replace(
-                        strCode, strTemp, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                        strCode, strPattern, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             return strCode;
         }

@@ -71,7 +71,7 @@ namespace nortaLix.Utils
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static string[] GetLinesWithRemoveingExceedLines(string value)
+        public static string[] GetLinesWithoutTrailingEmptyLines(string value)
         {
             // Splits on "\n" only, so lines from CRLF text keep their trailing "\r"; that is why
             // Trim is used to spot blank lines.
@@ -1140,15 +1140,15 @@ namespace nortaLix.Utils
                 // branch below can apply.
                 if (IsFullMatchStringWithPattern(strTarget, strPattern))
                 {
-                    int maxRow = 16384 + 1;
-                    int maxCol = 1048576 + 1;
+                    int maxCol = 16384 + 1;
+                    int maxRow = 1048576 + 1;
                     int cRow;
                     int cCol;
                     string[] arrTarget = strTarget.Split(',');
                     if (arrTarget.Length == 1)
                     {
                         cRow = System.Convert.ToInt32(arrTarget[0]);
-                        if (cRow > 0 && cRow < maxRow)
+                        if (cRow > 0 && cRow < maxCol)
                         {
                             return (int)EnumCheckOutput.IsCellsFunc;
                         }
@@ -1157,7 +1157,7 @@ namespace nortaLix.Utils
                     {
                         cRow = System.Convert.ToInt32(arrTarget[0]);
                         cCol = System.Convert.ToInt32(arrTarget[1]);
-                        if (cRow > 0 && cRow < maxCol && cCol > 0 && cCol < maxRow)
+                        if (cRow > 0 && cRow < maxRow && cCol > 0 && cCol < maxCol)
                         {
                             return (int)EnumCheckOutput.IsCellsFunc;
                         }
@@ -1318,9 +1318,9 @@ namespace nortaLix.Utils
             string strAddressOfRange = "$A$1";
             try
             {
-                Worksheet wSheets = (Worksheet)wb.ActiveSheet;
-                Range xlRange = (Range)wSheets.Application.Selection;
-                strAddressOfRange = string.Format("{0}!{1}", wSheets.Name, xlRange.get_Address(ReferenceStyle: XlReferenceStyle.xlA1));
+                Worksheet wSheet = (Worksheet)wb.ActiveSheet;
+                Range xlRange = (Range)wSheet.Application.Selection;
+                strAddressOfRange = string.Format("{0}!{1}", wSheet.Name, xlRange.get_Address(ReferenceStyle: XlReferenceStyle.xlA1));
             }
             catch { }
             return strAddressOfRange;

@@ -25,7 +25,7 @@ namespace nortaLix.Utils
         /// Four fragments make up one sentence split across lines. Their order in the concatenation
         /// is the reading order, so reordering them scrambles the text.
         /// </summary>
-        public static String Tooltip_UserFormBuilder_AutoAutoLocation = Properties.Resources.With_Auto_Location_VBA_will_gu      + Environment.NewLine +
+        public static String Tooltip_UserFormBuilder_AutoLocation = Properties.Resources.With_Auto_Location_VBA_will_gu      + Environment.NewLine +
                                                                         Properties.Resources.Instead_you_can_disable_auto_l + Environment.NewLine +
                                                                         Properties.Resources.define_a_specific_location_ins + Environment.NewLine +
                                                                         Properties.Resources._including_centering_the_form_;
