@@ -1091,7 +1091,7 @@ namespace nortaLix.Utils
             strOutput = strOutput.Trim();
             if (strOutput == "")
             {
-                return 0;
+                return (int)EnumCheckOutput.Empty;
             }
             strOutput = strOutput.Replace(" ", "");
 
