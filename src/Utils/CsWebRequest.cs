@@ -64,8 +64,7 @@ namespace nortaLix.Utils
                 req.ContentType = "application/x-www-form-urlencoded";
                 req.Method = method;
 
-                string strParam = param;
-                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(strParam);
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(param);
 
                 // ContentLength must be the UTF-8 byte count, not the character count, or the
                 // server reads a truncated or stalled body.

@@ -396,8 +396,6 @@ namespace nortaLix.Utils
         public static int GetLastShown()
         {
             int nLastShown = 0;
-            // sDate is read but never used. The parse below reads the same value again.
-            string sDate = GetValue(AutoMacro_LastShown, "0");
 
             try
             {
@@ -484,10 +482,9 @@ namespace nortaLix.Utils
 
         public static int GetCrossColor()
         {
-            Color color = Color.Lime;
             // The default is Lime's ARGB value as a signed int. Because the alpha byte is 0xFF,
             // the number is negative.
-            return Convert.ToInt32(GetValue2(RegPathName, CrossColor, color.ToArgb().ToString()));
+            return Convert.ToInt32(GetValue2(RegPathName, CrossColor, Color.Lime.ToArgb().ToString()));
         }
 
         public static void SetCrossPositionVisible(bool bVisible)

@@ -61,8 +61,7 @@ namespace nortaLix.Utils
         public static string[] GetLines(string value)//줄 단위로 나누기
         {
             // Both CRLF and bare LF are line breaks here; a bare CR stays inside a line.
-            string[] arrList = value.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
-            return arrList;
+            return value.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
         }
 
         /// <summary>
@@ -2265,14 +2264,13 @@ namespace nortaLix.Utils
         /// </summary>
         private static string GetColumnLetter(int columnNumber)
         {
-            var columnNumber_ = columnNumber;
             string columnLetter = "";
 
-            while (columnNumber_ > 0)
+            while (columnNumber > 0)
             {
-                int remainder = (columnNumber_ - 1) % 26;
+                int remainder = (columnNumber - 1) % 26;
                 columnLetter = Convert.ToChar(65 + remainder) + columnLetter;
-                columnNumber_ = (columnNumber_ - remainder) / 26;
+                columnNumber = (columnNumber - remainder) / 26;
             }
 
             return columnLetter;
