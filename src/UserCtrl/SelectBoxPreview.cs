@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace nortaLix.UserCtrl
 {
     /// <summary>
-    /// Looks like the select box UserForm that the builder creates (AddinModule.3.cs): a prompt, a
+    /// Looks like the select box UserForm that the builder creates (AddinModule.SelectBoxForm.cs): a prompt, a
     /// list and OK / Cancel.
     /// </summary>
     public class SelectBoxPreview : DialogPreview
