@@ -409,7 +409,7 @@ namespace nortaLix
         {
             Helper.GotoURL(Helper.Link_LearnFormula);
         }
-        private void LearnFormula_OnChart(object sender, IRibbonControl control, bool pressed)
+        private void LearnChart_OnClick(object sender, IRibbonControl control, bool pressed)
         {
             Helper.GotoURL(Helper.Link_LearnChart);
         }

@@ -24,7 +24,7 @@ namespace nortaLix
       // The custom menus are built before the fixed buttons below. Because controls show up in the
       // order they are added, the XML folders come before Copy+Paste in the Macro Builder group.
       xmlDoc.LoadXml(xmlCustomMenu);
-      AddNewCustomMenuRecure(xmlDoc.DocumentElement);
+      AddNewCustomMenuRecursive(xmlDoc.DocumentElement);
 
       #region Macro Builder menu
 
@@ -199,7 +199,7 @@ namespace nortaLix
         Id = "ui_excel_chart"
       };
 
-      _buttonLearnChart.OnClick += LearnFormula_OnChart;
+      _buttonLearnChart.OnClick += LearnChart_OnClick;
 
       _menuLearn.Controls.Add(_buttonLearnChart);
 
@@ -453,7 +453,7 @@ namespace nortaLix
     /// without the attributes it needs is skipped along with its whole subtree. Any other element
     /// name, including text and comment nodes, is ignored.
     /// </summary>
-    private void AddNewCustomMenuRecure(System.Xml.XmlNode node, ADXRibbonCustomControl ctrl = null)
+    private void AddNewCustomMenuRecursive(System.Xml.XmlNode node, ADXRibbonCustomControl ctrl = null)
     {
       // Matching is case-insensitive on the element name only; attribute names are still looked up
       // exactly as written.
@@ -465,7 +465,7 @@ namespace nortaLix
             //root
             foreach (System.Xml.XmlNode childnode in node.ChildNodes)
             {
-              AddNewCustomMenuRecure(childnode, adxrgMacroBuilder);
+              AddNewCustomMenuRecursive(childnode, adxrgMacroBuilder);
             }
             break;
           }
@@ -500,7 +500,7 @@ namespace nortaLix
 
               foreach (System.Xml.XmlNode childnode in node.ChildNodes)
               {
-                AddNewCustomMenuRecure(childnode, button);
+                AddNewCustomMenuRecursive(childnode, button);
               }
             }
             break;
@@ -530,7 +530,7 @@ namespace nortaLix
 
               foreach (System.Xml.XmlNode childnode in node.ChildNodes)
               {
-                AddNewCustomMenuRecure(childnode, button);
+                AddNewCustomMenuRecursive(childnode, button);
               }
             }
             break;

@@ -298,12 +298,12 @@ namespace nortaLix
                 object selection = ExcelApp.Selection;
                 // The selection's type varies with what is selected, so its Name is read by late
                 // binding.
-                string srtSelName = selection.GetType().InvokeMember("Name",
+                string strSelName = selection.GetType().InvokeMember("Name",
                     BindingFlags.GetProperty, null, selection, null).ToString();
 
                 foreach (Shape shp in sht.Shapes)
                 {
-                    if (shp.Name == srtSelName)
+                    if (shp.Name == strSelName)
                     {
                         shpSelected = shp;
                         break;
