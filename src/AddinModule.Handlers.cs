@@ -366,9 +366,7 @@ namespace nortaLix
 
                 if (cp != null)
                 {
-                    string sensorCode = Resources.Macro_Email_Sender_Module;
-
-                    cp.CodeModule.AddFromString(sensorCode);
+                    cp.CodeModule.AddFromString(Resources.Macro_Email_Sender_Module);
                 }
 
                 // Protection is applied last so that filling the sheet and adding controls is not

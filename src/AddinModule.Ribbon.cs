@@ -403,14 +403,11 @@ namespace nortaLix
 
       // The checkbox starts from the value stored in the registry, so it matches the state from
       // the previous session.
-      bool isshortcutvisible = Utils.RegEdit.IsShortcutVisible();
-
-
       _checkboxShortcut = new ADXRibbonCheckBox(this.GetContainer())
       {
         Caption = "Show/Hide",
         Id = "checkbox_shortcut_coach",
-        Pressed = isshortcutvisible
+        Pressed = Utils.RegEdit.IsShortcutVisible()
       };
 
       _checkboxShortcut.OnClick += CheckboxShortcut_OnClick;
@@ -477,8 +474,7 @@ namespace nortaLix
               ADXRibbonGroup group = ctrl.AsRibbonGroup;
 
               ADXRibbonMenu button = new ADXRibbonMenu(this.GetContainer());
-              string txt = menu_attr.Value;
-              button.Caption = button.Description = txt;
+              button.Caption = button.Description = menu_attr.Value;
               button.Size = ADXRibbonXControlSize.ADXRibbonXControlSizeLarge;
               button.Visible = true;
               button.Enabled = true;
@@ -513,8 +509,7 @@ namespace nortaLix
               ADXRibbonMenu buttonparent = ctrl.AsRibbonMenu;
 
               ADXRibbonMenu button = new AddinExpress.MSO.ADXRibbonMenu(this.GetContainer());
-              string txt = menu_attr.Value;
-              button.Caption = button.Description = txt;
+              button.Caption = button.Description = menu_attr.Value;
               button.Visible = true;
               button.Enabled = true;
               _lstSubFolderMenu.Add(button);

@@ -590,8 +590,7 @@ namespace nortaLix
                 {
                     generatedCode = dlgLoop.GeneratedCode;
 
-                    string strTemp = "Sub MacroOneTime()" + Environment.NewLine + generatedCode + Environment.NewLine + "End Sub";
-                    InsertLine(cp, strTemp);
+                    InsertLine(cp, "Sub MacroOneTime()" + Environment.NewLine + generatedCode + Environment.NewLine + "End Sub");
 
                     // Helper macros are added only when absent, so their names are not declared
                     // twice in the module.
