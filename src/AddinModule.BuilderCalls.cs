@@ -26,7 +26,7 @@ namespace nortaLix
             // module.
             VBComponent objForm = CreateUserFormForSelectBox(formname, title, prompt, bIsMultipleSelection);
             if(objForm == null) return;
-            CodePane codePane = ((Microsoft.Vbe.Interop._VBComponent) objForm).CodeModule.CodePane;
+            CodePane codePane = objForm.CodeModule.CodePane;
 
             // The template is filled by string.Format with {0} the sheet, {1} the range and {2}
             // the loop body, so any literal braces in it must be written as {{ and }}.
@@ -99,7 +99,7 @@ namespace nortaLix
         {
             VBComponent objForm = CreateUserFormForSelectBox(formname, title, prompt, bIsMultipleSelection);
             if(objForm == null) return;
-            CodePane codePane = ((Microsoft.Vbe.Interop._VBComponent) objForm).CodeModule.CodePane;
+            CodePane codePane = objForm.CodeModule.CodePane;
 
             // Line breaks are removed first, so a list typed over several lines still splits only
             // on commas.
@@ -132,7 +132,7 @@ namespace nortaLix
         {
             VBComponent objForm = CreateUserFormForSelectBox(formname, title, prompt, bIsMultipleSelection);
             if(objForm == null) return;
-            CodePane codePane = ((Microsoft.Vbe.Interop._VBComponent) objForm).CodeModule.CodePane;
+            CodePane codePane = objForm.CodeModule.CodePane;
 
             var code = Properties.Resources.SelectBox_Code_Worksheets;
 
@@ -211,7 +211,7 @@ namespace nortaLix
         {
             VBComponent objForm = CreateUserFormForSelectBox(formname, title, prompt, bIsMultipleSelection);
             if(objForm == null) return;
-            CodePane codePane = ((Microsoft.Vbe.Interop._VBComponent) objForm).CodeModule.CodePane;
+            CodePane codePane = objForm.CodeModule.CodePane;
 
             string addCode = "";
             int nIndent = 8;

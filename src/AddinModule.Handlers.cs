@@ -175,7 +175,7 @@ namespace nortaLix
 
                     // MergeArea makes the crosshair span the whole merged block when the active
                     // cell is part of one; for an unmerged cell it is just that cell.
-                    Microsoft.Office.Interop.Excel.Range range = (Microsoft.Office.Interop.Excel.Range)ExcelApp.ActiveCell.MergeArea;
+                    Microsoft.Office.Interop.Excel.Range range = ExcelApp.ActiveCell.MergeArea;
                     int left = PointsToScreenPixelsX(pane, range.Left);
                     int top = PointsToScreenPixelsY(pane, range.Top);
                     // Width is the difference of two converted screen edges, not a converted point
@@ -500,7 +500,7 @@ namespace nortaLix
                     // start one row below.
                     for (int iCol = 0; iCol < dgv.Columns.Count; iCol++)
                     {
-                        var col = dgv.Columns[iCol] as DataGridViewColumn;
+                        var col = dgv.Columns[iCol];
                         // Only the top-left cell of the selection is used as the anchor, whatever
                         // the size of the selection.
                         target.Offset[0, iCol].Value = col.HeaderText;
@@ -508,7 +508,7 @@ namespace nortaLix
 
                     for (int iRow = 0; iRow < dgv.Rows.Count; iRow++)
                     {
-                        var row = dgv.Rows[iRow] as DataGridViewRow;
+                        var row = dgv.Rows[iRow];
                         for (int iCol = 0; iCol < dgv.Columns.Count; iCol++)
                         {
                             string s = row.Cells[iCol].Value.ToString();
@@ -518,7 +518,7 @@ namespace nortaLix
 
                     for (int iCol = 0; iCol < dgv.Columns.Count; iCol++)
                     {
-                        var col = dgv.Columns[iCol] as DataGridViewColumn;
+                        var col = dgv.Columns[iCol];
                         // Autofit runs after all values are written so that column widths reflect
                         // the longest entry.
                         target.Offset[0, iCol].Columns.AutoFit();

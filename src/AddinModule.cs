@@ -337,7 +337,7 @@ namespace nortaLix
             if (bWorkbookType==true)
             {
                 Workbook wb = ExcelApp.Workbooks[strObjectName];     
-                VBProj = (VBProject)wb.VBProject;
+                VBProj = wb.VBProject;
                 string strCodeName = wb.CodeName;
                 foreach (VBComponent comp in VBProj.VBComponents)
                 {
@@ -457,7 +457,7 @@ namespace nortaLix
 
             object defRange = Type.Missing;
             if (defaultRange != null)
-                defRange = (object)defaultRange.get_AddressLocal(Type.Missing, Type.Missing, XlReferenceStyle.xlA1, Type.Missing, Type.Missing);
+                defRange = defaultRange.get_AddressLocal(Type.Missing, Type.Missing, XlReferenceStyle.xlA1, Type.Missing, Type.Missing);
 
             // Type 8 makes Excel's InputBox return a Range. When the user cancels it returns a
             // non-Range value, so the method returns null.
