@@ -259,7 +259,7 @@ namespace nortaLix
             string strActionCode = "";
             switch(nAction)
             {
-                case 1:
+                case (int)Enum_Actions_SelectNamedRange.GoToRange:
                     strActionCode = "Application.Goto Reference:=lstItem.List(i)";
                     break;
                 default:

@@ -381,12 +381,12 @@ namespace nortaLix
         private void FileDialogBox_OnClick(object sender, IRibbonControl control, bool pressed)
         {
             // The arguments select the kind of dialog that MessageBoxClick builds.
-            MessageBoxClick(3, 0);
+            MessageBoxClick((int)FrmMsgBoxBuilder.TabControl.FILE_SELECTION, (int)Enum_FileDialogBox_Type.OpenFiles);
         }
 
         private void SelectBox_OnClick(object sender, IRibbonControl control, bool pressed)
         {
-            MessageBoxClick(2, -1);
+            MessageBoxClick((int)FrmMsgBoxBuilder.TabControl.SHEET_SELECTION, -1);
         }
 
         private void FileProcessing_OnClick(object sender, IRibbonControl control, bool pressed)
