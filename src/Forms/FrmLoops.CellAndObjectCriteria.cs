@@ -316,7 +316,7 @@ namespace nortaLix.Forms
             }
             //switch
 
-            if (criteria.CrtIndex == 1)
+            if (criteria.CrtIndex == (int)Enum_Criteria_Item_Sheet.SheetByPosition)
             {
                 switch ((Enum_Comparison_Value) criteria.CmpIndex)
                 {
@@ -424,7 +424,7 @@ namespace nortaLix.Forms
             var strItem = "wb.Name";
             var strValue = criteria.CrtValue;
 
-            if (criteria.CrtIndex == 0)
+            if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.Name)
             {
                 switch ((Enum_Comparison_Name) criteria.CmpIndex)
                 {
@@ -454,15 +454,15 @@ namespace nortaLix.Forms
                         break;
                 }
             }
-            else if (criteria.CrtIndex == 2)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.AllExceptThisWorkbook)
             {
                 strCrt = strItem + " <> ThisWorkbook.Name";
             }
-            else if (criteria.CrtIndex == 3)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.AllExceptActiveWorkbook)
             {
                 strCrt = strItem + " <> ActiveWorkbook.Name";
             }
-            else if (criteria.CrtIndex == 1)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.AllWorkbook)
             {
                 strCrt = "*";
             }
@@ -477,7 +477,7 @@ namespace nortaLix.Forms
             var strItem = "";
             var strValue = criteria.CrtValue;
 
-            if (criteria.CrtIndex == 0)
+            if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.Name)
             {
                 strItem = "shp.Name";
                 strValue = criteria.CrtValue;
@@ -509,7 +509,7 @@ namespace nortaLix.Forms
                         break;
                 }
             }
-            else if (criteria.CrtIndex == 1)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.Type)
             {
                 strItem = "shp.Type";
                 switch ((Enum_Comparison_Type) criteria.CmpIndex)
@@ -604,7 +604,7 @@ namespace nortaLix.Forms
                 }
                 strCrt = strItem + " = " + strValue;
             }
-            else if (criteria.CrtIndex == 2 || criteria.CrtIndex == 3)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.AllOnActiveSheet || criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.AllInWorkbook)
             {
                 strCrt = "*";
             }

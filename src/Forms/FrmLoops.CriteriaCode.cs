@@ -417,7 +417,7 @@ namespace nortaLix.Forms
         /// </summary>
         bool IncludeAction(Enum_Actions_Cell value)
         {
-            if (cbxLoops.SelectedIndex == 0)
+            if (cbxLoops.SelectedIndex == (int)Enum_Loops.Cells)
             {
                 if (loopAction1.ActIndex == (int)value || loopAction2.ActIndex == (int)value || loopAction3.ActIndex == (int)value)
                     return true;
@@ -426,7 +426,7 @@ namespace nortaLix.Forms
         }
         bool IncludeAction(Enum_Actions_Row value)
         {
-            if (cbxLoops.SelectedIndex == 1)
+            if (cbxLoops.SelectedIndex == (int)Enum_Loops.Rows)
             {
                 if (loopAction1.ActIndex == (int)value || loopAction2.ActIndex == (int)value || loopAction3.ActIndex == (int)value)
                     return true;
@@ -435,7 +435,7 @@ namespace nortaLix.Forms
         }
         bool IncludeAction(Enum_Actions_Column value)
         {
-            if (cbxLoops.SelectedIndex == 2)
+            if (cbxLoops.SelectedIndex == (int)Enum_Loops.Columns)
             {
                 if (loopAction1.ActIndex == (int)value || loopAction2.ActIndex == (int)value || loopAction3.ActIndex == (int)value)
                     return true;
@@ -444,7 +444,7 @@ namespace nortaLix.Forms
         }
         bool IncludeAction(Enum_Actions_Sheet value)
         {
-            if (cbxLoops.SelectedIndex == 3)
+            if (cbxLoops.SelectedIndex == (int)Enum_Loops.Sheets)
             {
                 if (loopAction1.ActIndex == (int)value || loopAction2.ActIndex == (int)value || loopAction3.ActIndex == (int)value)
                     return true;
@@ -453,7 +453,7 @@ namespace nortaLix.Forms
         }
         bool IncludeAction(Enum_Actions_Workbook value)
         {
-            if (cbxLoops.SelectedIndex == 4)
+            if (cbxLoops.SelectedIndex == (int)Enum_Loops.Workbooks)
             {
                 if (loopAction1.ActIndex == (int)value || loopAction2.ActIndex == (int)value || loopAction3.ActIndex == (int)value)
                     return true;
@@ -468,31 +468,31 @@ namespace nortaLix.Forms
         /// </summary>
         private int CheckActionIndex()
         {
-            if (cbxLoops.SelectedIndex == 0)
+            if (cbxLoops.SelectedIndex == (int)Enum_Loops.Cells)
             {                
-                if (loopAction1.ActIndex == 15 || loopAction1.ActIndex == 14 || loopAction1.ActIndex == 19 || loopAction1.ActIndex == 18)
+                if (loopAction1.ActIndex == (int)Enum_Actions_Cell.RowDelete || loopAction1.ActIndex == (int)Enum_Actions_Cell.RowInsert || loopAction1.ActIndex == (int)Enum_Actions_Cell.ColumnDelete || loopAction1.ActIndex == (int)Enum_Actions_Cell.ColumnInsert)
                     return loopAction1.ActIndex;
-                if (loopAction2.ActIndex == 15 || loopAction2.ActIndex == 14 || loopAction2.ActIndex == 19 || loopAction2.ActIndex == 18)
+                if (loopAction2.ActIndex == (int)Enum_Actions_Cell.RowDelete || loopAction2.ActIndex == (int)Enum_Actions_Cell.RowInsert || loopAction2.ActIndex == (int)Enum_Actions_Cell.ColumnDelete || loopAction2.ActIndex == (int)Enum_Actions_Cell.ColumnInsert)
                     return loopAction2.ActIndex;
-                if (loopAction3.ActIndex == 15 || loopAction3.ActIndex == 14 || loopAction3.ActIndex == 19 || loopAction3.ActIndex == 18)
+                if (loopAction3.ActIndex == (int)Enum_Actions_Cell.RowDelete || loopAction3.ActIndex == (int)Enum_Actions_Cell.RowInsert || loopAction3.ActIndex == (int)Enum_Actions_Cell.ColumnDelete || loopAction3.ActIndex == (int)Enum_Actions_Cell.ColumnInsert)
                     return loopAction3.ActIndex;
             }
-            else if (cbxLoops.SelectedIndex == 1)
+            else if (cbxLoops.SelectedIndex == (int)Enum_Loops.Rows)
             {   
-                if (loopAction1.ActIndex == 1 || loopAction1.ActIndex == 2)
+                if (loopAction1.ActIndex == (int)Enum_Actions_Row.Delete || loopAction1.ActIndex == (int)Enum_Actions_Row.Insert)
                     return loopAction1.ActIndex;
-                if (loopAction2.ActIndex == 1 || loopAction2.ActIndex == 2)
+                if (loopAction2.ActIndex == (int)Enum_Actions_Row.Delete || loopAction2.ActIndex == (int)Enum_Actions_Row.Insert)
                     return loopAction2.ActIndex;
-                if (loopAction3.ActIndex == 1 || loopAction3.ActIndex == 2)
+                if (loopAction3.ActIndex == (int)Enum_Actions_Row.Delete || loopAction3.ActIndex == (int)Enum_Actions_Row.Insert)
                     return loopAction3.ActIndex;
             }
-            else if (cbxLoops.SelectedIndex == 2)
+            else if (cbxLoops.SelectedIndex == (int)Enum_Loops.Columns)
             {           
-                if (loopAction1.ActIndex == 1 || loopAction1.ActIndex == 2)
+                if (loopAction1.ActIndex == (int)Enum_Actions_Column.Delete || loopAction1.ActIndex == (int)Enum_Actions_Column.Insert)
                     return loopAction1.ActIndex;
-                if (loopAction2.ActIndex == 1 || loopAction2.ActIndex == 2)
+                if (loopAction2.ActIndex == (int)Enum_Actions_Column.Delete || loopAction2.ActIndex == (int)Enum_Actions_Column.Insert)
                     return loopAction2.ActIndex;
-                if (loopAction3.ActIndex == 1 || loopAction3.ActIndex == 2)
+                if (loopAction3.ActIndex == (int)Enum_Actions_Column.Delete || loopAction3.ActIndex == (int)Enum_Actions_Column.Insert)
                     return loopAction3.ActIndex;
             }
             return -1;//not a pattern

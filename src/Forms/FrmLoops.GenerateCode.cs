@@ -186,9 +186,9 @@ namespace nortaLix.Forms
                             strCode = strCode.AddCode(@"nStartCol = rngLoop.Column", nIndent);
                             strCode = strCode.AddCode(@"nLastCol = nStartCol + rngLoop.Columns.Count - 1", nIndent, 2);
                         }
-                        // Action indexes 14 and 15 walk rows from last to first, so rows the
+                        // Row insert and delete walk rows from last to first, so rows the
                         // action adds or removes don't shift the rows still to be visited.
-                        if (nActionIndex == 15 || nActionIndex == 14)
+                        if (nActionIndex == (int)Enum_Actions_Cell.RowDelete || nActionIndex == (int)Enum_Actions_Cell.RowInsert)
                         {
                             strCode = strCode.AddCode(@"For i = nLastRow To nStartRow Step -1", nIndent);
                             nIndent = nIndent + 4;
@@ -196,7 +196,7 @@ namespace nortaLix.Forms
                             nIndent = nIndent + 4;
                             strCode = strCode.AddCode(@"Set Cell = ws.Cells(i, j)", nIndent);
                         }
-                        else if (nActionIndex == 19 || nActionIndex == 18)
+                        else if (nActionIndex == (int)Enum_Actions_Cell.ColumnDelete || nActionIndex == (int)Enum_Actions_Cell.ColumnInsert)
                         {
                             strCode = strCode.AddCode(@"For j = nLastCol To nStartCol Step -1", nIndent);
                             nIndent = nIndent + 4;
@@ -223,14 +223,14 @@ namespace nortaLix.Forms
                         GenerateCrtCode(crt1, crt2, crt3, nIndent, dAction);
                         // The Next lines must close the loops in the reverse order they were
                         // opened above, or the VBA will not compile.
-                        if (nActionIndex == 15 || nActionIndex == 14)
+                        if (nActionIndex == (int)Enum_Actions_Cell.RowDelete || nActionIndex == (int)Enum_Actions_Cell.RowInsert)
                         {
                             // The assignment inside the argument runs first, so each Next is
                             // written at the indent of its matching For.
                             strCode = strCode.AddCode(@"Next j", nIndent = nIndent - 4);
                             strCode = strCode.AddCode(@"Next i", nIndent = nIndent - 4);
                         }
-                        else if (nActionIndex == 19 || nActionIndex == 18)
+                        else if (nActionIndex == (int)Enum_Actions_Cell.ColumnDelete || nActionIndex == (int)Enum_Actions_Cell.ColumnInsert)
                         {
                             strCode = strCode.AddCode(@"Next i", nIndent = nIndent - 4);
                             strCode = strCode.AddCode(@"Next j", nIndent = nIndent - 4);
@@ -643,11 +643,11 @@ namespace nortaLix.Forms
                     // " Step 2", and step 0.5 gives " Step 0.5" with n as Double.
                     string n13 = (bInt && nStep == 1) ? "" : " Step " + (bInt ? ((int)nStep).ToString() : nStep.ToString());
 
-                    // A counter m1 to m3 is declared and zeroed only for actions whose ActIndex is
-                    // 1. Actions 2 and 3 must also be enabled to count.
-                    bool bInt1 = loopAction1.ActIndex == 1;
-                    bool bInt2 = (loopAction2.Enabled == true && loopAction2.ActIndex == 1);
-                    bool bInt3 = (loopAction3.Enabled == true && loopAction3.ActIndex == 1);
+                    // A counter m1 to m3 is declared and zeroed only for Count actions. Actions 2
+                    // and 3 must also be enabled to count.
+                    bool bInt1 = loopAction1.ActIndex == (int)Enum_Actions_Number.Count;
+                    bool bInt2 = (loopAction2.Enabled == true && loopAction2.ActIndex == (int)Enum_Actions_Number.Count);
+                    bool bInt3 = (loopAction3.Enabled == true && loopAction3.ActIndex == (int)Enum_Actions_Number.Count);
 
                     string strInts = "";
                     if (bInt1)
@@ -732,11 +732,11 @@ namespace nortaLix.Forms
 
                     // Index 0 keeps only sheet-level names and index 1 keeps only workbook-level
                     // names. Any other index adds no filter.
-                    if (cbxSheet.SelectedIndex == 0)
+                    if (cbxSheet.SelectedIndex == (int)Enum_NamedRange_Level.Sheet)
                     {
                         strCode = strCode.AddCode(@"If TypeOf nm.Parent Is Worksheet Then", nIndent = nIndent + 4);
                     }
-                    else if (cbxSheet.SelectedIndex == 1)
+                    else if (cbxSheet.SelectedIndex == (int)Enum_NamedRange_Level.Workbook)
                     {
                         strCode = strCode.AddCode(@"If TypeOf nm.Parent Is Workbook Then", nIndent = nIndent + 4);
                     }
@@ -749,7 +749,7 @@ namespace nortaLix.Forms
                     {
                         GenerateCrtCode(crtNamedRange1, crtNamedRange2, crtNamedRange3, nIndent, dNamedRangeAction);
                         // "End If" is written only when one of the filters above opened an If.
-                        if (cbxSheet.SelectedIndex == 0 || cbxSheet.SelectedIndex == 1)
+                        if (cbxSheet.SelectedIndex == (int)Enum_NamedRange_Level.Sheet || cbxSheet.SelectedIndex == (int)Enum_NamedRange_Level.Workbook)
                         {
                             strCode = strCode.AddCode(@"End If", nIndent = nIndent - 4);
                         }

@@ -541,8 +541,8 @@ namespace nortaLix.UserCtrl
             if (loopType == Enum_Loops.Cells && idx == (int)Enum_Actions_Cell.Comment)
             {
                 lblValue.Text = "Comment";
-                tblMain.ColumnStyles[0].SizeType = SizeType.Percent;
-                tblMain.ColumnStyles[0].Width = 35;
+                tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
+                tblMain.ColumnStyles[CI_Action].Width = 35;
                 txtValue.Width = 360;
                 lblValue.Visible = true; txtValue.Visible = true;
                 for (int i = CI_Sheet; i <= CI_Color; i++)
@@ -583,19 +583,19 @@ namespace nortaLix.UserCtrl
             //**************************************************************   
             if (loopType == Enum_Loops.Sheets && (idx == (int)Enum_Actions_Sheet.Move || idx == (int)Enum_Actions_Sheet.Copy))
             {
-                tblMain.ColumnStyles[0].SizeType = SizeType.Percent;
-                tblMain.ColumnStyles[0].Width = 35;
+                tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
+                tblMain.ColumnStyles[CI_Action].Width = 35;
 
-                tblMain.ColumnStyles[2].SizeType = SizeType.Percent;
-                tblMain.ColumnStyles[2].Width = 0;
-                tblMain.ColumnStyles[5].SizeType = SizeType.Percent;
-                tblMain.ColumnStyles[5].Width = 0;
-                tblMain.ColumnStyles[3].SizeType = SizeType.Percent;
-                tblMain.ColumnStyles[3].Width = 0;
-                tblMain.ColumnStyles[4].SizeType = SizeType.Percent;
-                tblMain.ColumnStyles[4].Width = 0;
-                tblMain.ColumnStyles[6].SizeType = SizeType.Percent;
-                tblMain.ColumnStyles[6].Width = 0;
+                tblMain.ColumnStyles[CI_Value].SizeType = SizeType.Percent;
+                tblMain.ColumnStyles[CI_Value].Width = 0;
+                tblMain.ColumnStyles[CI_Style].SizeType = SizeType.Percent;
+                tblMain.ColumnStyles[CI_Style].Width = 0;
+                tblMain.ColumnStyles[CI_RowOffset].SizeType = SizeType.Percent;
+                tblMain.ColumnStyles[CI_RowOffset].Width = 0;
+                tblMain.ColumnStyles[CI_ColOffset].SizeType = SizeType.Percent;
+                tblMain.ColumnStyles[CI_ColOffset].Width = 0;
+                tblMain.ColumnStyles[CI_SubFunc].SizeType = SizeType.Percent;
+                tblMain.ColumnStyles[CI_SubFunc].Width = 0;
                 tblMain.ColumnStyles[CI_Color].SizeType = SizeType.Percent;
                 tblMain.ColumnStyles[CI_Color].Width = 0;
                 tblMain.ColumnStyles[CI_BeforeAfter].SizeType = SizeType.Percent;
