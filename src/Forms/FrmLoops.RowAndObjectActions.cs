@@ -127,7 +127,7 @@ namespace nortaLix.Forms {
 					string strBeforeOrAfter = action.ActBeforeOrAfter;
 					bool strByWhat			= action.ActByWhat;
 					string strByWhichSheet	= action.ActByWhichsheet;
-					string strMethod		= action.ActIndex == (int)Enum_Actions_Row.CopyPaste ? "Copy" : "Move";
+					string strMethod		= action.ActIndex == (int)Enum_Actions_Sheet.Copy ? "Copy" : "Move";
 
 					// When ActByWhat is true the target sheet is given by name and is quoted.
 					// Otherwise it is a position: numeric text passes through unchanged, " Last

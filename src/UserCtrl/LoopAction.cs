@@ -422,9 +422,9 @@ namespace nortaLix.UserCtrl
                     }
                     break;
                 case Enum_Loops.Shapes :
-                    switch ((Enum_Actions_Object)cbxActions.SelectedIndex)
+                    switch ((Enum_Actions_Shape)cbxActions.SelectedIndex)
                     {                        
-                        case Enum_Actions_Object.Rename:
+                        case Enum_Actions_Shape.Rename:
                             lblValue.Text = "New Name";
                             lblValue.Visible = true; txtValue.Visible = true;
                             lblRowOffset.Visible = false; txtRowOffset.Visible = false;
