@@ -64,7 +64,6 @@ namespace nortaLix.Forms
             {
                 string shortDesc = "";
                 string longDesc = "";
-                string strLoop = cbxLoops.Text;
                 string strAction = loopAction1.ActString;
                 string strCriteria = loopCriteria1.CrtString;
                 // Short and long descriptions differ only in the separator placed between the

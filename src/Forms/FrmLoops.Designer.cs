@@ -76,7 +76,6 @@ namespace nortaLix.Forms
             if ((objTextCtrl.Name == "txtRange" || objTextCtrl.Name == "cbxEndCell")
                 && (e.KeyChar == (char)Keys.Back || !char.IsControl(e.KeyChar)))
             {
-                int index = IndexOfLoop;
                 // TextBox and ComboBox both expose SelectionStart and SelectionLength, so dynamic
                 // serves both controls.
                 int intPos = ((dynamic)objTextCtrl).SelectionStart;

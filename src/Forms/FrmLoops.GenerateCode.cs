@@ -219,8 +219,7 @@ namespace nortaLix.Forms
                         string crt3 = MakeCrtCodeForCell(loopCriteria3, nIndent);
                         // The delegate picks the cell action writer that GenerateCrtCode calls
                         // inside each criteria branch.
-                        DelegateAddCodeForAction dAction = AddCodeForCellAction;
-                        GenerateCrtCode(crt1, crt2, crt3, nIndent, dAction);
+                        GenerateCrtCode(crt1, crt2, crt3, nIndent, AddCodeForCellAction);
                         // The Next lines must close the loops in the reverse order they were
                         // opened above, or the VBA will not compile.
                         if (nActionIndex == (int)Enum_Actions_Cell.RowDelete || nActionIndex == (int)Enum_Actions_Cell.RowInsert)
@@ -337,8 +336,7 @@ namespace nortaLix.Forms
                         string crt1 = MakeCrtCodeForRow(loopCriteria1, nIndent);
                         string crt2 = MakeCrtCodeForRow(loopCriteria2, nIndent);
                         string crt3 = MakeCrtCodeForRow(loopCriteria3, nIndent);
-                        DelegateAddCodeForAction dAction = AddCodeForRowAction;
-                        GenerateCrtCode(crt1, crt2, crt3, nIndent, dAction);
+                        GenerateCrtCode(crt1, crt2, crt3, nIndent, AddCodeForRowAction);
 
                         // The closing line must name the same variable as the For chosen above.
                         if (nActionIndex == -1)
@@ -445,8 +443,7 @@ namespace nortaLix.Forms
                         string crt1 = MakeCrtCodeForCol(loopCriteria1, nIndent);
                         string crt2 = MakeCrtCodeForCol(loopCriteria2, nIndent);
                         string crt3 = MakeCrtCodeForCol(loopCriteria3, nIndent);
-                        DelegateAddCodeForAction dAction = AddCodeForColAction;
-                        GenerateCrtCode(crt1, crt2, crt3, nIndent, dAction);
+                        GenerateCrtCode(crt1, crt2, crt3, nIndent, AddCodeForColAction);
 
                         if (nActionIndex == -1)
                         {
@@ -471,12 +468,11 @@ namespace nortaLix.Forms
                     string crtSheet1 = MakeCrtCodeForSheet(loopCriteria1, nIndent);
                     string crtSheet2 = MakeCrtCodeForSheet(loopCriteria2, nIndent);
                     string crtSheet3 = MakeCrtCodeForSheet(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dSheetAction = AddCodeForSheetAction;
                     // The indent is raised only after the criteria text is built. The criteria
                     // therefore get the outer indent and the actions get the inner one.
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtSheet1, crtSheet2, crtSheet3, nIndent, dSheetAction);
+                        GenerateCrtCode(crtSheet1, crtSheet2, crtSheet3, nIndent, AddCodeForSheetAction);
                         strCode = strCode.AddCode(@"Next ws", nIndent = nIndent - 4);
                     }
                     break;
@@ -487,10 +483,9 @@ namespace nortaLix.Forms
                     string crtWb1 = MakeCrtCodeForWorkbook(loopCriteria1, nIndent);
                     string crtWb2 = MakeCrtCodeForWorkbook(loopCriteria2, nIndent);
                     string crtWb3 = MakeCrtCodeForWorkbook(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dWbAction = AddCodeForWorkbookAction;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtWb1, crtWb2, crtWb3, nIndent, dWbAction);
+                        GenerateCrtCode(crtWb1, crtWb2, crtWb3, nIndent, AddCodeForWorkbookAction);
                         strCode = strCode.AddCode(@"Next wb", nIndent = nIndent - 4);
                     }
                     break;
@@ -516,10 +511,9 @@ namespace nortaLix.Forms
                     string crtShape1 = MakeCrtCodeForShape(loopCriteria1, nIndent);
                     string crtShape2 = MakeCrtCodeForShape(loopCriteria2, nIndent);
                     string crtShape3 = MakeCrtCodeForShape(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dShapeAction = AddCodeForShapeAction;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtShape1, crtShape2, crtShape3, nIndent, dShapeAction);
+                        GenerateCrtCode(crtShape1, crtShape2, crtShape3, nIndent, AddCodeForShapeAction);
                         strCode = strCode.AddCode(@"Next shp", nIndent = nIndent - 4);
                         // "Next ws" closes the outer sheet loop only when it was opened.
                         if (cbxSheet.SelectedIndex == 1)
@@ -547,10 +541,9 @@ namespace nortaLix.Forms
                     string crtChart1 = MakeCrtCodeForChart(loopCriteria1, nIndent);
                     string crtChart2 = MakeCrtCodeForChart(loopCriteria2, nIndent);
                     string crtChart3 = MakeCrtCodeForChart(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dChartAction = AddCodeForChartAction;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtChart1, crtChart2, crtChart3, nIndent, dChartAction);
+                        GenerateCrtCode(crtChart1, crtChart2, crtChart3, nIndent, AddCodeForChartAction);
                         strCode = strCode.AddCode(@"Next cht", nIndent = nIndent - 4);
                         if (cbxSheet.SelectedIndex == 1)
                         {
@@ -577,10 +570,9 @@ namespace nortaLix.Forms
                     string crtPivotTable1 = MakeCrtCodeForPivotTable(loopCriteria1, nIndent);
                     string crtPivotTable2 = MakeCrtCodeForPivotTable(loopCriteria2, nIndent);
                     string crtPivotTable3 = MakeCrtCodeForPivotTable(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dPivotTableAction = AddCodeForPivotTableAction;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtPivotTable1, crtPivotTable2, crtPivotTable3, nIndent, dPivotTableAction);
+                        GenerateCrtCode(crtPivotTable1, crtPivotTable2, crtPivotTable3, nIndent, AddCodeForPivotTableAction);
                         strCode = strCode.AddCode(@"Next pvt", nIndent = nIndent - 4);
                         if (cbxSheet.SelectedIndex == 1)
                         {
@@ -607,10 +599,9 @@ namespace nortaLix.Forms
                     string crtTable1 = MakeCrtCodeForTable(loopCriteria1, nIndent);
                     string crtTable2 = MakeCrtCodeForTable(loopCriteria2, nIndent);
                     string crtTable3 = MakeCrtCodeForTable(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dTableAction = AddCodeForTableAction;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtTable1, crtTable2, crtTable3, nIndent, dTableAction);
+                        GenerateCrtCode(crtTable1, crtTable2, crtTable3, nIndent, AddCodeForTableAction);
                         strCode = strCode.AddCode(@"Next tbl", nIndent = nIndent - 4);
                         if (cbxSheet.SelectedIndex == 1)
                         {
@@ -681,10 +672,9 @@ namespace nortaLix.Forms
                     string crtNum1 = MakeCrtCodeForNumber(loopCriteria1, nIndent);
                     string crtNum2 = MakeCrtCodeForNumber(loopCriteria2, nIndent);
                     string crtNum3 = MakeCrtCodeForNumber(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dNumberAction = AddCodeForNumberAction;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtNum1, crtNum2, crtNum3, nIndent, dNumberAction);
+                        GenerateCrtCode(crtNum1, crtNum2, crtNum3, nIndent, AddCodeForNumberAction);
                         strCode = strCode.AddCode(@"Next n", nIndent = nIndent - 4);
                     }
                     break;
@@ -698,10 +688,9 @@ namespace nortaLix.Forms
                     string crtArrayItem1 = MakeCrtCodeForArrayItem(loopCriteria1, nIndent);
                     string crtArrayItem2 = MakeCrtCodeForArrayItem(loopCriteria2, nIndent);
                     string crtArrayItem3 = MakeCrtCodeForArrayItem(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dArrayItemAction = AddCodeForArrayItemAction;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtArrayItem1, crtArrayItem2, crtArrayItem3, nIndent, dArrayItemAction);
+                        GenerateCrtCode(crtArrayItem1, crtArrayItem2, crtArrayItem3, nIndent, AddCodeForArrayItemAction);
                         strCode = strCode.AddCode(@"Next x", nIndent = nIndent - 4);
                     }
                     break;
@@ -719,10 +708,9 @@ namespace nortaLix.Forms
                     string crtExtLink1 = MakeCrtCodeForExternalLink(loopCriteria1, nIndent);
                     string crtExtLink2 = MakeCrtCodeForExternalLink(loopCriteria2, nIndent);
                     string crtExtLink3 = MakeCrtCodeForExternalLink(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dExtLinkAction = AddCodeForExternalLinks;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtExtLink1, crtExtLink2, crtExtLink3, nIndent, dExtLinkAction);
+                        GenerateCrtCode(crtExtLink1, crtExtLink2, crtExtLink3, nIndent, AddCodeForExternalLinks);
                         strCode = strCode.AddCode(@"Next i", nIndent = nIndent - 4);
                     }
                     break;
@@ -744,10 +732,9 @@ namespace nortaLix.Forms
                     string crtNamedRange1 = MakeCrtCodeForNamedRange(loopCriteria1, nIndent);
                     string crtNamedRange2 = MakeCrtCodeForNamedRange(loopCriteria2, nIndent);
                     string crtNamedRange3 = MakeCrtCodeForNamedRange(loopCriteria3, nIndent);
-                    DelegateAddCodeForAction dNamedRangeAction = AddCodeForNamedRangesAction;
                     nIndent = nIndent + 4;
                     {
-                        GenerateCrtCode(crtNamedRange1, crtNamedRange2, crtNamedRange3, nIndent, dNamedRangeAction);
+                        GenerateCrtCode(crtNamedRange1, crtNamedRange2, crtNamedRange3, nIndent, AddCodeForNamedRangesAction);
                         // "End If" is written only when one of the filters above opened an If.
                         if (cbxSheet.SelectedIndex == (int)Enum_NamedRange_Level.Sheet || cbxSheet.SelectedIndex == (int)Enum_NamedRange_Level.Workbook)
                         {

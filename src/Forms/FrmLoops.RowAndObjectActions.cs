@@ -110,9 +110,7 @@ namespace nortaLix.Forms {
 		private void AddCodeForSheetAction(LoopAction action, int ns) {
 			if (!action.Enabled)  return;
 
-			Enum_Actions_Sheet tmp;
-			tmp = (Enum_Actions_Sheet)action.ActIndex;
-			switch (tmp) {
+			switch ((Enum_Actions_Sheet)action.ActIndex) {
 				case Enum_Actions_Sheet.Delete		: 
 					// Alerts are turned off so that ws.Delete does not stop on Excel's
 					// confirmation prompt. They are turned back on right after, so later code

@@ -293,7 +293,6 @@ namespace nortaLix.UserCtrl
         /// </summary>
         private void CbxActions_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string selText = cbxActions.Text.Trim();
             // Clears a red "bad range" colour left by CheckRange from an earlier action.
             this.txtValue.ForeColor = System.Drawing.Color.Black;
             switch (_loopType)
@@ -639,8 +638,7 @@ namespace nortaLix.UserCtrl
                         cbxStyle.Items.Clear();
                         for (int i = 0; i < iCnt; i++)
                         {
-                            string strTmp = Enum_Definition.GetPasteType((Enum_PasteType)i);
-                            cbxStyle.Items.Add(strTmp);
+                            cbxStyle.Items.Add(Enum_Definition.GetPasteType((Enum_PasteType)i));
                         }
                         // Defaults to the first paste type. With items in enum order this is what
                         // ActPasteType maps.
