@@ -274,7 +274,7 @@ namespace nortaLix.Forms
         {
             // Kept so the return value can compare the code before and after this call.
             string strCodeOld = this.strCode;
-            string strForMatchAction = "";
+            string strCondition = "";
             // Without criteria the actions are emitted at the current indent, with no If around
             // them.
             if (!chkDefineCriteria.Checked)
@@ -334,7 +334,7 @@ namespace nortaLix.Forms
                         if (strCrtCode3 != "")
                         {
                             strCrtCode3 = "If " + strCrtCode3 + " Then";
-                            strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode3, ns, 1);
+                            strCondition = StringUtils.AddCode(strCondition, strCrtCode3, ns, 1);
                             bIsIf = true;
                         }
                     }
@@ -343,7 +343,7 @@ namespace nortaLix.Forms
                         if (strCrtCode3 == "")
                         {
                             strCrtCode2 = "If " + strCrtCode2 + " Then";
-                            strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode2, ns, 1);
+                            strCondition = StringUtils.AddCode(strCondition, strCrtCode2, ns, 1);
                             bIsIf = true;
                         }
                         else
@@ -352,9 +352,9 @@ namespace nortaLix.Forms
                             // " _" is VBA's line continuation, so the two lines form one
                             // statement.
                             strCrtCode2 = "If " + strCrtCode2;
-                            strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode2 + " _", ns, 1);
+                            strCondition = StringUtils.AddCode(strCondition, strCrtCode2 + " _", ns, 1);
                             strCrtCode3 = "And " + strCrtCode3;
-                            strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode3 + " Then", ns, 1);
+                            strCondition = StringUtils.AddCode(strCondition, strCrtCode3 + " Then", ns, 1);
                             bIsIf = true;
                         }
                     }
@@ -368,7 +368,7 @@ namespace nortaLix.Forms
                     strCrtCode1 = "If " + strCrtCode1;
                     if (strCrtCode2 != "")
                     {
-                        strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode1 + " _", ns, 1);
+                        strCondition = StringUtils.AddCode(strCondition, strCrtCode1 + " _", ns, 1);
                         strCrtCode2 = "And " + strCrtCode2;
                     }
                     // Example with all three set: "If c1 _", "And c2 _", "And c3 Then". With only
@@ -377,27 +377,27 @@ namespace nortaLix.Forms
                     {
                         if (strCrtCode2 == "")
                         {
-                            strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode1 + " _", ns, 1);
+                            strCondition = StringUtils.AddCode(strCondition, strCrtCode1 + " _", ns, 1);
                         }
                         else
                         {
-                            strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode2 + " _", ns, 1);
+                            strCondition = StringUtils.AddCode(strCondition, strCrtCode2 + " _", ns, 1);
                         }
                         strCrtCode3 = "And " + strCrtCode3;
-                        strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode3 + " Then", ns, 1);
+                        strCondition = StringUtils.AddCode(strCondition, strCrtCode3 + " Then", ns, 1);
                     }
                     else if (strCrtCode2 == "")
                     {
-                        strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode1 + " Then", ns, 1);
+                        strCondition = StringUtils.AddCode(strCondition, strCrtCode1 + " Then", ns, 1);
                     }
                     else
                     {
-                        strForMatchAction = StringUtils.AddCode(strForMatchAction, strCrtCode2 + " Then", ns, 1);
+                        strCondition = StringUtils.AddCode(strCondition, strCrtCode2 + " Then", ns, 1);
                     }
                 }
                 // The condition block was built separately and already carries its indent, so it
                 // is appended with no extra indent or spacing.
-                strCode = StringUtils.AddCode(strCode, strForMatchAction, 0, 0);
+                strCode = StringUtils.AddCode(strCode, strCondition, 0, 0);
                 // The assignment inside the argument raises ns for all three actions. It is
                 // lowered again only when End If is written.
                 AddCodeForAction(loopAction1, ns = ns + 4);

@@ -629,45 +629,45 @@ namespace nortaLix.Forms
                     // bInt is true when start, end and step are whole numbers. Then n is declared
                     // Long, otherwise Double.
                     bInt = nStart == (int)nStart && nEnd == (int)nEnd && nStep == (int)nStep;
-                    string n11 = "For n = " + nStart.ToString() + " To " + nEnd.ToString();
+                    string strFor = "For n = " + nStart.ToString() + " To " + nEnd.ToString();
                     // A step of 1 is left out because it is the VBA default. Example: step 2 gives
                     // " Step 2", and step 0.5 gives " Step 0.5" with n as Double.
-                    string n13 = (bInt && nStep == 1) ? "" : " Step " + (bInt ? ((int)nStep).ToString() : nStep.ToString());
+                    string strStep = (bInt && nStep == 1) ? "" : " Step " + (bInt ? ((int)nStep).ToString() : nStep.ToString());
 
                     // A counter m1 to m3 is declared and zeroed only for Count actions. Actions 2
                     // and 3 must also be enabled to count.
-                    bool bInt1 = loopAction1.ActIndex == (int)Enum_Actions_Number.Count;
-                    bool bInt2 = (loopAction2.Enabled == true && loopAction2.ActIndex == (int)Enum_Actions_Number.Count);
-                    bool bInt3 = (loopAction3.Enabled == true && loopAction3.ActIndex == (int)Enum_Actions_Number.Count);
+                    bool bCount1 = loopAction1.ActIndex == (int)Enum_Actions_Number.Count;
+                    bool bCount2 = (loopAction2.Enabled == true && loopAction2.ActIndex == (int)Enum_Actions_Number.Count);
+                    bool bCount3 = (loopAction3.Enabled == true && loopAction3.ActIndex == (int)Enum_Actions_Number.Count);
 
                     string strInts = "";
-                    if (bInt1)
+                    if (bCount1)
                     {
                         strInts += ", m1 As Long";
                     }
-                    if (bInt2)
+                    if (bCount2)
                     {
                         strInts += ", m2 As Long";
                     }
-                    if (bInt3)
+                    if (bCount3)
                     {
                         strInts += ", m3 As Long";
                     }
                     strCode = strCode.AddCode(@"Dim n As " + (bInt ? "Long" : "Double") + strInts, nIndent, 2);
-                    if (bInt1)
+                    if (bCount1)
                     {
                         strCode = strCode.AddCode(@"m1 = 0", nIndent);
                     }
-                    if (bInt2)
+                    if (bCount2)
                     {
                         strCode = strCode.AddCode(@"m2 = 0", nIndent);
                     }
-                    if (bInt3)
+                    if (bCount3)
                     {
                         strCode = strCode.AddCode(@"m3 = 0", nIndent);
                     }
                     strCode = strCode.AddCode(@"", nIndent, 1);
-                    strCode = strCode.AddCode(n11 + n13, nIndent);
+                    strCode = strCode.AddCode(strFor + strStep, nIndent);
 
                     string crtNum1 = MakeCrtCodeForNumber(loopCriteria1, nIndent);
                     string crtNum2 = MakeCrtCodeForNumber(loopCriteria2, nIndent);

@@ -123,7 +123,7 @@ namespace nortaLix.Forms {
 					// ActBeforeOrAfter becomes the named argument, for example "After" gives
 					// "After:=Sheets(...)".
 					string strBeforeOrAfter = action.ActBeforeOrAfter;
-					bool strByWhat			= action.ActByWhat;
+					bool bByWhat			= action.ActByWhat;
 					string strByWhichSheet	= action.ActByWhichsheet;
 					string strMethod		= action.ActIndex == (int)Enum_Actions_Sheet.Copy ? "Copy" : "Move";
 
@@ -131,7 +131,7 @@ namespace nortaLix.Forms {
 					// Otherwise it is a position: numeric text passes through unchanged, " Last
 					// Sheet " (case and spaces ignored) becomes Sheets.Count, and any other text
 					// falls back to "0".
-					if (strByWhat) {
+					if (bByWhat) {
 						strByWhichSheet = StringUtils.PutQuote(strByWhichSheet);
 					} else if (!StringUtils.IsNumeric(strByWhichSheet)) {
 						if (strByWhichSheet.ToLower().Trim() == "last sheet") {

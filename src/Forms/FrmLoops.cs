@@ -965,9 +965,9 @@ namespace nortaLix.Forms
             {
                 Enum_Loops loopThrough = (Enum_Loops)this.IndexOfLoop;
                 string strText = ctrl.Text;
-                // In this method bValid set to true means the entry is rejected. It drives the
+                // In this method bInvalid set to true means the entry is rejected. It drives the
                 // warning label and the red text, so true shows the warning and false hides it.
-                bool bValid = true;
+                bool bInvalid = true;
 
                 // Text that matches one of the end-cell list entries in any letter case, such as
                 // "Last Used Row", is accepted without the address check, because those entries
@@ -978,42 +978,42 @@ namespace nortaLix.Forms
                     {
                         if (((string)s).ToLower() == strText.ToLower())
                         {
-                            bValid = false;
+                            bInvalid = false;
                             break;
                         }
                     }
                 }
 
-                if (bValid)
+                if (bInvalid)
                 {
                     switch (loopThrough)
                     {
                         case Enum_Loops.Cells:
                             // Each branch negates the address test. For example, "B5" for Cells
-                            // gives IsCell true, so bValid is false and no warning is shown. The
+                            // gives IsCell true, so bInvalid is false and no warning is shown. The
                             // warning text is set even when the entry passes and is simply left
                             // hidden.
-                            bValid = (!StringUtils.IsCell(strText));
+                            bInvalid = (!StringUtils.IsCell(strText));
                             lblWarning.Text = "Entry must be a cell";
                             break;
                         case Enum_Loops.Rows:
-                            bValid = (!StringUtils.IsRow(strText));
+                            bInvalid = (!StringUtils.IsRow(strText));
                             lblWarning.Text = "Entry must be a row";
                             break;
                         case Enum_Loops.Columns:
-                            bValid = (!StringUtils.IsCol(strText));
+                            bInvalid = (!StringUtils.IsCol(strText));
                             lblWarning.Text = "Entry must be a column";
                             break;
                         // Loop types without a start and end range never raise the warning,
-                        // because bValid keeps its incoming value, which is still true only if the
+                        // because bInvalid keeps its incoming value, which is still true only if the
                         // end-cell keyword test passed.
                         default:
                             break;
                     }
                 }
 
-                this.lblWarning.Visible = bValid;
-                ctrl.ForeColor = (bValid ? Color.Red : Color.Black);
+                this.lblWarning.Visible = bInvalid;
+                ctrl.ForeColor = (bInvalid ? Color.Red : Color.Black);
             }
             this.GenerateCode();
         }
