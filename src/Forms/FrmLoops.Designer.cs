@@ -210,7 +210,7 @@ namespace nortaLix.Forms
             this.chkDefineCriteria.BackColor = System.Drawing.SystemColors.Control;
             this.chkDefineCriteria.Name = "chkDefineCriteria";
             this.chkDefineCriteria.UseVisualStyleBackColor = false;
-            this.chkDefineCriteria.CheckedChanged += new System.EventHandler(this.ChkNoCriteria_CheckedChanged);
+            this.chkDefineCriteria.CheckedChanged += new System.EventHandler(this.ChkDefineCriteria_CheckedChanged);
             // 
             // btnClose1
             // 

@@ -509,7 +509,7 @@ namespace nortaLix.Forms
             // Applies the stored criteria setting and refreshes the panels even if the check state
             // did not change, because no event is raised then.
             this.chkDefineCriteria.Checked = this._bEnableCriteria;
-            this.ChkNoCriteria_CheckedChanged();
+            this.ChkDefineCriteria_CheckedChanged();
         }
 
         /// <summary>
@@ -835,16 +835,16 @@ namespace nortaLix.Forms
         {
             this.Close();
         }
-        private void ChkNoCriteria_CheckedChanged(object sender, EventArgs e)
+        private void ChkDefineCriteria_CheckedChanged(object sender, EventArgs e)
         {
-            this.ChkNoCriteria_CheckedChanged();
+            this.ChkDefineCriteria_CheckedChanged();
         }
         /// <summary>
         /// The buttons panel and the criteria panel swap places, so exactly one of them is visible.
         /// Actions 2 and 3 are only re-enabled here when no delete action is chosen and matching is
         /// allowed. With matching on, each extra action follows its own criterion box.
         /// </summary>
-        private void ChkNoCriteria_CheckedChanged()
+        private void ChkDefineCriteria_CheckedChanged()
         {
             this.pnlButton.Visible = !(this.chkDefineCriteria.Checked); //visible if not defined criteria
             this.pnlCriteria.Visible = this.chkDefineCriteria.Checked;

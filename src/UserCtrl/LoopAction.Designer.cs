@@ -293,7 +293,7 @@ namespace nortaLix.UserCtrl
             resources.GetString("cbxByWhat.Items"),
             resources.GetString("cbxByWhat.Items1")});
             this.cbxByWhat.Name = "cbxByWhat";
-            this.cbxByWhat.SelectedIndexChanged += new System.EventHandler(this.CbxBy_SelectedIndexChanged);
+            this.cbxByWhat.SelectedIndexChanged += new System.EventHandler(this.CbxByWhat_SelectedIndexChanged);
             this.cbxByWhat.MouseHover += new System.EventHandler(this.AllCtrl_MouseHover);
             // 
             // panel15
@@ -319,8 +319,8 @@ namespace nortaLix.UserCtrl
             resources.ApplyResources(this.cbxByWhich, "cbxByWhich");
             this.cbxByWhich.FormattingEnabled = true;
             this.cbxByWhich.Name = "cbxByWhich";
-            this.cbxByWhich.SelectedIndexChanged += new System.EventHandler(this.CbxByWhat_SelectedIndexChanged);
-            this.cbxByWhich.TextChanged += new System.EventHandler(this.CbxByWhat_TextChanged);
+            this.cbxByWhich.SelectedIndexChanged += new System.EventHandler(this.CbxByWhich_SelectedIndexChanged);
+            this.cbxByWhich.TextChanged += new System.EventHandler(this.CbxByWhich_TextChanged);
             this.cbxByWhich.MouseHover += new System.EventHandler(this.AllCtrl_MouseHover);
             // 
             // tblMain

@@ -408,7 +408,7 @@ namespace nortaLix.UserCtrl
                             lblColOffset.Visible = false; txtColOffset.Visible = false;
                             break;
                         // Loading the sheet list rebuilds the target list through
-                        // CbxBy_SelectedIndexChanged. The column layout comes afterwards from
+                        // CbxByWhat_SelectedIndexChanged. The column layout comes afterwards from
                         // AdjustActionControls.
                         case Enum_Actions_Sheet.Move: case Enum_Actions_Sheet.Copy:
                             LoadSheetsForMoveOrCopy();
@@ -524,7 +524,7 @@ namespace nortaLix.UserCtrl
             else
                 lstSheet = lstSheet1;
             // Rebuilds the target choices for the new sheet list. It also raises ActionChanged.
-            CbxBy_SelectedIndexChanged(null, null);
+            CbxByWhat_SelectedIndexChanged(null, null);
 
         }
         /// <summary>
@@ -866,7 +866,7 @@ namespace nortaLix.UserCtrl
         /// Rebuilds the target list either as sheet names or as positions 1..n plus "Last Sheet".
         /// The previous index is kept when it still fits, otherwise the first item is chosen.
         /// </summary>
-        private void CbxBy_SelectedIndexChanged(object sender, EventArgs e)
+        private void CbxByWhat_SelectedIndexChanged(object sender, EventArgs e)
         {
             
             int iOld = cbxByWhich.SelectedIndex;
@@ -903,13 +903,13 @@ namespace nortaLix.UserCtrl
                 ActionChanged(this, null);
         }
 
-        private void CbxByWhat_TextChanged(object sender, EventArgs e)
+        private void CbxByWhich_TextChanged(object sender, EventArgs e)
         {
             if (ActionChanged != null)
                 ActionChanged(this, null);
         }
 
-        private void CbxByWhat_SelectedIndexChanged(object sender, EventArgs e)
+        private void CbxByWhich_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (ActionChanged != null)
                 ActionChanged(this, null);
