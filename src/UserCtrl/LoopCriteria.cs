@@ -716,7 +716,7 @@ namespace nortaLix.UserCtrl
         private bool IsCriteriaNumber()
         {
             int i = cbxCriteria.SelectedIndex;
-            if ((_loopType == Forms.Enum_Loops.Sheets && i == 1))
+            if ((_loopType == Forms.Enum_Loops.Sheets && i == (int)Utils.Enum_Criteria_Item_Sheet.SheetByPosition))
             {
                 return true;
             }
@@ -732,7 +732,7 @@ namespace nortaLix.UserCtrl
         private bool IsCriteriaString()
         {
             int i = cbxCriteria.SelectedIndex;
-            if ((_loopType == Forms.Enum_Loops.Cells && i == 10) ||
+            if ((_loopType == Forms.Enum_Loops.Cells && i == (int)Utils.Enum_Criteria_Item_Cell.Style) ||
                 (_loopType == Forms.Enum_Loops.Workbooks && i == 0) ||
                 (_loopType == Forms.Enum_Loops.Sheets && i == 0) ||
                 (_loopType == Forms.Enum_Loops.Shapes && i == 0) ||
@@ -753,8 +753,8 @@ namespace nortaLix.UserCtrl
         private bool IsCriteriaType()
         {
             int i = cbxCriteria.SelectedIndex;
-            if ((_loopType == Forms.Enum_Loops.Shapes && i == 1) ||
-                (_loopType == Forms.Enum_Loops.Shapes && i == 1))
+            if ((_loopType == Forms.Enum_Loops.Shapes && i == (int)Utils.Enum_Criteria_Item_Shape.Type) ||
+                (_loopType == Forms.Enum_Loops.Shapes && i == (int)Utils.Enum_Criteria_Item_Shape.Type))
             {
                 return true;
             }
@@ -841,7 +841,7 @@ namespace nortaLix.UserCtrl
                 }
                 else
                 {
-                    cbxComparison.SelectedIndex = 6;
+                    cbxComparison.SelectedIndex = (int)Utils.Enum_Comparison_Name.Contains;
                 }
             }
             else if (isType)
@@ -888,7 +888,7 @@ namespace nortaLix.UserCtrl
 
                     cbxComparison.Enabled = true;
                 }
-                else if (cbxCriteria.SelectedIndex == 3)
+                else if (cbxCriteria.SelectedIndex == (int)Utils.Enum_Criteria_Item_Cell.nth)
                 {
                     lblNth.Visible = true;
                     txtNth.Visible = true;
@@ -933,7 +933,7 @@ namespace nortaLix.UserCtrl
                     cbxComparison.Visible = true;
                     txtValue.Visible = true;
                 }
-                else if (cbxCriteria.SelectedIndex == 4)
+                else if (cbxCriteria.SelectedIndex == (int)Utils.Enum_Criteria_Item_RowsAndColumns.nth)
                 {
                     lblNth.Visible = true;
                     txtNth.Visible = true;
