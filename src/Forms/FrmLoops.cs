@@ -965,8 +965,8 @@ namespace nortaLix.Forms
             {
                 Enum_Loops loopThrough = (Enum_Loops)this.IndexOfLoop;
                 string strText = ctrl.Text;
-                // In this method bInvalid set to true means the entry is rejected. It drives the
-                // warning label and the red text, so true shows the warning and false hides it.
+                // bInvalid drives the warning label and the red text: true shows the warning and
+                // false hides it.
                 bool bInvalid = true;
 
                 // Text that matches one of the end-cell list entries in any letter case, such as
